@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace BrariTec.Client
+{
+    public partial class UCActivitiesRaces : UserControl
+    {
+        public UCActivitiesRaces()
+        {
+            InitializeComponent();
+        }
+
+        
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace BrariTec.Client;
+
+/// <summary>
+/// Interaction logic for UCRegularRouteCrew.xaml
+/// </summary>
+public partial class UCRegularRouteCrew : UserControl
+{
+    public UCRegularRouteCrew()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using BrariTec.Client.Properties;
+
+namespace BrariTec.Client
+{
+    /// <summary>
+    /// Interaction logic for UCDocuments.xaml
+    /// </summary>
+    public partial class UCDocuments : UserControl
+    {
+        /// <summary>
+        /// All behaviour lives in the XAML and its bound view model.
+        /// </summary>
+        public UCDocuments()
+        {
+            InitializeComponent();
+        }
+    }
+}

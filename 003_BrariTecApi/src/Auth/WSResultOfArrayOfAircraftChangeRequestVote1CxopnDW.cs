@@ -1,0 +1,100 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.Serialization;
+
+namespace BrariTec.Api.Auth
+{
+    [DebuggerStepThrough]
+    [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
+    [Serializable]
+    [DataContract(Name = "WSResultOfArrayOfAircraftChangeRequestVote1CxopnDW", Namespace = "http://schemas.datacontract.org/2004/07/BrariTec.Authentication")]
+    public class WSResultOfArrayOfAircraftChangeRequestVote1CxopnDW : IExtensibleDataObject, INotifyPropertyChanged
+    {
+        [NonSerialized]
+        private ExtensionDataObject extensionDataField;
+        [OptionalField]
+        private AircraftChangeRequestVote[] ContentField;
+        [OptionalField]
+        private Error ErrorField;
+        [OptionalField]
+        private bool IsSuccessField;
+        [OptionalField]
+        private OAuth2Service OAuth2ServiceField;
+
+        [Browsable(false)]
+        public ExtensionDataObject ExtensionData
+        {
+            get { return extensionDataField; }
+            set { extensionDataField = value; }
+        }
+
+        [DataMember]
+        public AircraftChangeRequestVote[] Content
+        {
+            get { return ContentField; }
+            set
+            {
+                if (ContentField != value)
+                {
+                    ContentField = value;
+                    RaisePropertyChanged("Content");
+                }
+            }
+        }
+
+        [DataMember]
+        public Error Error
+        {
+            get { return ErrorField; }
+            set
+            {
+                if (!object.ReferenceEquals(ErrorField, value))
+                {
+                    ErrorField = value;
+                    RaisePropertyChanged("Error");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool IsSuccess
+        {
+            get { return IsSuccessField; }
+            set
+            {
+                if (!IsSuccessField.Equals(value))
+                {
+                    IsSuccessField = value;
+                    RaisePropertyChanged("IsSuccess");
+                }
+            }
+        }
+
+        [DataMember]
+        public OAuth2Service OAuth2Service
+        {
+            get { return OAuth2ServiceField; }
+            set
+            {
+                if (!OAuth2ServiceField.Equals(value))
+                {
+                    OAuth2ServiceField = value;
+                    RaisePropertyChanged("OAuth2Service");
+                }
+            }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            var propertyChanged = PropertyChanged;
+            if (propertyChanged != null)
+            {
+                propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

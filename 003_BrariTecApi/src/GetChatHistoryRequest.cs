@@ -1,0 +1,31 @@
+namespace BrariTec.Api {
+[System.Diagnostics.DebuggerStepThrough]
+[System.CodeDom.Compiler.GeneratedCode("regen-proxy", "1.0")]
+[System.Runtime.Serialization.DataContract(Name = "GetChatHistoryRequest", Namespace = "http://schemas.datacontract.org/2004/07/BrariTec.Server.Controllers")]
+public class GetChatHistoryRequest : System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+	private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+	private string ChannelShortnameField;
+	[System.ComponentModel.Browsable(false)]
+	public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+		get { return extensionDataField; }
+		set { extensionDataField = value; }
+	}
+	[System.Runtime.Serialization.DataMember(Order = 0)]
+	public string ChannelShortname {
+		get { return ChannelShortnameField; }
+		set {
+			if (!object.ReferenceEquals(ChannelShortnameField, value)) {
+				ChannelShortnameField = value;
+				RaisePropertyChanged("ChannelShortname");
+			}
+		}
+	}
+	public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+	protected void RaisePropertyChanged(string propertyName) {
+		System.ComponentModel.PropertyChangedEventHandler handler = PropertyChanged;
+		if (handler != null) {
+			handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+		}
+	}
+}
+}

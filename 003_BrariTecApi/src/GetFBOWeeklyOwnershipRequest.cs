@@ -1,0 +1,53 @@
+namespace BrariTec.Api {
+[System.Diagnostics.DebuggerStepThrough]
+[System.CodeDom.Compiler.GeneratedCode("regen-proxy", "1.0")]
+[System.Runtime.Serialization.DataContract(Name = "GetFBOWeeklyOwnershipRequest", Namespace = "http://schemas.datacontract.org/2004/07/BrariTec.Server.Controllers")]
+public class GetFBOWeeklyOwnershipRequest : System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+	private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+	private AccessParams AccessField;
+	private System.Guid CompanyIdField;
+	private System.Guid FboidField;
+	[System.ComponentModel.Browsable(false)]
+	public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+		get { return extensionDataField; }
+		set { extensionDataField = value; }
+	}
+	[System.Runtime.Serialization.DataMember(Order = 0)]
+	public AccessParams Access {
+		get { return AccessField; }
+		set {
+			if (!object.ReferenceEquals(AccessField, value)) {
+				AccessField = value;
+				RaisePropertyChanged("Access");
+			}
+		}
+	}
+	[System.Runtime.Serialization.DataMember(Order = 1)]
+	public System.Guid CompanyId {
+		get { return CompanyIdField; }
+		set {
+			if (!object.ReferenceEquals(CompanyIdField, value)) {
+				CompanyIdField = value;
+				RaisePropertyChanged("CompanyId");
+			}
+		}
+	}
+	[System.Runtime.Serialization.DataMember(Order = 2)]
+	public System.Guid Fboid {
+		get { return FboidField; }
+		set {
+			if (!object.ReferenceEquals(FboidField, value)) {
+				FboidField = value;
+				RaisePropertyChanged("Fboid");
+			}
+		}
+	}
+	public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+	protected void RaisePropertyChanged(string propertyName) {
+		System.ComponentModel.PropertyChangedEventHandler handler = PropertyChanged;
+		if (handler != null) {
+			handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+		}
+	}
+}
+}

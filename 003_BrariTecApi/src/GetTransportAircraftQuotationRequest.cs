@@ -1,0 +1,90 @@
+namespace BrariTec.Api {
+    
+    
+    [System.Diagnostics.DebuggerStepThrough()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("regen-proxy", "1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GetTransportAircraftQuotationRequest", Namespace="http://schemas.datacontract.org/2004/07/BrariTec.Server.Controllers")]
+    public class GetTransportAircraftQuotationRequest : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private AccessParams AccessField;
+        
+        private System.Guid AircraftIdField;
+        
+        private System.Guid AirportIdField;
+        
+        private System.Guid CompanyIdField;
+
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public AccessParams Access {
+            get {
+                return this.AccessField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AccessField, value) != true)) {
+                    this.AccessField = value;
+                    this.RaisePropertyChanged("Access");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public System.Guid AircraftId {
+            get {
+                return this.AircraftIdField;
+            }
+            set {
+                if ((this.AircraftIdField.Equals(value) != true)) {
+                    this.AircraftIdField = value;
+                    this.RaisePropertyChanged("AircraftId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
+        public System.Guid AirportId {
+            get {
+                return this.AirportIdField;
+            }
+            set {
+                if ((this.AirportIdField.Equals(value) != true)) {
+                    this.AirportIdField = value;
+                    this.RaisePropertyChanged("AirportId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
+        public System.Guid CompanyId {
+            get {
+                return this.CompanyIdField;
+            }
+            set {
+                if ((this.CompanyIdField.Equals(value) != true)) {
+                    this.CompanyIdField = value;
+                    this.RaisePropertyChanged("CompanyId");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}
