@@ -1222,10 +1222,10 @@ namespace BrariTec.Api
         /// Posts the body as JSON to "/api/" plus the method name, then returns the reply parsed as
         /// T. For T = string, it returns the reply text as is.
         /// </summary>
-        protected T Call<T>(string method, object body)
+        protected T Call<T>(string methodName, object payload)
         {
 	    // This blocks the calling thread until the whole reply has arrived and been read.
-	    var msg = _http.PostAsync(_baseUrl + "/api/" + method, Body(body)).GetAwaiter().GetResult();
+	    var msg = _http.PostAsync(_baseUrl + "/api/" + methodName, Body(payload)).GetAwaiter().GetResult();
 	    // A non-success status throws HttpRequestException here, before the body is read. Error
 	    // bodies are never returned or parsed.
 	    msg.EnsureSuccessStatusCode();
@@ -1253,12 +1253,12 @@ namespace BrariTec.Api
         /// <summary>
         /// Async form of Call&lt;T&gt;, with the same string rule and the same status check.
         /// </summary>
-        protected async System.Threading.Tasks.Task<T> CallAsync<T>(string method, object body)
+        protected async System.Threading.Tasks.Task<T> CallAsync<T>(string methodName, object payload)
         {
 	    // With ConfigureAwait(false), the rest of the method does not resume on the caller's
 	    // synchronization context. Any code after an await in the caller must not assume it runs
 	    // on that caller's thread.
-	    var msg = await _http.PostAsync(_baseUrl + "/api/" + method, Body(body)).ConfigureAwait(false);
+	    var msg = await _http.PostAsync(_baseUrl + "/api/" + methodName, Body(payload)).ConfigureAwait(false);
 	    msg.EnsureSuccessStatusCode();
             string json = await msg.Content.ReadAsStringAsync().ConfigureAwait(false);
             // This check must match the one in Call<T>, so the sync and async paths return the

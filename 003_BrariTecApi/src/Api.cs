@@ -2,12 +2,8 @@ namespace BrariTec.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("regen-proxy", "1.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="WSBrariTecResult", Namespace="http://schemas.datacontract.org/2004/07/BrariTec.Server")]
-    public class WSBrariTecResult<T, U> : System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+    public class WSBrariTecResult : System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-
-        private T ContentField;
-
-        private U Content2Field;
 
         private bool IsBusinessErrorField;
 
@@ -25,31 +21,7 @@ namespace BrariTec.Api {
             }
         }
 
-        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
-        public T Content {
-            get {
-                return this.ContentField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.ContentField, value) != true)) {
-                    this.ContentField = value;
-                    this.RaisePropertyChanged("Content");
-                }
-            }
-        }
         
-        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
-        public U Content2 {
-            get {
-                return this.Content2Field;
-            }
-            set {
-                if ((object.ReferenceEquals(this.Content2Field, value) != true)) {
-                    this.Content2Field = value;
-                    this.RaisePropertyChanged("Content2");
-                }
-            }
-        }
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
         public bool IsBusinessError {
@@ -96,6 +68,46 @@ namespace BrariTec.Api {
             System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("regen-proxy", "1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="WSBrariTecResult", Namespace="http://schemas.datacontract.org/2004/07/BrariTec.Server")]
+    public class WSBrariTecResult<T> : WSBrariTecResult {
+        private T ContentField;
+
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public T Content {
+            get {
+                return this.ContentField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ContentField, value) != true)) {
+                    this.ContentField = value;
+                    this.RaisePropertyChanged("Content");
+                }
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("regen-proxy", "1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="WSBrariTecResult", Namespace="http://schemas.datacontract.org/2004/07/BrariTec.Server")]
+    public class WSBrariTecResult<T, U> : WSBrariTecResult<T> {
+        private U Content2Field;
+
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public U Content2 {
+            get {
+                return this.Content2Field;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Content2Field, value) != true)) {
+                    this.Content2Field = value;
+                    this.RaisePropertyChanged("Content2");
+                }
             }
         }
     }

@@ -10,7 +10,7 @@ namespace BrariTec.Api
     /// same operation string and the same field names, so a change to one must be made to the
     /// other, or the two paths will send different requests.
     /// </summary>
-    public class WSBrariTecSoapClient : RestShimBase
+    public partial class WSBrariTecSoapClient : RestShimBase
     {
         /// <summary>
         /// The anonymous object's property names are spelled to match the parameter names one for

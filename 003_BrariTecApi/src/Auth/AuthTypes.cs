@@ -24,7 +24,7 @@ namespace BrariTec.Api.Auth
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
 
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private BrariTec.Api.Auth.AccessParams AccessParamsField;
+        private BrariTec.Api.AccessParams AccessParamsField;
 
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData
@@ -40,7 +40,7 @@ namespace BrariTec.Api.Auth
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public BrariTec.Api.Auth.AccessParams AccessParams
+        public BrariTec.Api.AccessParams AccessParams
         {
             get
             {
@@ -68,6 +68,10 @@ namespace BrariTec.Api.Auth
         }
     }
 
+}
+
+namespace BrariTec.Api
+{
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
@@ -182,6 +186,10 @@ namespace BrariTec.Api.Auth
             }
         }
     }
+}
+
+namespace BrariTec.Api.Auth
+{
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
