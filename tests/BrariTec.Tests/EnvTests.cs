@@ -17,7 +17,7 @@ namespace BrariTec.Tests
             finally { Console.SetOut(previous); }
 
             Assert.Matches(@"^\[.+\] hello 42$", console.ToString().Trim());
-            Assert.EndsWith("] hello 42", File.ReadAllLines(Env.FilePath)[^1]);
+            Assert.EndsWith("] hello 42", System.Linq.Enumerable.Last(File.ReadAllLines(Env.FilePath)));
         }
     }
 }
