@@ -205,17 +205,6 @@ namespace BrariTec.Api
         [EnumMember()] Accepted = 1,
     }
 
-    // Type OAuth2Service
-    /// <summary>(no description provided by wsdl file)</summary>
-    [DataContract(Name = "OAuth2Service", Namespace = "http://schemas.datacontract.org/2004/07/BrariTec.Business.WSAuth")]
-    public enum OAuth2Service
-    {
-        [EnumMember()] BrariTec = 0,
-        [EnumMember()] Facebook = 1,
-        [EnumMember()] Google = 2,
-        [EnumMember()] Twitter = 3,
-    }
-
     // Type OutputMode
     /// <summary>(no description provided by wsdl file)</summary>
     [DataContract(Name = "OutputMode", Namespace = "http://schemas.datacontract.org/2004/07/BrariTec.Database")]

@@ -15,7 +15,7 @@ namespace BrariTec.Api.Auth
         [NonSerialized]
         private ExtensionDataObject extensionDataField;
         [OptionalField]
-        private AircraftAddon[] ContentField;
+        private BrariTec.Api.AircraftAddon[] ContentField;
         [OptionalField]
         private Error ErrorField;
         [OptionalField]
@@ -31,7 +31,7 @@ namespace BrariTec.Api.Auth
         }
 
         [DataMember]
-        public AircraftAddon[] Content
+        public BrariTec.Api.AircraftAddon[] Content
         {
             get { return ContentField; }
             set

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+
+namespace BrariTec.Api.Auth
+{
+    public class GetActivatedKeysResult : WSResult
+    {
+    }
+
+    public class GetSubscriptionStatusResult
+    {
+        public int FreelanceCredits { get; set; }
+        public bool SubscriptionActive { get; set; }
+    }
+
+    public class GetUserInfosResult : WSResult
+    {
+        public string Email { get; set; }
+        public string FirstName { get; set; }
+        public Guid Id { get; set; }
+        public string LastName { get; set; }
+    }
+
+    public class GetUsersResult : WSResult
+    {
+    }
+
+    public class LoginResult : WSResult
+    {
+        public AccessParams AccessParams { get; set; }
+    }
+
+    public class RegisterResult : WSResult
+    {
+        public bool EmailConfirmed { get; set; }
+    }
+}
