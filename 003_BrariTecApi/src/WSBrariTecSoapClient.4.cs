@@ -430,14 +430,14 @@ namespace BrariTec.Api
         /// properties in parameter order, and none of them is checked here: minDate later than
         /// maxDate, a negative startIndex or a limit of zero all go out unchanged.
         /// </summary>
-        public System.Collections.Generic.List<BrariTec.Api.Flight> GetFlightsByCompanyID(System.Guid companyID, System.Guid askingCompanyId, bool onlyActives, System.DateTime minDate, System.DateTime maxDate, System.Nullable<System.Guid> aircraftId, int startIndex, System.Nullable<int> limit)
+        public System.Collections.Generic.List<BrariTec.Api.Flight> GetFlightsByCompanyID(System.Guid companyID, System.Guid askingCompanyId, bool onlyActives, System.DateTime minDate, System.DateTime maxDate, System.Nullable<System.Guid> aircraftId, int startIndex = 0, System.Nullable<int> limit = null)
         {
             // Keep this argument object identical to the one in the Async twin. If a property is
             // added to only one of them, the two calls stop matching without any compile error.
             return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", (object)new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
         }
 
-        public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByCompanyIDAsync(System.Guid companyID, System.Guid askingCompanyId, bool onlyActives, System.DateTime minDate, System.DateTime maxDate, System.Nullable<System.Guid> aircraftId, int startIndex, System.Nullable<int> limit)
+        public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByCompanyIDAsync(System.Guid companyID, System.Guid askingCompanyId, bool onlyActives, System.DateTime minDate, System.DateTime maxDate, System.Nullable<System.Guid> aircraftId, int startIndex = 0, System.Nullable<int> limit = null)
         {
             return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", (object)new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
         }

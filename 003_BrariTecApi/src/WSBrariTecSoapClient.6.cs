@@ -56,9 +56,9 @@ namespace BrariTec.Api
         /// airportId and shortId are both nullable and are always included in the payload. When a
         /// filter is not set it is passed as null, not omitted.
         /// </summary>
-        public WSBrariTecResult<System.Collections.Generic.List<Merchandise>> GetOwnedMerchandises(AccessParams access, System.Guid companyId, System.Nullable<System.Guid> airportId, System.Nullable<MerchandiseTypeShortId> shortId) => Call<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>>("GetOwnedMerchandises", new { access, companyId, airportId, shortId });
+        public WSBrariTecResult<System.Collections.Generic.List<Merchandise>> GetOwnedMerchandises(AccessParams access, System.Guid companyId, System.Nullable<System.Guid> airportId = null, System.Nullable<MerchandiseTypeShortId> shortId = null) => Call<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>>("GetOwnedMerchandises", new { access, companyId, airportId, shortId });
 
-        public Task<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>> GetOwnedMerchandisesAsync(AccessParams access, System.Guid companyId, System.Nullable<System.Guid> airportId, System.Nullable<MerchandiseTypeShortId> shortId) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>>("GetOwnedMerchandises", new { access, companyId, airportId, shortId });
+        public Task<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>> GetOwnedMerchandisesAsync(AccessParams access, System.Guid companyId, System.Nullable<System.Guid> airportId = null, System.Nullable<MerchandiseTypeShortId> shortId = null) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>>("GetOwnedMerchandises", new { access, companyId, airportId, shortId });
 
         /// <summary>
         /// The result type carries two lists in one result, cargos first and charters second,
@@ -188,9 +188,9 @@ namespace BrariTec.Api
         /// <summary>
         /// status is nullable. A null status is sent as a null member rather than being dropped.
         /// </summary>
-        public WSBrariTecResult<System.Collections.Generic.List<RegularRoute>> GetRegularRoutes(AccessParams access, System.Guid companyId, System.Nullable<RegularRouteFlightStatus> status) => Call<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>>("GetRegularRoutes", new { access, companyId, status });
+        public WSBrariTecResult<System.Collections.Generic.List<RegularRoute>> GetRegularRoutes(AccessParams access, System.Guid companyId, System.Nullable<RegularRouteFlightStatus> status = null) => Call<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>>("GetRegularRoutes", new { access, companyId, status });
 
-        public Task<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>> GetRegularRoutesAsync(AccessParams access, System.Guid companyId, System.Nullable<RegularRouteFlightStatus> status) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>>("GetRegularRoutes", new { access, companyId, status });
+        public Task<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>> GetRegularRoutesAsync(AccessParams access, System.Guid companyId, System.Nullable<RegularRouteFlightStatus> status = null) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>>("GetRegularRoutes", new { access, companyId, status });
 
         /// <summary>
         /// peopleID and homeAirportID keep their uppercase ID spelling as member names, unlike the

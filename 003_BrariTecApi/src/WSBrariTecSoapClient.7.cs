@@ -198,12 +198,12 @@ namespace BrariTec.Api
         /// aircraftId and peopleId are nullable. When a caller passes null, the member is still
         /// present in the anonymous object with a null value. Nothing here drops it.
         /// </summary>
-        public List<WorkOrder> GetWorkOrders(AccessParams accessParams, Guid companyId, Guid? aircraftId, Guid? peopleId)
+        public List<WorkOrder> GetWorkOrders(AccessParams accessParams, Guid companyId, Guid? aircraftId = null, Guid? peopleId = null)
         {
             return Call<List<WorkOrder>>("GetWorkOrders", new { accessParams, companyId, aircraftId, peopleId });
         }
 
-        public Task<List<WorkOrder>> GetWorkOrdersAsync(AccessParams accessParams, Guid companyId, Guid? aircraftId, Guid? peopleId)
+        public Task<List<WorkOrder>> GetWorkOrdersAsync(AccessParams accessParams, Guid companyId, Guid? aircraftId = null, Guid? peopleId = null)
         {
             return CallAsync<List<WorkOrder>>("GetWorkOrders", new { accessParams, companyId, aircraftId, peopleId });
         }
