@@ -747,6 +747,9 @@ namespace BrariTec.Api {
             }
         }
         
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public BrariTec.Api.Mission Mission { get; set; }
+        
         [global::System.Runtime.Serialization.DataMemberAttribute(Order=44)]
         public BrariTec.Api.Race Race {
             get {

@@ -741,6 +741,9 @@ namespace BrariTec.Api {
             }
         }
         
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public BrariTec.Api.Mission Mission { get; set; }
+        
         [System.Runtime.Serialization.DataMemberAttribute(Order=47)]
         public int PassengersNumber {
             get {

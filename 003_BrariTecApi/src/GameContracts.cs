@@ -184,6 +184,7 @@ namespace BrariTec.Api
     public class FactoryCategory
     {
         public Guid Id { get; set; }
+        public string Name { get; set; }
         public FactoryCategoryShortId ShortId { get; set; }
     }
 
@@ -248,6 +249,7 @@ namespace BrariTec.Api
     {
         public DateTime? ConstructionEndTime { get; set; }
         public DateTime? ConstructionStartTime { get; set; }
+        public double CurrentProductionTimeInHours { get; set; }
         public bool DisplaySceneryInSim { get; set; }
         public double Efficiency { get; set; }
         public Guid FactoryId { get; set; }
@@ -725,8 +727,10 @@ namespace BrariTec.Api
 
     public class WorkOrderActionLoad
     {
+        public Cargo Cargo { get; set; }
         public Guid? CargoId { get; set; }
         public double CargoWeight { get; set; }
+        public Charter Charter { get; set; }
         public Guid? CharterId { get; set; }
         public int PassengerNumber { get; set; }
         public bool Required { get; set; }
@@ -817,6 +821,7 @@ namespace BrariTec.Api
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public string Name { get; set; }
+        public int Order { get; set; }
         public int ValidationRadarAltitudeFt { get; set; }
         public double ValidationRadiusNM { get; set; }
         public int ValidationTimeSec { get; set; }
@@ -841,6 +846,7 @@ namespace BrariTec.Api
 
     public class MachineTypeFactoryCategoryMapping
     {
+        public FactoryCategory FactoryCategory { get; set; }
         public Guid FactoryCategoryId { get; set; }
     }
 
@@ -852,6 +858,7 @@ namespace BrariTec.Api
 
     public class ClassCertification
     {
+        public AircraftClass AircraftClass { get; set; }
         public Guid AircraftClassId { get; set; }
     }
 }

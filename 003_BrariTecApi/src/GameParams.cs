@@ -35,7 +35,7 @@ namespace BrariTec.Api
         public Guid HomeAirportId { get; set; }
         public bool NoSimulator { get; set; }
         public double PayBonusFactor { get; set; }
-        public Avatar PilotAvatar { get; set; }
+        public string PilotAvatar { get; set; }
         public DateTime PilotBirthday { get; set; }
         public string PilotPseudo { get; set; }
         public Guid WorldId { get; set; }

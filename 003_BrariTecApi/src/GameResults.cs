@@ -44,7 +44,7 @@ namespace BrariTec.Api
     public class WSGetAvailablePeopleResult
     {
         public bool CanAccess { get; set; }
-        public List<People> Peoples { get; set; }
+        public List<WSPeople> Peoples { get; set; }
     }
 
     public class WSGetAvatarsResult

@@ -9,7 +9,12 @@ namespace BrariTec.Api.Auth
 
     public class GetSubscriptionStatusResult
     {
+        public bool CanStartFreeTrial { get; set; }
+        public DateTime? EndDate { get; set; }
+        public DateTime? FreeTrialStartDate { get; set; }
+        public DateTime? FreelanceCreditCurrentSessionEnd { get; set; }
         public int FreelanceCredits { get; set; }
+        public PaypalSubStatus PaypalSubStatus { get; set; }
         public bool SubscriptionActive { get; set; }
     }
 
