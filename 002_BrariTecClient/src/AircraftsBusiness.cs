@@ -204,7 +204,7 @@ namespace BrariTec.Client
                     break;
 
                 // In Operation
-                case AircraftStatus.InOperation:
+                case AircraftStatus.InFlight:
                     statusText = "In Operation";
                     // An unlisted phase leaves a trailing " - ".
                     if (inFlightStatus.HasValue)
@@ -259,7 +259,7 @@ namespace BrariTec.Client
                     break;
 
                 // Warping
-                case AircraftStatus.Warping:
+                case AircraftStatus.Warp:
                     // This is the end time, the last status change plus the duration, even though
                     // the variable name says start.
                     DateTime warpingStartDateTime = aircraft.LastStatusChange.Add(TimeSpan.FromMinutes(aircraft.CurrentStatusDurationInMinutes));
@@ -268,7 +268,7 @@ namespace BrariTec.Client
                     break;
 
                 // Ferry
-                case AircraftStatus.Ferry:
+                case AircraftStatus.Transport:
                     DateTime ferryStartDateTime = aircraft.LastStatusChange.Add(TimeSpan.FromMinutes(aircraft.CurrentStatusDurationInMinutes));
                     statusText = "Ferry until " + ferryStartDateTime.ToString();
                     break;
@@ -300,7 +300,7 @@ namespace BrariTec.Client
                     break;
 
                 // In Operation
-                case AircraftStatus.InOperation:
+                case AircraftStatus.InFlight:
                     if (aircraft.IsControlledByAI && aircraft.InFlightStatus.HasValue)
                     {
                         // A phase not listed here adds no file name, which leaves only the folder
@@ -340,12 +340,12 @@ namespace BrariTec.Client
                     break;
 
                 // Warping
-                case AircraftStatus.Warping:
+                case AircraftStatus.Warp:
                     imageName += "warp.png";
                     break;
 
                 // Ferry
-                case AircraftStatus.Ferry:
+                case AircraftStatus.Transport:
                     imageName += "transport.png";
                     break;
 
@@ -361,15 +361,15 @@ namespace BrariTec.Client
             {
                 case AircraftStatus.Idle:
                     return "Green";
-                case AircraftStatus.InOperation:
+                case AircraftStatus.InFlight:
                     return "Cyan";
                 case AircraftStatus.Maintenance:
                     return "Red";
                 case AircraftStatus.ApronWork:
                     return "Orange";
-                case AircraftStatus.Warping:
+                case AircraftStatus.Warp:
                     return "Purple";
-                case AircraftStatus.Ferry:
+                case AircraftStatus.Transport:
                     return "Purple";
                 default:
                     return "Black";
@@ -389,7 +389,7 @@ namespace BrariTec.Client
                     statusblockID = SimplifiedAircraftStatus.Idle;
                     break;
                 case AircraftStatus.ApronWork:
-                case AircraftStatus.InOperation:
+                case AircraftStatus.InFlight:
                     statusblockID = SimplifiedAircraftStatus.InOperations;
                     break;
                 case AircraftStatus.Maintenance:

@@ -32,7 +32,7 @@ namespace BrariTec.Client
                     res = "Pilot";
                     break;
 
-                case PeopleCategory.FlightAttendant:
+                case PeopleCategory.CabinCrew:
                     res = "Flight Attendant";
                     break;
 
@@ -43,7 +43,7 @@ namespace BrariTec.Client
                 case PeopleCategory.Management:
                     break;
 
-                case PeopleCategory.Unknown:
+                case PeopleCategory.All:
                     break;
             }
 

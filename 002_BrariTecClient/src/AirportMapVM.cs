@@ -125,11 +125,11 @@ namespace BrariTec.Client
             {
                 return;
             }
-            BoostIndustry = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.UnlimitedIndustry);
-            BoostFBO = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.UnlimitedFboHandling);
-            BoostFreelanceRoute = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.UnlimitedFreelanceRoutes);
-            BoostLogisticCenter = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.UnlimitedLogisticCenter);
-            BoostRegularRoute = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.UnlimitedRegularRoutes);
+            BoostIndustry = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.Industry);
+            BoostFBO = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.FBO);
+            BoostFreelanceRoute = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.FreelanceRoute);
+            BoostLogisticCenter = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.LogisticCenter);
+            BoostRegularRoute = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.RegularRoute);
             BoostXP = Ownership.Boosts.FirstOrDefault(b => b.BoostType.ShortId == AirportBoostShortId.XP);
         }
         private void CMDGoToOwnerDetails()

@@ -105,7 +105,7 @@ namespace BrariTec.Client
 					{
 						case ErrorCode.UnsupportedOAuth2Service:
 						case ErrorCode.ForbiddenOAuth2Service:
-						case ErrorCode.InvalidDirectory:
+						case ErrorCode.DirectoryDoesNotExist:
 							throw new AccessDeniedException();
 					}
 				}

@@ -37,9 +37,9 @@ namespace BrariTec.Client
 			else
 				minimumSpeed = Math.Max(_aircraft.AircraftType.designSpeedVS0, 25) * 1.35;
 
-			if (level == Api.CheckrideLevel.Expert)
+			if (level == Api.CheckrideLevel.Real)
 				minimumSpeed *= 1.3;
-			else if (level == Api.CheckrideLevel.Easiest)
+			else if (level == Api.CheckrideLevel.Low)
 				minimumSpeed *= 1.4;
 
 			_assignedSpeed = Convert.ToInt32(minimumSpeed);

@@ -55,8 +55,8 @@ namespace BrariTec.Client
                 }
                 else
                 {
-                    // A fresh series has four tests by default, five for HELO or Longer, and six
-                    // for TooLong. ReturnToAirport is always last.
+                    // A fresh series has four tests by default, five for HELO or Medium, and six
+                    // for Real. ReturnToAirport is always last.
                     Tests.Add(new CheckrideTestTaxy());
                     Tests.Add(new CheckrideTestInitialClimb());
                     Tests.Add(new CheckrideTestAssignedTurnAndAltitude(_aircraft, _flight.DepartureAirport));
@@ -64,9 +64,9 @@ namespace BrariTec.Client
                     // not consulted for them.
                     if (_aircraft.AircraftType.AircraftClass.ShortName == "HELO")
                         Tests.Add(new CheckrideTestAssignedTurnAndAltitude(_aircraft, _flight.DepartureAirport));
-                    else if (GlobalData.Instance.CurrentCompany.CheckrideLevel == CheckrideLevel.Longer)
+                    else if (GlobalData.Instance.CurrentCompany.CheckrideLevel == CheckrideLevel.Medium)
                         Tests.Add(new CheckrideTestSlowTurn(_aircraft));
-                    else if (GlobalData.Instance.CurrentCompany.CheckrideLevel == CheckrideLevel.TooLong)
+                    else if (GlobalData.Instance.CurrentCompany.CheckrideLevel == CheckrideLevel.Real)
                     {
                         Tests.Add(new CheckrideTestSlowTurn(_aircraft));
                         Tests.Add(new CheckrideTestAssignedTurnAndAltitude(_aircraft, _flight.DepartureAirport));
@@ -92,7 +92,7 @@ namespace BrariTec.Client
             int oldIndex = _currentTestIndex;
 
             // Start runs exactly once, before the first Compute of each test.
-            if (CurrentTest.Status == CheckrideTestBase.CheckrideStatus.NotStarted)
+            if (CurrentTest.Status == CheckrideTestBase.CheckrideStatus.Pending)
             {
                 CurrentTest.Start(e);
                 CurrentTest.Status = CheckrideTestBase.CheckrideStatus.InProgress;

@@ -142,7 +142,7 @@ namespace BrariTec.Client
         {
             this.OreDetections = new ObservableRangeCollection<OreDetection>();
             this.MapEllipses = new ObservableRangeCollection<object>();
-            this.IsAvailable = cargos.Any(c => c.Merchandise != null && c.Merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId.OR);
+            this.IsAvailable = cargos.Any(c => c.Merchandise != null && c.Merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId.OreDetector);
             if (!this.IsAvailable)
             {
                 return;

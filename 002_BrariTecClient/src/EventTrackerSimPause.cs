@@ -28,7 +28,7 @@ namespace BrariTec.Client
         public void Compute(SimAircraftStatus e)
         {
             SimPauseState simPauseState = _flightTracker.SimConnector.GetSimPauseState();
-            IsPauseReadFromSim = simPauseState != SimPauseState.NotAvailable;
+            IsPauseReadFromSim = simPauseState != SimPauseState.Unknown;
 
             if (IsPauseReadFromSim)
             {

@@ -238,15 +238,15 @@ namespace BrariTec.Client
             _connectorType = connectorType;
             switch (connectorType)
             {
-                case SimConnectorEnum.P3Dv3:
+                case SimConnectorEnum.P3Dx32:
                     _name = "Prepar3D v3";
                     _simulatorVersion = 10;
                     break;
-                case SimConnectorEnum.MSFS:
+                case SimConnectorEnum.FS2020:
                     _name = "MSFS";
                     _simulatorVersion = 2020;
                     break;
-                case SimConnectorEnum.P3Dv6:
+                case SimConnectorEnum.P3Dx64:
                     _name = "Prepar3D v4+";
                     _simulatorVersion = 12;
                     break;
@@ -411,13 +411,13 @@ namespace BrariTec.Client
                 // MSFS delivers data every sim frame, so updates closer than TRACK_RATE_MS apart
                 // are dropped, unless the on-ground state has just changed, so that touchdown and
                 // liftoff frames are never skipped.
-                if (_connectorType == SimConnectorEnum.MSFS && ellapsed < TimeSpan.FromMilliseconds(TRACK_RATE_MS) && (_lastIsOnGround == (result.SimOnGround == 1)))
+                if (_connectorType == SimConnectorEnum.FS2020 && ellapsed < TimeSpan.FromMilliseconds(TRACK_RATE_MS) && (_lastIsOnGround == (result.SimOnGround == 1)))
                 {
                     return;
                 }
                 // Above 50 ft radio height on MSFS the rate drops further, to one processed update
                 // per TRACK_RATE_SLOW_MS.
-                if (_connectorType == SimConnectorEnum.MSFS && result.RadioHeight > 50 && ellapsed < TimeSpan.FromMilliseconds(TRACK_RATE_SLOW_MS))
+                if (_connectorType == SimConnectorEnum.FS2020 && result.RadioHeight > 50 && ellapsed < TimeSpan.FromMilliseconds(TRACK_RATE_SLOW_MS))
                 {
                     return;
                 }
@@ -504,7 +504,7 @@ namespace BrariTec.Client
                     // Outside MSFS, the touchdown rate is the vertical speed of the last frame
                     // before ground contact.
                     _verticalSpeedAtTouchdown = _lastVerticalSpeed;
-                    if (_connectorType == SimConnectorEnum.MSFS)
+                    if (_connectorType == SimConnectorEnum.FS2020)
                     {
                         // On MSFS the touchdown normal velocity can still hold the value from the
                         // previous frame when ground contact is first reported. Up to 10 such
@@ -700,7 +700,7 @@ namespace BrariTec.Client
             _simConnect.MapClientEventToSimEvent(EVENTS.SLEW_SET, "SLEW_SET");
             _simConnect.AddClientEventToNotificationGroup(NOTIF_GROUP.SLEW_SET, EVENTS.SLEW_SET, false);
 
-            if (_connectorType == SimConnectorEnum.MSFS)
+            if (_connectorType == SimConnectorEnum.FS2020)
             {
                 // MSFS sends data every frame and is throttled in the data handler. Other sims
                 // send data once per second.
@@ -711,7 +711,7 @@ namespace BrariTec.Client
                 _simConnect.RequestDataOnSimObject(REQUEST.DataStruct, DEFINITION.DataStruct, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.SECOND, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
             }
             _simConnect.SubscribeToSystemEvent(EVENTS.CRASHED, "Crashed");
-            if (_connectorType == SimConnectorEnum.MSFS)
+            if (_connectorType == SimConnectorEnum.FS2020)
             {
                 _simConnect.SubscribeToSystemEvent(EVENTS.PAUSE_EX1, "Pause_EX1");
                 _simConnect.SubscribeToSystemEvent(EVENTS.SIM, "Sim");
@@ -1532,11 +1532,11 @@ namespace BrariTec.Client
             {
                 model = "Bucket";
             }
-            else if (_connectorType == SimConnectorEnum.MSFS)
+            else if (_connectorType == SimConnectorEnum.FS2020)
             {
                 model = "Marshaller_Stick";
             }
-            else if (_connectorType == SimConnectorEnum.P3Dv3 || _connectorType == SimConnectorEnum.P3Dv6)
+            else if (_connectorType == SimConnectorEnum.P3Dx32 || _connectorType == SimConnectorEnum.P3Dx64)
             {
                 model = "TopSecret_Crate_sm";
             }
@@ -1563,7 +1563,7 @@ namespace BrariTec.Client
         /// </summary>
         public bool CheckCommunityPackagesInstalled()
         {
-            if (_connectorType == SimConnectorEnum.MSFS)
+            if (_connectorType == SimConnectorEnum.FS2020)
             {
                 _simConnect.AICreateSimulatedObject(MODEL_SEA_INCIDENT_BOAT(), new SIMCONNECT_DATA_INITPOSITION() { Latitude = 0, Longitude = 0, OnGround = 0, Altitude = 0 }, REQUEST.Test3DModel);
                 _mreTest3DModel = new ManualResetEvent(false);

@@ -99,7 +99,7 @@ namespace BrariTec.Client
             FBOTooltip = "";
             HasFuelForMyAircraft = false;
             // The boost is looked up for fuel selling at this station's airport.
-            Boost = LocalAirportsCache.Instance.GetBoost(fbo.AirportId, AirportBoostShortId.FuelSelling);
+            Boost = LocalAirportsCache.Instance.GetBoost(fbo.AirportId, AirportBoostShortId.FBO);
 
             // Without an aircraft, HasFuelForMyAircraft stays false and the price and quantity
             // display keep their defaults.

@@ -537,7 +537,7 @@ namespace BrariTec.Client
 
             if (SimConnector is XPlaneConnector)
 			{
-                flightSimulator = FlightSimulator.XPlane12;
+                flightSimulator = FlightSimulator.XPlane;
 			}
             else if (SimConnector is P3DConnector)
 			{
@@ -1033,7 +1033,7 @@ namespace BrariTec.Client
                 }
 
                 //ABORT THE FLIGHT
-                AbortFlight(FlightCancelReason.AircraftCrash);
+                AbortFlight(FlightCancelReason.Crash);
             }
         }
 
@@ -1770,16 +1770,16 @@ namespace BrariTec.Client
 
                         switch (reason)
                         {
-                            case FlightCancelReason.AircraftCrash:
+                            case FlightCancelReason.Crash:
                                 cancelReason = "Flight aborted by aircraft crash";
                                 break;
-                            case FlightCancelReason.User:
+                            case FlightCancelReason.ByUser:
                                 cancelReason = "Flight aborted by user";
                                 break;
-                            case FlightCancelReason.Idle:
+                            case FlightCancelReason.Cheat:
                                 cancelReason = "Flight aborted, too fast travel";
                                 break;
-                            case FlightCancelReason.TooFarFromAirport:
+                            case FlightCancelReason.TooFarFromAnyAirport:
                                 cancelReason = "Flight aborted, landed to far from an airport";
                                 break;
                         }
@@ -1842,7 +1842,7 @@ namespace BrariTec.Client
                                 icon = $"RESCUE_{cargo.Incident.IncidentType.ToString().ToUpper()}_WITH_SEARCH";
                             }
                         }
-                        else if (cargo.Incident.MissionType == IncidentMissionType.UnderCover)
+                        else if (cargo.Incident.MissionType == IncidentMissionType.Undercover)
                         {
                             if (cargo.Incident.IsExactLocationKnown)
                             {
@@ -1889,7 +1889,7 @@ namespace BrariTec.Client
                                 icon = $"RESCUE_{charter.Incident.IncidentType.ToString().ToUpper()}_WITH_SEARCH";
                             }
                         }
-                        else if (charter.Incident.MissionType == IncidentMissionType.UnderCover)
+                        else if (charter.Incident.MissionType == IncidentMissionType.Undercover)
                         {
                             if (charter.Incident.IsExactLocationKnown)
                             {

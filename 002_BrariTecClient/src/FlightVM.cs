@@ -19,11 +19,11 @@ namespace BrariTec.Client
                 {
                     case FlightCancelReason.Crash:
                         return "Crash";
-                    case FlightCancelReason.User:
+                    case FlightCancelReason.ByUser:
                         return "User";
-                    case FlightCancelReason.Incoherent:
+                    case FlightCancelReason.Cheat:
                         return "Incoherent data";
-                    case FlightCancelReason.Lost:
+                    case FlightCancelReason.TooFarFromAnyAirport:
                         return "Too far from any airport";
                 }
                 return "??";
@@ -276,7 +276,7 @@ namespace BrariTec.Client
             CanShowFlightHistory = !flight.IsAI &&
                 (
                 flight.Registered ||
-                (flight.Aircraft != null && flight.Aircraft.AircraftStatus == AircraftStatus.WarpUntil)
+                (flight.Aircraft != null && flight.Aircraft.AircraftStatus == AircraftStatus.Warp)
                 ) &&
                 (!flight.CancelReason.HasValue || flight.StartTime > new DateTime(2022, 7, 5, 7, 30, 0));
 
@@ -331,7 +331,7 @@ namespace BrariTec.Client
                     InFlightStatusBackgroundColor = "#686868";
                     InFlightStatusForegroundColor = "Black";
                 }
-                else if (Flight.Aircraft.AircraftStatus == AircraftStatus.WarpUntil)
+                else if (Flight.Aircraft.AircraftStatus == AircraftStatus.Warp)
                 {
                     InFlightStatus = string.Format("Warp until {0:HH:mm}", Flight.Aircraft.LastStatusChange.AddMinutes(Flight.Aircraft.CurrentStatusDurationInMinutes));
                     InFlightStatusBackgroundColor = "BlueViolet";
@@ -347,7 +347,7 @@ namespace BrariTec.Client
                 {
                     switch (Flight.Aircraft.InFlightStatus.Value)
                     {
-                        case BrariTec.Api.InFlightStatus.Preparing:
+                        case BrariTec.Api.InFlightStatus.AircraftPreparation:
                             InFlightStatus = "Aircraft Preparation";
                             InFlightStatusForegroundColor = "Black";
                             break;
@@ -359,15 +359,15 @@ namespace BrariTec.Client
                             InFlightStatus = "Departure Taxi";
                             InFlightStatusForegroundColor = "Black";
                             break;
-                        case BrariTec.Api.InFlightStatus.Takeoff:
+                        case BrariTec.Api.InFlightStatus.TakeOff:
                             InFlightStatus = "Take Off";
                             InFlightStatusForegroundColor = "Black";
                             break;
-                        case BrariTec.Api.InFlightStatus.Climb:
+                        case BrariTec.Api.InFlightStatus.InitialClimb:
                             InFlightStatus = "Initial Climb";
                             InFlightStatusForegroundColor = "Black";
                             break;
-                        case BrariTec.Api.InFlightStatus.Cruise:
+                        case BrariTec.Api.InFlightStatus.Climb:
                             InFlightStatus = "Climb";
                             InFlightStatusForegroundColor = "Black";
                             break;
@@ -417,7 +417,7 @@ namespace BrariTec.Client
                 case FlightCategory.Checkride:
                     CategoryDisplay = "Checkride";
                     break;
-                case FlightCategory.AircraftCompatibilityTest:
+                case FlightCategory.TestAircraft:
                     CategoryDisplay = "Aircraft Compatibility Test";
                     break;
                 case FlightCategory.Freelance:
@@ -433,7 +433,7 @@ namespace BrariTec.Client
                 Async.Run(() =>
                 {
                     var soapClient = SoapClient;
-                    soapClient.CancelFlight(AccessParams, CurrentCompany.Id, Flight.Id, FlightCancelReason.User, FlightTracker.GetFlightFileBytes(Flight.Id));
+                    soapClient.CancelFlight(AccessParams, CurrentCompany.Id, Flight.Id, FlightCancelReason.ByUser, FlightTracker.GetFlightFileBytes(Flight.Id));
                     
                     if (_vmflights != null)
                     {

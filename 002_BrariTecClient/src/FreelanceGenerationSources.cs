@@ -134,7 +134,7 @@ namespace BrariTec.Client
                     {
                         // A null result means no loyalty boost applies, giving a null level rather
                         // than zero.
-                        AirportBoost best = LocalAirportsCache.Instance.GetBestBoost(ids, AirportBoostShortId.CompanyLoyalty);
+                        AirportBoost best = LocalAirportsCache.Instance.GetBestBoost(ids, AirportBoostShortId.FreelanceRoute);
                         return best == null ? (int?)null : best.Level;
                     },
                     ComputeHash = MissionsBusiness.ComputeMissionHash
@@ -162,14 +162,14 @@ namespace BrariTec.Client
                     return true;
                 switch (sim)
                 {
-                    case SimConnectorEnum.Prepar3D:
-                    case SimConnectorEnum.Prepar3Dv5:
+                    case SimConnectorEnum.P3Dx32:
+                    case SimConnectorEnum.P3Dx64:
                         return !airport.IsNotInVanillaP3D;
-                    case SimConnectorEnum.FlightSimulator2020:
+                    case SimConnectorEnum.FS2020:
                         return !airport.IsNotInVanillaFS2020;
-                    case SimConnectorEnum.FlightSimulatorX:
+                    case SimConnectorEnum.FSX:
                         return !airport.IsNotInVanillaFSX;
-                    case SimConnectorEnum.XPlane11:
+                    case SimConnectorEnum.XPlane:
                         return !airport.IsNotInVanillaXPLANE;
                     default:
                         return true;

@@ -328,7 +328,7 @@ namespace BrariTec.Client
             int? boostLevel = _ctx.FreelanceBoostLevel == null ? (int?)null : _ctx.FreelanceBoostLevel(airportIds);
             var pay = BrariTec.SharedBusiness.SharedFreelancePayBusiness.ComputePay(
                 mission.TotalDistance, numLegs, aircraftType.designSpeedVC, aircraftType.IsFighter,
-                _ctx.Company.Reputation, _ctx.Company.ManagementMode == ManagementMode.Easy, boostLevel,
+                _ctx.Company.Reputation, _ctx.Company.ManagementMode == ManagementMode.Freelance, boostLevel,
                 mission.Cargos.Any(c => c.Condition.HasValue));
             if (medevac)
                 pay = BrariTec.SharedBusiness.SharedFreelancePayBusiness.ApplyMedevac(pay);
@@ -354,7 +354,7 @@ namespace BrariTec.Client
                 Id = Guid.NewGuid(),
                 BaseAirportId = baseAirport.Id,
                 CanAccess = true,
-                Category = MissionCategory.Standard,
+                Category = MissionCategory.Freelance,
                 CompanyId = null,
                 CreationDate = DateTime.UtcNow,
                 MissionTypeId = missionType.Id,
@@ -569,7 +569,7 @@ namespace BrariTec.Client
                 {
                     var charter = NewCharter(RandomCharterType(current, CharterTypeCategory.Standard), current, destination,
                         distance, heading, leg);
-                    charter.MinPAXSeatConf = PAXSeatConf.Economic;
+                    charter.MinPAXSeatConf = PAXSeatConf.Eco;
                     charter.PassengersNumber = eco;
                     charters.Add(charter);
                 }
@@ -577,7 +577,7 @@ namespace BrariTec.Client
                 {
                     // Business and first class draw from a charter set that also allows NoDirty
                     // types, unlike economy.
-                    var charter = NewCharter(RandomCharterType(current, CharterTypeCategory.Standard, CharterTypeCategory.NoDirty),
+                    var charter = NewCharter(RandomCharterType(current, CharterTypeCategory.Standard, CharterTypeCategory.Executive),
                         current, destination, distance, heading, leg);
                     charter.MinPAXSeatConf = PAXSeatConf.Business;
                     charter.PassengersNumber = bus;
@@ -585,7 +585,7 @@ namespace BrariTec.Client
                 }
                 if (first > 0)
                 {
-                    var charter = NewCharter(RandomCharterType(current, CharterTypeCategory.Standard, CharterTypeCategory.NoDirty),
+                    var charter = NewCharter(RandomCharterType(current, CharterTypeCategory.Standard, CharterTypeCategory.Executive),
                         current, destination, distance, heading, leg);
                     charter.MinPAXSeatConf = PAXSeatConf.First;
                     charter.PassengersNumber = first;
@@ -595,7 +595,7 @@ namespace BrariTec.Client
                 {
                     // About 15 % of cargo legs carry fragile goods with flight limits.
                     bool fragile = _rand.NextDouble() < 0.15;
-                    var categories = new[] { fragile ? CargoTypeCategory.Fragile : CargoTypeCategory.Standard };
+                    var categories = new[] { fragile ? CargoTypeCategory.Fragile : CargoTypeCategory.Goods };
                     var cargo = NewCargo(RandomCargoType(current, categories), current, destination, distance, heading, leg);
                     cargo.Weight = cargoLbs;
                     cargos.Add(cargo);
@@ -726,9 +726,9 @@ namespace BrariTec.Client
                 int leg = i + 1;
                 if (eco > 0)
                 {
-                    var charter = NewCharter(RandomCharterType(current, CharterTypeCategory.Fragile), current, destination,
+                    var charter = NewCharter(RandomCharterType(current, CharterTypeCategory.Medical), current, destination,
                         distance, heading, leg);
-                    charter.MinPAXSeatConf = PAXSeatConf.Economic;
+                    charter.MinPAXSeatConf = PAXSeatConf.Eco;
                     charter.PassengersNumber = eco;
                     MakeCharterFragile(charter);
                     charters.Add(charter);
@@ -779,7 +779,7 @@ namespace BrariTec.Client
             {
                 int rangeMin = RESCUE_MISSION_RANGES[idx];
                 int rangeMax = RESCUE_MISSION_RANGES[idx + 1];
-                foreach (IncidentType incidentType in new[] { IncidentType.Roadkill, IncidentType.OffRoad, IncidentType.Water })
+                foreach (IncidentType incidentType in new[] { IncidentType.Road, IncidentType.Land, IncidentType.Sea })
                 {
                     for (int i = 0; i < 5; i++)
                     {
@@ -807,7 +807,7 @@ namespace BrariTec.Client
             // The incident radius is 0.5 to 2 NM.
             double exactSearchRadius = 0.5 + _rand.NextDouble() * 1.5;
             double searchBuffer;
-            if (incidentType == IncidentType.Roadkill)
+            if (incidentType == IncidentType.Road)
                 searchBuffer = exactSearchRadius;
             else
                 searchBuffer = _rand.NextDouble() < 0.5 ? exactSearchRadius : 3 + _rand.NextDouble() * 7;
@@ -881,13 +881,13 @@ namespace BrariTec.Client
             string missionName;
             switch (incident.IncidentType)
             {
-                case IncidentType.Roadkill:
+                case IncidentType.Road:
                     missionName = "Road rescue mission";
                     break;
-                case IncidentType.Water:
+                case IncidentType.Sea:
                     missionName = "Water rescue mission" + victimSuffix;
                     break;
-                case IncidentType.OffRoad:
+                case IncidentType.Land:
                     missionName = "Offroad rescue" + victimSuffix;
                     break;
                 default:
@@ -917,15 +917,15 @@ namespace BrariTec.Client
             string label, countText;
             switch (incidentType)
             {
-                case IncidentType.Roadkill:
+                case IncidentType.Road:
                     label = "Road accident medevac";
                     countText = paxNumber == 1 ? "1 casualty" : paxNumber + " casualties";
                     break;
-                case IncidentType.Water:
+                case IncidentType.Sea:
                     label = "Water rescue";
                     countText = paxNumber == 1 ? "1 survivor" : paxNumber + " survivors";
                     break;
-                case IncidentType.OffRoad:
+                case IncidentType.Land:
                     label = "Wilderness medevac";
                     countText = paxNumber == 1 ? "1 casualty" : paxNumber + " casualties";
                     break;
@@ -1073,7 +1073,7 @@ namespace BrariTec.Client
                 previous.Latitude, previous.Longitude);
 
             var missionType = GetMissionType("SIGHT_SEEING");
-            var charterType = RandomCharterType(departure, CharterTypeCategory.Sightseeing);
+            var charterType = RandomCharterType(departure, CharterTypeCategory.SightSeeing);
             var layout = BrariTec.SharedBusiness.SharedFreelanceBusiness.GetFreelanceSeatingLayout(
                 aircraftType.seats, aircraftType.LuxeFactor);
             // At least one economy seat is assumed so a passenger can always be drawn.
@@ -1087,7 +1087,7 @@ namespace BrariTec.Client
             // total.
             var charter = NewCharter(charterType, departure, departure, Math.Ceiling(totalDistance), mainHeading, 1);
             charter.CharterPOIMappings = mappings;
-            charter.BoardedPAXSeat = PAXSeatConf.Economic;
+            charter.BoardedPAXSeat = PAXSeatConf.Eco;
             charter.Description = missionName;
             charter.PassengersNumber = paxNumber;
 
@@ -1125,7 +1125,7 @@ namespace BrariTec.Client
             int totalXP = AirportXP(departure) + AirportXP(destination)
                           + BrariTec.SharedBusiness.SharedFreelancePayBusiness.GetXPForDistance(distance);
 
-            var categories = new[] { CargoTypeCategory.Express };
+            var categories = new[] { CargoTypeCategory.TimeConstrained };
             // A free flight carries a 5 lbs express manifest, drawn with no airport.
             var cargoType = RandomCargoType(null, categories);
             var cargo = NewCargo(cargoType, departure, destination, distance, heading, 1);

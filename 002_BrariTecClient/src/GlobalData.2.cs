@@ -136,15 +136,15 @@ namespace BrariTec.Client
 
     private void UpdateRoleLocal()
     {
-      IsMembershipProposal = Member.VARole.Permission == VAMemberPermission.ProposedMember;
-      IsPendingInvitation = Member.VARole.Permission == VAMemberPermission.PendingInvitation;
+      IsMembershipProposal = Member.VARole.Permission == VAMemberPermission.NotAcceptedMembershipProposal;
+      IsPendingInvitation = Member.VARole.Permission == VAMemberPermission.NotAcceptedInvitation;
       // Permission values rank downward, so "<= VerySeniorManager" admits that rank and every
       // higher one. Proposed members and pending invitations can never be managed here, whatever
       // the viewer's rank.
-      CanManage = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.VerySeniorManager && Member.VARole.Permission != VAMemberPermission.PendingInvitation && Member.VARole.Permission != VAMemberPermission.ProposedMember;
+      CanManage = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Manager && Member.VARole.Permission != VAMemberPermission.NotAcceptedInvitation && Member.VARole.Permission != VAMemberPermission.NotAcceptedMembershipProposal;
       // Work orders need SeniorManager or above, an actual member rather than a proposal or
       // invitation, and a current company that is a VA.
-      CanCreateWorkOrders = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.SeniorManager && Member.VARole.Permission != VAMemberPermission.PendingInvitation && Member.VARole.Permission != VAMemberPermission.ProposedMember && CurrentCompany.IsVA;
+      CanCreateWorkOrders = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Dispatcher && Member.VARole.Permission != VAMemberPermission.NotAcceptedInvitation && Member.VARole.Permission != VAMemberPermission.NotAcceptedMembershipProposal && CurrentCompany.IsVA;
       // This is false when either user id is missing. It is also false for proposals and
       // invitations, so self-only actions stay hidden for them.
       IsNotSelf = People.UserID.HasValue && GlobalData.Instance.People.UserID.HasValue && People.UserID.Value != GlobalData.Instance.People.UserID.Value && !IsMembershipProposal && !IsPendingInvitation;
@@ -198,7 +198,7 @@ namespace BrariTec.Client
           // The role is promoted locally to NewComer so the proposal flags clear and the manage
           // flags recompute. A decline instead refreshes the parent list, since the entry no
           // longer belongs there.
-          Member.VARole.Permission = VAMemberPermission.NewComer;
+          Member.VARole.Permission = VAMemberPermission.Pilot;
           UpdateRoleLocal();
         }
         else

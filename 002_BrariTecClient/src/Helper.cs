@@ -36,7 +36,7 @@ namespace BrariTec.Client
         {
             if (company.IsAdvancedManagementModeUnlocked)
             {
-                if (company.ManagementMode == BrariTec.Api.ManagementMode.NotActive)
+                if (company.ManagementMode == BrariTec.Api.ManagementMode.Freelance)
                     return "/Views/Freelance/Dashboard/Images/icon_freelance.png";
                 else
                     return "/Views/Freelance/Dashboard/Images/icon_advanced.png";
@@ -51,7 +51,7 @@ namespace BrariTec.Client
         {
             if (company.IsAdvancedManagementModeUnlocked)
             {
-                if (company.ManagementMode == BrariTec.Api.ManagementMode.NotActive)
+                if (company.ManagementMode == BrariTec.Api.ManagementMode.Freelance)
                     return "Freelance Career mode:\r\nworking as a freelance pilot. Your company is on hold.";
                 else
                     return "Advanced Career mode:\r\nall management features available.";

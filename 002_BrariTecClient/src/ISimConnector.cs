@@ -70,5 +70,5 @@ namespace BrariTec.Client {
   /// </summary>
   public enum SimPauseState { Unknown, Running, Paused }
 
-  public enum SimPayloadCategory { Pilot, Copilot, Crew, Passenger, Cargo }
+  public enum SimPayloadCategory { Pilot, Copilot, Crew, Passenger, Cargo, Ignored }
 }

@@ -38,10 +38,10 @@ namespace BrariTec.Client
         {
             switch (shortId)
             {
-                case MachineTypeShortId.SolarPowerPlant:
-                case MachineTypeShortId.WindPowerPlant:
-                case MachineTypeShortId.FossilPowerPlant:
-                case MachineTypeShortId.IronExtractor:
+                case MachineTypeShortId.OilWell:
+                case MachineTypeShortId.SmallOilWell:
+                case MachineTypeShortId.MiningFacility:
+                case MachineTypeShortId.SmallMiningFacility:
                     {
                         return true;
                     }
@@ -76,7 +76,7 @@ namespace BrariTec.Client
         /// </summary>
         private static string GetContainer3DModel(Container container)
         {
-            bool isLoadLiquid = container.MerchandiseType != null && (container.MerchandiseType.ShortId == MerchandiseTypeShortId.Fuel || container.MerchandiseType.ShortId == MerchandiseTypeShortId.Water || container.MerchandiseType.ShortId == MerchandiseTypeShortId.Brew || container.MerchandiseType.ShortId == MerchandiseTypeShortId.Pollution);
+            bool isLoadLiquid = container.MerchandiseType != null && (container.MerchandiseType.ShortId == MerchandiseTypeShortId.Fuel100LLTank || container.MerchandiseType.ShortId == MerchandiseTypeShortId.FuelJETTank || container.MerchandiseType.ShortId == MerchandiseTypeShortId.CrudeOilTank || container.MerchandiseType.ShortId == MerchandiseTypeShortId.SulfuricAcid);
             // Only a capacity of exactly 100 counts as small; any other capacity, including 99 or
             // 101, uses the big models.
             bool isSmallContainer = container.MerchandiseMaxQuantity == 100;
@@ -152,7 +152,7 @@ namespace BrariTec.Client
         public static string GetMachine3DModel(Machine machine)
         {
             string result = machine.MachineType.Model3DName;
-            if (machine.MachineType.ShortId == MachineTypeShortId.FossilPowerPlant || machine.MachineType.ShortId == MachineTypeShortId.IronExtractor)
+            if (machine.MachineType.ShortId == MachineTypeShortId.MiningFacility || machine.MachineType.ShortId == MachineTypeShortId.SmallMiningFacility)
             {
                 // The branches are tried in order and the first matching recipe output wins; no
                 // recipe or no match falls back to "iron".
@@ -160,31 +160,31 @@ namespace BrariTec.Client
                 {
                     result = result.Replace("[ORE]", "iron");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.CrudeOil))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.CrudeOilTank))
                 {
                     result = result.Replace("[ORE]", "copper");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.NaturalGas))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.GraphiteOre))
                 {
                     result = result.Replace("[ORE]", "graphite");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Petrol))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.IronOre))
                 {
                     result = result.Replace("[ORE]", "iron");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.IChemical))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.LithiumOre))
                 {
                     result = result.Replace("[ORE]", "lithium");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.BOil))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Bauxite))
                 {
                     result = result.Replace("[ORE]", "bauxite");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.IFuel))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Coal))
                 {
                     result = result.Replace("[ORE]", "coal");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.ICement))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Limestone))
                 {
                     result = result.Replace("[ORE]", "limestone");
                 }
@@ -193,7 +193,7 @@ namespace BrariTec.Client
                     result = result.Replace("[ORE]", "iron");
                 }
             }
-            else if (machine.MachineType.ShortId == MachineTypeShortId.CoalPowerPlant || machine.MachineType.ShortId == MachineTypeShortId.IronOnlyExtractor)
+            else if (machine.MachineType.ShortId == MachineTypeShortId.OreRefinery || machine.MachineType.ShortId == MachineTypeShortId.SmallOreRefinery)
             {
                 // Same scheme as above with its own output-to-ore mapping; only the outputs listed
                 // here change the ore.
@@ -201,23 +201,23 @@ namespace BrariTec.Client
                 {
                     result = result.Replace("[ORE]", "iron");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Steel))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.SteelBar))
                 {
                     result = result.Replace("[ORE]", "iron");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Bronze))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.CopperPlate))
                 {
                     result = result.Replace("[ORE]", "copper");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Graphene))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.GraphiteBlock))
                 {
                     result = result.Replace("[ORE]", "graphite");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.IPetrol))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.IronBar))
                 {
                     result = result.Replace("[ORE]", "iron");
                 }
-                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.Batteries))
+                else if (machine.Recipe.Outputs.Any((MerchandiseIO i) => i.MerchandiseType.ShortId == MerchandiseTypeShortId.LithiumBar))
                 {
                     result = result.Replace("[ORE]", "lithium");
                 }
@@ -294,7 +294,7 @@ namespace BrariTec.Client
             {
                 strId = GetSeededImageIndex(seed, 8).ToString();
             }
-            else if (merchandiseType.ShortId == MerchandiseTypeShortId.ElectronicComponents)
+            else if (merchandiseType.ShortId == MerchandiseTypeShortId.ElectronicComponent)
             {
                 strId = GetSeededImageIndex(seed, 2).ToString();
             }
@@ -338,7 +338,7 @@ namespace BrariTec.Client
             {
                 strId = GetSeededImageIndex(seed, 8).ToString();
             }
-            else if (merchandiseType.ShortId == MerchandiseTypeShortId.ElectronicComponents)
+            else if (merchandiseType.ShortId == MerchandiseTypeShortId.ElectronicComponent)
             {
                 strId = GetSeededImageIndex(seed, 2).ToString();
             }

@@ -226,7 +226,7 @@ namespace BrariTec.Client
         {
             get
             {
-                if (_mission.Category == MissionCategory.Mission)
+                if (_mission.Category == MissionCategory.MainQuest)
                 {
                     // Level missions are coloured as if three years remained, so they never show
                     // as urgent.
@@ -738,8 +738,8 @@ namespace BrariTec.Client
                            || mission.Charters.Any(c => c.HumanOnly)) && (mission.Category != MissionCategory.Freelance || mission.CompanyId != null);
 
             IsGrindMission = mission.Category == MissionCategory.Grind;
-            IsMyMission = _mission.State == MissionState.Assigned;
-            IsMission = mission.Category == MissionCategory.Mission;
+            IsMyMission = _mission.State == MissionState.Accepted;
+            IsMission = mission.Category == MissionCategory.MainQuest;
             IsRaceMission = mission.Race != null;
 
             // The logistic center boost is only looked up for grind jobs that did not come from an
@@ -755,7 +755,7 @@ namespace BrariTec.Client
             if (mission.FBOLogisticQueryId != null)
             {
                 ActiveFBOBoost =
-                    LocalAirportsCache.Instance.GetBoost(mission.BaseAirportId, AirportBoostShortId.FBO_SPECIAL_QUERY);
+                    LocalAirportsCache.Instance.GetBoost(mission.BaseAirportId, AirportBoostShortId.FBO);
             }
 
             // For freelance jobs, the best boost is searched across every departure and
@@ -766,7 +766,7 @@ namespace BrariTec.Client
                 var airports = new List<Guid?>();
                 airports.AddRange(mission.Cargos.SelectMany(c => new List<Guid?> { c.DepartureAirportId, c.DestinationAirportId }));
                 airports.AddRange(mission.Charters.SelectMany(c => new List<Guid?> { c.DepartureAirportId, c.DestinationAirportId }));
-                ActiveFreelanceBoost = LocalAirportsCache.Instance.GetBestBoost(airports, AirportBoostShortId.FREELANCE);
+                ActiveFreelanceBoost = LocalAirportsCache.Instance.GetBestBoost(airports, AirportBoostShortId.FreelanceRoute);
             }
 
             // The name adds the first five characters of the job Id. For example, Id "3f2a9c1e-…"
@@ -828,7 +828,7 @@ namespace BrariTec.Client
             var firstPaxCount = 0;
             if (mission.Charters != null && mission.Charters.Count > 0)
             {
-                economyPaxCount = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Economy).Sum(c => c.PassengersNumber);
+                economyPaxCount = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Eco).Sum(c => c.PassengersNumber);
                 businessPaxCount = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Business).Sum(c => c.PassengersNumber);
                 firstPaxCount = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.First).Sum(c => c.PassengersNumber);
 
@@ -906,7 +906,7 @@ namespace BrariTec.Client
                 }
             }
 
-            if (mission.Category == MissionCategory.Mission && mission.Description.Contains("Level"))
+            if (mission.Category == MissionCategory.MainQuest && mission.Description.Contains("Level"))
             {
                 // The icon text is the second space-separated word. For example, "Level 3 mission"
                 // gives "3". A description that contains "Level" must therefore have at least two
@@ -1012,7 +1012,7 @@ namespace BrariTec.Client
                     {
                         CanAcceptOrDecline = true;
                     }
-                    else if (_mission.Category == MissionCategory.Mission)
+                    else if (_mission.Category == MissionCategory.MainQuest)
                     {
                         CanAcceptOrDecline = true;
                     }
@@ -1052,7 +1052,7 @@ namespace BrariTec.Client
                 PenaltyTooltip = string.Format("If job is delivered too late. Max Penalty: {0:N2}Cr", mission.Penality * 5.0M);
             }
 
-            if (mission.Category == MissionCategory.Mission)
+            if (mission.Category == MissionCategory.MainQuest)
             {
                 MissionTypeImage = $"/Views/Images/MissionTypes/LEVEL_MISSION.png";
             }
@@ -1858,7 +1858,7 @@ namespace BrariTec.Client
                 var penality = GlobalData.Instance.SoapClient.ComputePenalyForMissionDecline(Mission.Id, Mission.AssignedWork?.Id);
                 string confir = string.Empty;
 
-                if (Mission.Category == MissionCategory.Mission)
+                if (Mission.Category == MissionCategory.MainQuest)
                 {
                     confir = "Abandon this job, are you sure?";
                 }
@@ -1879,7 +1879,7 @@ namespace BrariTec.Client
                 if (Mission.Tour != null)
                     confir += string.Format("\n\nThis job is part of '{0}', if you abandon it, you will not be able to take it back.", Mission.Tour.Name);
 
-                if (Mission.Category == MissionCategory.Mission)
+                if (Mission.Category == MissionCategory.MainQuest)
                 {
                     confir += "\n\nThis is a Level Mission, if you abandon it, you will not be able to take it back.";
                     confir += "\n\nYou will get a new one when you reach the next level.";

@@ -1507,29 +1507,29 @@ namespace BrariTec.Client
                 case LogAction.Mail:
                     NavigateToMails(null, l.MailId, null);
                     break;
-                case LogAction.Friend:
+                case LogAction.Partner:
                     NavigateToFriends();
                     break;
-                case LogAction.AircraftLeased:
+                case LogAction.MyAircrafts:
                     NavigateToAircrafts();
                     break;
-                case LogAction.VAMember:
+                case LogAction.VAMembers:
                     NavigateToVAMembers();
                     break;
-                case LogAction.VAInvitation:
+                case LogAction.VAInvitations:
                     NavigateToVAInvitations();
                     break;
-                case LogAction.TourRating:
+                case LogAction.RateTour:
                     // Requires TourId to be set; a null value throws here.
                     NavigateToTourRating(l.TourId.Value);
                     break;
-                case LogAction.FlightTrackingStart:
+                case LogAction.ResumeFlight:
                     if (l.AircraftId != null) { NavigateToFlightTracking(l.AircraftId.Value); }
                     break;
                 case LogAction.WorkOrders:
                     if (l.AircraftId != null) { NavigateToWorkOrders(l.AircraftId.Value, null); }
                     break;
-                case LogAction.AircraftCheck:
+                case LogAction.AircraftPrepare:
                     if (l.AircraftId != null) { NavigateToAircraftPrepare(l.AircraftId.Value); }
                     break;
             }

@@ -214,15 +214,15 @@ namespace BrariTec.Client
             _connectorType = connectorType;
             switch (connectorType)
             {
-                case SimConnectorEnum.P3D10:
+                case SimConnectorEnum.P3Dx32:
                     _name = "Prepar3D v3";
                     _simulatorVersion = 10;
                     break;
-                case SimConnectorEnum.MSFS:
+                case SimConnectorEnum.FS2020:
                     _name = "MSFS";
                     _simulatorVersion = 2020;
                     break;
-                case SimConnectorEnum.P3DNONE:
+                case SimConnectorEnum.P3Dx64:
                     _name = "Prepar3D v4+";
                     _simulatorVersion = 12;
                     break;
@@ -418,7 +418,7 @@ namespace BrariTec.Client
                     // state flipped. Flips always go through so the touchdown logic below sees the
                     // first ground frame. For example, frames 100 ms apart while airborne are
                     // skipped, but the frame where SimOnGround turns 1 is kept.
-                    if (_connectorType == SimConnectorEnum.MSFS && difference < TimeSpan.FromMilliseconds(TRACK_RATE_MS) && _lastIsOnGround == (result.SimOnGround == 1))
+                    if (_connectorType == SimConnectorEnum.FS2020 && difference < TimeSpan.FromMilliseconds(TRACK_RATE_MS) && _lastIsOnGround == (result.SimOnGround == 1))
                     {
                         // avoid using CPU
                         return;
@@ -426,7 +426,7 @@ namespace BrariTec.Client
                     // Above 50 ft radio height on MSFS, updates are thinned further to at most one
                     // per TRACK_RATE_SLOW_MS. Near the ground the faster 150 ms rate stays in
                     // force for landing and takeoff detail.
-                    if (_connectorType == SimConnectorEnum.MSFS && result.RadioHeight > 50 && difference < TimeSpan.FromMilliseconds(TRACK_RATE_SLOW_MS))
+                    if (_connectorType == SimConnectorEnum.FS2020 && result.RadioHeight > 50 && difference < TimeSpan.FromMilliseconds(TRACK_RATE_SLOW_MS))
                     {
                         return;
                     }
@@ -535,7 +535,7 @@ namespace BrariTec.Client
                     {
                         _verticalSpeedAtTouchdown = _lastVerticalSpeed;
 
-                        if (_connectorType == SimConnectorEnum.MSFS)
+                        if (_connectorType == SimConnectorEnum.FS2020)
                         {
                             // On MSFS the touchdown velocity variable can still hold the previous
                             // landing's value on the first ground frame. Returning here skips all
@@ -753,7 +753,7 @@ namespace BrariTec.Client
 
             // MSFS is polled every sim frame and throttled in the data handler. The other
             // simulators send once per second and are not throttled.
-            if (_connectorType == SimConnectorEnum.MSFS)
+            if (_connectorType == SimConnectorEnum.FS2020)
             {
                 _simConnect.RequestDataOnSimObject(REQUEST.DataStruct, DEFINITION.DataStruct, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.SIM_FRAME, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT, 0, 0, 0);
             }
@@ -1617,11 +1617,11 @@ namespace BrariTec.Client
             {
                 model = "Bucket";
             }
-            else if (_connectorType == SimConnectorEnum.MSFS)
+            else if (_connectorType == SimConnectorEnum.FS2020)
             {
                 model = "Marshaller_Stick";
             }
-            else if (_connectorType == SimConnectorEnum.P3D10 || _connectorType == SimConnectorEnum.P3DNONE)
+            else if (_connectorType == SimConnectorEnum.P3Dx32 || _connectorType == SimConnectorEnum.P3Dx64)
             {
                 model = "TopSecret_Crate_sm";
             }
@@ -1642,7 +1642,7 @@ namespace BrariTec.Client
         /// </summary>
         public bool CheckCommunityPackagesInstalled()
         { 
-            if (_connectorType == SimConnectorEnum.MSFS)
+            if (_connectorType == SimConnectorEnum.FS2020)
             {
                 _simConnect.AICreateSimulatedObject(P3DConnector.MODEL_SEA_INCIDENT_BOAT(), new SIMCONNECT_DATA_INITPOSITION() { Latitude = 0, Longitude = 0, OnGround = 0, Altitude = 0 }, REQUEST.Test3DModel);
 

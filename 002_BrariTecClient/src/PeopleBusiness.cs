@@ -18,11 +18,11 @@ namespace BrariTec.Client
             // Crew, flight operations and ground operations each get their own hex colour, and any
             // other category falls back to DarkGray. A new category shows as gray until it gets
             // its own branch here.
-            if (people.Category == PeopleCategory.Crew)
+            if (people.Category == PeopleCategory.CabinCrew)
                 return "#247BA0";
-            else if (people.Category == PeopleCategory.FlightOperations)
+            else if (people.Category == PeopleCategory.Pilot)
                 return "#F25F5C";
-            else if (people.Category == PeopleCategory.GroundOperations)
+            else if (people.Category == PeopleCategory.Mechanic)
                 return "#70C1B3";
             else
                 return "DarkGray";
@@ -57,7 +57,7 @@ namespace BrariTec.Client
             // "sleep120.png".
             switch (peopleStatus)
             {
-                case PeopleStatus.Idling:
+                case PeopleStatus.Idle:
                     if (bigSize)
                         retVal += "waiting120.png";
                     else
@@ -69,7 +69,7 @@ namespace BrariTec.Client
                     else
                         retVal += "sleep.png";
                     break;
-                case PeopleStatus.Trainning:
+                case PeopleStatus.Training:
                     if (bigSize)
                         retVal += "trainning120.png";
                     else
@@ -77,7 +77,7 @@ namespace BrariTec.Client
                     break;
                 // Transfering and Resting share one icon, so both statuses look the same on
                 // screen.
-                case PeopleStatus.Transfering:
+                case PeopleStatus.Transporting:
                 case PeopleStatus.Resting:
                     if (bigSize)
                         retVal += "move120.png";
@@ -96,7 +96,7 @@ namespace BrariTec.Client
                     else
                         retVal += "flying.png";
                     break;
-                case PeopleStatus.WorkingAtWorkshop:
+                case PeopleStatus.Working:
                     if (bigSize)
                         retVal += "work120.png";
                     else
@@ -108,14 +108,14 @@ namespace BrariTec.Client
                     else
                         retVal += "moving.png";
                     break;
-                case PeopleStatus.FlightRequest:
+                case PeopleStatus.Ready:
                     if (bigSize)
                         retVal += "ready120.png";
                     else
                         retVal += "ready.png";
                     break;
                 // Warping has no large icon and returns "warp.png" whatever bigSize is.
-                case PeopleStatus.Warping:
+                case PeopleStatus.Warp:
                     retVal += "warp.png";
                     break;
             }
@@ -133,16 +133,16 @@ namespace BrariTec.Client
 
             switch (peopleStatus)
             {
-                case PeopleStatus.Idling:
+                case PeopleStatus.Idle:
                     retVal += "waiting.png";
                     break;
                 case PeopleStatus.Sleeping:
                     retVal += "sleep.png";
                     break;
-                case PeopleStatus.Trainning:
+                case PeopleStatus.Training:
                     retVal += "trainning.png";
                     break;
-                case PeopleStatus.Transfering:
+                case PeopleStatus.Transporting:
                 case PeopleStatus.Resting:
                     retVal += "move.png";
                     break;
@@ -154,16 +154,16 @@ namespace BrariTec.Client
                     // for Flying.
                     retVal = null;
                     break;
-                case PeopleStatus.WorkingAtWorkshop:
+                case PeopleStatus.Working:
                     retVal += "work.png";
                     break;
                 case PeopleStatus.Relocating:
                     retVal += "moving.png";
                     break;
-                case PeopleStatus.FlightRequest:
+                case PeopleStatus.Ready:
                     retVal += "ready.png";
                     break;
-                case PeopleStatus.Warping:
+                case PeopleStatus.Warp:
                     retVal += "warp.png";
                     break;
             }
@@ -185,8 +185,8 @@ namespace BrariTec.Client
             var retVal = "";
             switch (people.Status)
             {
-                case PeopleStatus.Idling:
-                    if (people.Category == PeopleCategory.GroundOperations)
+                case PeopleStatus.Idle:
+                    if (people.Category == PeopleCategory.Mechanic)
                     {
                         // With no current airport, ICAO is null and the text reads "Affected to
                         // FBO", with two spaces.
@@ -201,7 +201,7 @@ namespace BrariTec.Client
                 case PeopleStatus.Sleeping:
                     retVal = "Sleeping";
                     break;
-                case PeopleStatus.Trainning:
+                case PeopleStatus.Training:
                     // Without a training class the person is training skills rather than a
                     // qualification.
                     if (people.TrainingAircraftClass != null)
@@ -214,7 +214,7 @@ namespace BrariTec.Client
                     // airport.
                     retVal = $"Relocating to {people.HomeAirport?.ICAO} ({people.HomeAirport?.Name})";
                     break;
-                case PeopleStatus.Transfering:
+                case PeopleStatus.Transporting:
                     retVal = $"Transfering to {people.CurrentAirport?.ICAO} ({people.CurrentAirport?.Name})";
                     break;
                 case PeopleStatus.PreparingFlight:
@@ -223,20 +223,20 @@ namespace BrariTec.Client
                 case PeopleStatus.Flying:
                     retVal = $"Active Flight in progress";
                     break;
-                case PeopleStatus.WorkingAtWorkshop:
+                case PeopleStatus.Working:
                     retVal = $"Working at Workshop";
                     break;
-                case PeopleStatus.FlightRequest:
+                case PeopleStatus.Ready:
                     retVal = "Awaiting orders";
                     break;
-                case PeopleStatus.Warping:
+                case PeopleStatus.Warp:
                     retVal = "In Warp";
                     break;
             }
 
             // Idling never gets the "ends shortly after" suffix, even when BusyUntil is set. Every
             // other status, Resting included, does.
-            if (busyUntil.HasValue && people.Status != PeopleStatus.Idling)
+            if (busyUntil.HasValue && people.Status != PeopleStatus.Idle)
                 retVal += $" ends shortly after {busyUntil.Value}";
 
             if (people.FlightDutyEnd.HasValue)

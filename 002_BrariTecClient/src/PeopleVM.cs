@@ -644,8 +644,8 @@ namespace BrariTec.Client
                      (GlobalData.Instance.CurrentVA != null && WSPeople.People.CompanyId == GlobalData.Instance.CurrentVA.Id)))
                 {
                     VAMemberPermission permission = GlobalData.Instance.CurrentVAMember.VARole.Permission;
-                    CanTrainOrFire = permission <= VAMemberPermission.Medium;
-                    CanTransportOrRelocate = permission <= VAMemberPermission.Low;
+                    CanTrainOrFire = permission <= VAMemberPermission.Dispatcher;
+                    CanTransportOrRelocate = permission <= VAMemberPermission.Pilot;
                 }
                 else if (WSPeople.People.CompanyId == GlobalData.Instance.CurrentCompany.Id)
                 {
@@ -659,7 +659,7 @@ namespace BrariTec.Client
                 switch (role)
                 {
 
-                    case FlightCrewRole.PilotInCommand:
+                    case FlightCrewRole.Pilot:
                         RoleImageUrl = "/Views/Images/PeopleCategories/icon-pilot.png";
                         RoleText = "Pilot in command";
                         break;
@@ -675,7 +675,7 @@ namespace BrariTec.Client
             }
 
             People = WSPeople.People;
-            ShowFlightHours = People.Category != PeopleCategory.Mecano;
+            ShowFlightHours = People.Category != PeopleCategory.Mechanic;
             // Freelance wages per day are three times the per-flight-hour wage. For example, 120
             // Cr per hour is shown as 360 Cr per day.
             FreelancePerDayWages = People.PerFlightHourWages * 3;
@@ -704,11 +704,11 @@ namespace BrariTec.Client
                     ComfortDisplay = "Resistance under Stress:";
 
                     break;
-                case PeopleCategory.Crew:
+                case PeopleCategory.CabinCrew:
                     PunctualityDisplay = "Pax care:";
                     ComfortDisplay = "Effectiveness:";
                     break;
-                case PeopleCategory.Mecano:
+                case PeopleCategory.Mechanic:
                     PunctualityDisplay = "Precision:";
                     ComfortDisplay = "Effectiveness:";
                     break;
@@ -796,11 +796,11 @@ namespace BrariTec.Client
                     CategoryImageUrl = "/Views/Images/PeopleCategories/icon-pilot.png";
                     IsPilot = true;
                     break;
-                case PeopleCategory.Crew:
+                case PeopleCategory.CabinCrew:
                     CategoryImageUrl = "/Views/Images/PeopleCategories/icon-steward.png";
                     IsCrew = true;
                     break;
-                case PeopleCategory.Mecano:
+                case PeopleCategory.Mechanic:
                     CategoryImageUrl = "/Views/Images/PeopleCategories/icon-mechanic2.png";
                     IsMecano = true;
                     break;
@@ -852,7 +852,7 @@ namespace BrariTec.Client
             // The local copy is updated to match the started training, so the view changes without
             // a reload. The flight-duty times are cleared because training replaces any duty
             // period.
-            WSPeople.People.Status = PeopleStatus.InTraining;
+            WSPeople.People.Status = PeopleStatus.Training;
             WSPeople.People.BusyUntil = ret.Content.BusyUntil;
             WSPeople.People.FlightDutyStart = null;
             WSPeople.People.FlightDutyEnd = null;
@@ -887,7 +887,7 @@ namespace BrariTec.Client
             IsEmployeeReadyOrIdleOrResting = WSPeople.People.HiredSince != null
                                              && (WSPeople.People.Status == PeopleStatus.Ready ||
                                                  WSPeople.People.Status == PeopleStatus.Idle ||
-                                                 WSPeople.People.Status == PeopleStatus.OffDuty);
+                                                 WSPeople.People.Status == PeopleStatus.Resting);
 
 
             // Idle counts here regardless of FreelanceSince. Ready counts only when FreelanceSince
@@ -1221,7 +1221,7 @@ namespace BrariTec.Client
 
             if (ret.Content >= 0)
             {
-                WSPeople.People.Status = PeopleStatus.OffDuty;
+                WSPeople.People.Status = PeopleStatus.Resting;
                 WSPeople.People.BusyUntil = DateTime.UtcNow.AddHours(ret.Content);
                 WSPeople.People.FlightDutyStart = null;
                 WSPeople.People.FlightDutyEnd = null;
@@ -1255,7 +1255,7 @@ namespace BrariTec.Client
             // text can refer to it.
             if (ret.Content >= 0)
             {
-                WSPeople.People.Status = PeopleStatus.InTraining;
+                WSPeople.People.Status = PeopleStatus.Training;
                 WSPeople.People.BusyUntil = DateTime.UtcNow.AddHours(ret.Content);
                 WSPeople.People.FlightDutyStart = null;
                 WSPeople.People.FlightDutyEnd = null;
@@ -1276,7 +1276,7 @@ namespace BrariTec.Client
             CanManageVAPermissions =
                 (GlobalData.Instance.CurrentCompany.IsVA 
                  || (GlobalData.Instance.CurrentVAMember != null 
-                     && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Medium 
+                     && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Dispatcher 
                      && GlobalData.Instance.CurrentVA != null 
                      && People != null 
                      && People.CompanyId == GlobalData.Instance.CurrentVA.Id));

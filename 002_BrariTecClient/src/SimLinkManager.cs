@@ -125,13 +125,13 @@ namespace BrariTec.Client
                 // a switch, that is null.
                 default:
                     break;
-                case SimConnectorEnum.Prepar3DV1:
-                case SimConnectorEnum.Prepar3DV2:
+                case SimConnectorEnum.P3Dx32:
+                case SimConnectorEnum.P3Dx64:
                     this.SimConnector = new P3DConnector(connectorType);
                     break;
 
                 case SimConnectorEnum.FSX:
-                case SimConnectorEnum.FSXSP:
+                case SimConnectorEnum.FS2020:
                     this.SimConnector = new FSConnector(connectorType);
                     break;
                 case SimConnectorEnum.XPlane:

@@ -301,7 +301,7 @@ namespace BrariTec.Client
                                 aircraftUpdate.AircraftStatus.HasValue &&
                                 aircraftUpdate.AircraftStatus.Value != AircraftStatus.InFlight)
                             {
-                                VMFlightTracking2.Instance.Tracker.AbortFlight(FlightCancelReason.Vortex);
+                                VMFlightTracking2.Instance.Tracker.AbortFlight(FlightCancelReason.ByUser);
                             }
                         }
                         catch (Exception ex)
@@ -362,7 +362,7 @@ namespace BrariTec.Client
                     }
                     // Push may still be null here, and it is still passed to AddNotification
                     // below.
-                    if (push != null && push.Category == LogCategory.Inbox)
+                    if (push != null && push.Category == LogCategory.Mail)
                     {
                         VMAdvancedRadMenu.Instance.UpdateUnreadMailsCount();
                     }

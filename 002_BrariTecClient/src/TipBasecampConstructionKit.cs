@@ -36,9 +36,9 @@ namespace BrariTec.Client
         {
             var constructionKit = SoapClient.GetOwnedMerchandises(AccessParams, CurrentCompany.Id)
                                             .Content
-                                            .FirstOrDefault(m => m.MerchandiseType.ShortId == MerchandiseTypeShortId.BASE_KIT
+                                            .FirstOrDefault(m => m.MerchandiseType.ShortId == MerchandiseTypeShortId.ConstructionKit
                                                                  && m.CurrentAircraft is not null
-                                                                 && m.CurrentAircraft.AircraftStatus != AircraftStatus.O);
+                                                                 && m.CurrentAircraft.AircraftStatus != AircraftStatus.InFlight);
             if (constructionKit is null)
             {
                 return false;

@@ -28,8 +28,8 @@ namespace BrariTec.Client
             FreelanceRouteSchedule schedule = SoapClient.GetCurrentFreelanceRouteSchedule(AccessParams, CurrentCompany.Id).Content;
             if (schedule is not null)
             {
-                if (schedule.Flights.All(f => f.State == FreelanceRouteFlightState.COMPLETED
-                                           || f.State == FreelanceRouteFlightState.FAILED))
+                if (schedule.Flights.All(f => f.State == FreelanceRouteFlightState.Completed
+                                           || f.State == FreelanceRouteFlightState.Skipped))
                 {
                     if (schedule.FR24Airline is null)
                         Description = "Your weekly schedule is completed.";

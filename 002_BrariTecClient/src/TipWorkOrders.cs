@@ -60,7 +60,7 @@ namespace BrariTec.Client
             // Only orders whose status is not Complete count as pending; an empty result hides the
             // tip.
             workOrders = workOrders.Where(
-                wo => wo.Status != WorkOrderStatus.Complete
+                wo => wo.Status != WorkOrderStatus.Done
             ).ToList();
 
             if (workOrders.Count == 0)

@@ -69,7 +69,7 @@ namespace BrariTec.Client
                 if (MessageBox.Show(message, "Fix Model",
                     MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    _tracker.AbortFlightBase(FlightCancelReason.Skipped);
+                    _tracker.AbortFlightBase(FlightCancelReason.ByUser);
                     VMAircraftButtons.SwapAircraft(_aircraft.Id);
                     Navigation.NavigateToAircrafts(true);
                 }

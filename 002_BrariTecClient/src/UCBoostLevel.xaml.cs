@@ -198,23 +198,23 @@ namespace BrariTec.Client
             string text = null;
             switch (boost.BoostType.ShortId)
             {
-                case AirportBoostShortId.ManpowerBoost:
+                case AirportBoostShortId.LogisticCenter:
                     // :P0 formats a fraction as a whole percent, so 0.15 shows as 15 %.
                     text = $"Bonus credits are granted for logistic center jobs with a payload departing from or going to the airport: +{SharedAirportBoostsBusiness.GetLogisticCenterBoostValue(boost.Level, airport.Size):P0}\r\n\r\nOnly best boost is applied if several are available.";
                     break;
-                case AirportBoostShortId.IndustryBoost:
+                case AirportBoostShortId.Industry:
                     text = $"Efficiency of all factories located at this airport is increased: +{SharedAirportBoostsBusiness.GetIndustryBoostValue(boost.Level):P0}";
                     break;
-                case AirportBoostShortId.XPBoost:
+                case AirportBoostShortId.XP:
                     text = $"Bonus XP are granted for in-sim flights departing from or landing at the airport: +{SharedAirportBoostsBusiness.GetXPBoostValue(boost.Level):P0}\r\n\r\nOnly best boost is applied if several are available.";
                     break;
-                case AirportBoostShortId.CommonRoutesBoost:
+                case AirportBoostShortId.FreelanceRoute:
                     text = $"All freelance routes and charter jobs departing from or landing at the airport gain the following:\r\n    Bonus credits: +{SharedAirportBoostsBusiness.GetFreelanceRoutesCreditsBoostValue(boost.Level):P0}\r\n\r\nAll freelance routes departing from or landing at the airport gain the following:\r\n    Freelance ranks increase faster: +{SharedAirportBoostsBusiness.GetFreelanceRoutesRanksBoostValue(boost.Level):P0}\r\n\r\nOnly best boost is applied if several are available.";
                     break;
-                case AirportBoostShortId.ScheduledRoutesBoost:
+                case AirportBoostShortId.RegularRoute:
                     text = $"Custom Company Routes departing from or landing at the airport gain the following:\r\n    Bonus credits: +{SharedAirportBoostsBusiness.GetRegularRoutesCreditsBoostValue(boost.Level):P0}\r\n    Route reliability increases faster: +{SharedAirportBoostsBusiness.GetRegularRoutesReliabilityBoostValue(boost.Level):P0}\r\n\r\nOnly best boost is applied if several are available.";
                     break;
-                case AirportBoostShortId.FboBoost:
+                case AirportBoostShortId.FBO:
                     // The FBO credits bonus uses airport size, while the maintenance bonus uses
                     // only the level.
                     text = $"All FBOs constructed at the airport gain the following: \r\n    FBO Logistic Queries credits bonus: +{SharedAirportBoostsBusiness.GetFBOCreditsBoostValue(boost.Level, airport.Size):P0}\r\n    Aircraft maintenance are faster: +{SharedAirportBoostsBusiness.GetFBOMaintenanceBoostValue(boost.Level):P0}";

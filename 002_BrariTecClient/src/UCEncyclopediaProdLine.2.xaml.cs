@@ -57,7 +57,7 @@ namespace BrariTec.Client
 
         private void ComputeRunningCosts()
         {
-            var merchandiseTypeFoodRations = IndustryBusiness.AllMerchandiseTypes.First(t => t.ShortId == MerchandiseTypeShortId.RationsClass1);
+            var merchandiseTypeFoodRations = IndustryBusiness.AllMerchandiseTypes.First(t => t.ShortId == MerchandiseTypeShortId.FoodRations);
             // Staff cost is taken per 15 units of time and scaled to 7 days; for example 2
             // machines with staff worth 30 Cr. gives 2 * 30 / 15 * 7 = 28 Cr. a week.
             WeeklyStaffCost = Convert.ToDecimal(MachineNode.Quantity) * MachineNode.MachineType.WorkGroupDefinitions.Sum(g => g.Quantity * g.MerchandiseType.BasePricePerUnit) / 15 * 7;

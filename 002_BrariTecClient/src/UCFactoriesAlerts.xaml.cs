@@ -40,7 +40,7 @@ namespace BrariTec.Client
             this.OwnedMerchandises = ((WSBrariTecSoapClient)this.SoapClient).GetOwnedMerchandises(this.AccessParams, this.CurrentCompany.Id, null, null).Content;
             // Only Container merchandise counts as food rations in the per-airport food check
             // further down.
-            var createdCompanyMerchandises = this.OwnedMerchandises.Where(m => m.MerchandiseType.ShortId == MerchandiseTypeShortId.Container);
+            var createdCompanyMerchandises = this.OwnedMerchandises.Where(m => m.MerchandiseType.ShortId == MerchandiseTypeShortId.FoodRations);
             var factories = this.SoapClient.GetFactories(this.AccessParams, this.CurrentCompany.Id, false).Content;
             var transports = this.SoapClient.GetMerchandiseTransports(this.AccessParams, this.CurrentCompany.Id).Content;
             // Holds the ids of every bankrupt category. A factory whose category id is null is
@@ -55,7 +55,7 @@ namespace BrariTec.Client
                 bool isBankrupt = f.FactoryCategoryId != null && bankruptCategoriesId.Contains((Guid)f.FactoryCategoryId);
                 // A factory counts as empty when every machine still needs placement, or when it
                 // has no machines at all. A bankrupt factory is never counted as empty.
-                bool isEmpty = !isBankrupt && !f.Machines.Any(m => m.Status != MachineStatus.NeedPlacement);
+                bool isEmpty = !isBankrupt && !f.Machines.Any(m => m.Status != MachineStatus.NotConstructed);
                 DateTime deconstructDate = SharedBusiness.SharedIndustryBusiness.GetDeconstructionDate(f.LastActivityDate, isEmpty);
 
                 // Warns fifteen days ahead of teardown. A date already in the past gives a
@@ -69,7 +69,7 @@ namespace BrariTec.Client
                     if (m.IdleReason != null)
                         issues.Add(new VMFactoryIssue_MachineIdle(this, f, m));
 
-                    if (m.Status == MachineStatus.Producing)
+                    if (m.Status == MachineStatus.Prod)
                     {
                         // Input containers
                         foreach (Container c in m.InputContainers)
@@ -93,7 +93,7 @@ namespace BrariTec.Client
                         }
                     }
 
-                    if (m.Status == MachineStatus.Idle || m.Status == MachineStatus.Producing)
+                    if (m.Status == MachineStatus.Idle || m.Status == MachineStatus.Prod)
                     {
                         // Tired workers
                         foreach (WorkGroup w in m.WorkGroups)
@@ -130,7 +130,7 @@ namespace BrariTec.Client
                 int foodRationsAtAirport = createdCompanyMerchandises.Where(f => f.CurrentAirportId == airportId).Sum(f => f.Quantity);
 
                 // Get count of employees in factories of this airport
-                int employeesInFactoriesOfAirport = factoriesOfAirport.SelectMany(f => f.Machines).Where(m => (m.Status == MachineStatus.Idle || m.Status == MachineStatus.Producing)).SelectMany(m => m.WorkGroups).Sum(m => m.WorkGroupDefinition.Quantity);
+                int employeesInFactoriesOfAirport = factoriesOfAirport.SelectMany(f => f.Machines).Where(m => (m.Status == MachineStatus.Idle || m.Status == MachineStatus.Prod)).SelectMany(m => m.WorkGroups).Sum(m => m.WorkGroupDefinition.Quantity);
 
                 // Needs three rations per active worker across every factory at the airport. Each
                 // factory there receives its own alert carrying the shared total.

@@ -243,7 +243,7 @@ namespace BrariTec.Client
         {
             var freelanceCharter = missions
                 .OrderBy(m => m.TakenDate)
-                .FirstOrDefault(m => m.Category == BrariTec.Api.MissionCategory.FreelanceCharterMission
+                .FirstOrDefault(m => m.Category == BrariTec.Api.MissionCategory.Freelance
                     && m.FreelanceRouteFlightId is null
                     && m.CompanyId == CurrentCompany.Id
                     && GlobalData.Instance.Aircrafts.Any(a => a?.Aircraft?.Id == m.FreelanceAircraftId)

@@ -127,10 +127,10 @@ namespace BrariTec.Client
                 }
             }
             // CurrentFlight is null when no flight is Ongoing.
-            CurrentFlight = flights.FirstOrDefault(f => f.Flight.State == BrariTec.Api.FreelanceRouteFlightState.Ongoing);
+            CurrentFlight = flights.FirstOrDefault(f => f.Flight.State == BrariTec.Api.FreelanceRouteFlightState.InProgress);
 
             var airportIds = airports.Select(a => a.Id).ToList();
-            Boost = LocalAirportsCache.Instance.GetBestBoost(airportIds, BrariTec.Api.AirportBoostShortId.World);
+            Boost = LocalAirportsCache.Instance.GetBestBoost(airportIds, BrariTec.Api.AirportBoostShortId.FreelanceRoute);
 
             ComputeIsScheduleCompleted();
 
@@ -145,7 +145,7 @@ namespace BrariTec.Client
         {
             // Abandoned and completed flights both count as finished. An empty flight list also
             // counts as completed, because All returns true on empty.
-            IsScheduleCompleted = Schedule.Flights.All(f => f.State == BrariTec.Api.FreelanceRouteFlightState.Abandonned || f.State == BrariTec.Api.FreelanceRouteFlightState.Completed);
+            IsScheduleCompleted = Schedule.Flights.All(f => f.State == BrariTec.Api.FreelanceRouteFlightState.Skipped || f.State == BrariTec.Api.FreelanceRouteFlightState.Completed);
         }
 
         public void SelectFlight(VMFreelanceRouteFlight flight)
@@ -178,7 +178,7 @@ namespace BrariTec.Client
                 Tracks.Clear();
                 // Later shapes draw on top. Sorting false before true puts the selected flight,
                 // then ongoing flights, last so they sit above the others.
-                foreach (var flight in Flights.OrderBy(f => f.IsSelected).ThenBy(f => f.Flight.State == BrariTec.Api.FreelanceRouteFlightState.Ongoing))
+                foreach (var flight in Flights.OrderBy(f => f.IsSelected).ThenBy(f => f.Flight.State == BrariTec.Api.FreelanceRouteFlightState.InProgress))
                 {
                     Tracks.Add(ComputePathData(flight));
                 }
@@ -212,16 +212,16 @@ namespace BrariTec.Client
             // Any state not listed here stays black.
             switch (f.Flight.State)
             {
-                case BrariTec.Api.FreelanceRouteFlightState.Draft:
+                case BrariTec.Api.FreelanceRouteFlightState.Pending:
                     baseColor = (Color)ColorConverter.ConvertFromString("#FF0583D2");
                     break;
-                case BrariTec.Api.FreelanceRouteFlightState.Ongoing:
+                case BrariTec.Api.FreelanceRouteFlightState.InProgress:
                     baseColor = Colors.BlueViolet;
                     break;
                 case BrariTec.Api.FreelanceRouteFlightState.Completed:
                     baseColor = Colors.Green;
                     break;
-                case BrariTec.Api.FreelanceRouteFlightState.Abandonned:
+                case BrariTec.Api.FreelanceRouteFlightState.Skipped:
                     baseColor = Colors.Orange;
                     break;
             }

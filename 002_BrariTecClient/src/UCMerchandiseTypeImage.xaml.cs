@@ -84,7 +84,7 @@ namespace BrariTec.Client
 					Ellipse.Visibility = Visibility.Hidden;
 					return;
 				}
-				else if (MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Unit)
+				else if (MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Cargo)
 				{
 					Rectangle.Visibility = Visibility.Visible;
 					Ellipse.Visibility = Visibility.Hidden;

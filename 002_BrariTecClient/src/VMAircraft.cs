@@ -447,7 +447,7 @@ namespace BrariTec.Client
             // Flight preparation needs the aircraft to be Available. It also needs either the
             // owner with no renter, or the current company being the renter. An owner whose
             // aircraft is rented out cannot prepare it.
-            CanPrepare = ((IsMine && Aircraft.RentCompanyId == null || Aircraft.RentCompanyId != null && Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id) && Aircraft.AircraftStatus == AircraftStatus.Available);
+            CanPrepare = ((IsMine && Aircraft.RentCompanyId == null || Aircraft.RentCompanyId != null && Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id) && Aircraft.AircraftStatus == AircraftStatus.Idle);
             // Unlike CanPrepare, the owner still sees the loaded cargo even while the aircraft is
             // rented out.
             ShowCargosAndCharters = IsMine || Aircraft.RentCompanyId != null && Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id;

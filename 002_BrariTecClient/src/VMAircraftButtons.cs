@@ -254,7 +254,7 @@ namespace BrariTec.Client
 
             // Only the renting company may end a rent or lease, and only while the aircraft is
             // Available; freelance aircraft never qualify.
-            CanUnRent = Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id && Aircraft.AircraftStatus == AircraftStatus.Available && !Aircraft.IsFreelanceAircraft;
+            CanUnRent = Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id && Aircraft.AircraftStatus == AircraftStatus.Idle && !Aircraft.IsFreelanceAircraft;
             // The lease wording is used only when stopping is allowed. A disabled button always
             // reads "Stop the rent", even on a leased aircraft.
             if (CanUnRent && Aircraft.AircraftLeaseId != null)
@@ -293,7 +293,7 @@ namespace BrariTec.Client
 
             //manage the maintenance button
 
-            CanMaintenance = Aircraft.AircraftStatus == AircraftStatus.Available
+            CanMaintenance = Aircraft.AircraftStatus == AircraftStatus.Idle
                         && !Aircraft.IsFreelanceAircraft
                         && (Aircraft.CompanyId == GlobalData.Instance.CurrentCompany.Id && Aircraft.RentCompanyId == null
                         || Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id && Aircraft.AircraftLease == null && Aircraft.CompanyId == null
@@ -311,7 +311,7 @@ namespace BrariTec.Client
             bool isLeaser = Aircraft.CompanyId == null && Aircraft.RentCompanyId == CurrentCompany.Id;
             // VA members qualify only when their role permission is at or below IsPilot and the
             // aircraft is held by their VA, either owned with no renter or rented with no owner.
-            bool isVaPilot = vaMember != null && vaMember.VARole.Permission <= VAMemberRolePermission.IsPilot && (Aircraft.CompanyId == vaMember.VAId && Aircraft.RentCompanyId == null || Aircraft.CompanyId == null && Aircraft.RentCompanyId == vaMember.VAId);
+            bool isVaPilot = vaMember != null && vaMember.VARole.Permission <= VAMemberPermission.Pilot && (Aircraft.CompanyId == vaMember.VAId && Aircraft.RentCompanyId == null || Aircraft.CompanyId == null && Aircraft.RentCompanyId == vaMember.VAId);
 
             // Any one of the three roles is enough to allow a swap.
             CanBeSwapped = isOwner || isLeaser || isVaPilot;
@@ -334,10 +334,10 @@ namespace BrariTec.Client
 
             // Transport needs an Available aircraft held by the current company, either owned with
             // no renter or rented. Unlike maintenance, the freelance flag is not checked here.
-            CanTransport = Aircraft.AircraftStatus == AircraftStatus.Available && (Aircraft.CompanyId == GlobalData.Instance.CurrentCompany.Id && Aircraft.RentCompanyId == null || Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id);
+            CanTransport = Aircraft.AircraftStatus == AircraftStatus.Idle && (Aircraft.CompanyId == GlobalData.Instance.CurrentCompany.Id && Aircraft.RentCompanyId == null || Aircraft.RentCompanyId == GlobalData.Instance.CurrentCompany.Id);
             // Renewal needs a lease whose status is Running; a rented aircraft with no lease
             // record never qualifies.
-            CanRenewLease = Aircraft.RentCompanyId == CurrentCompany.Id && Aircraft.AircraftLease != null && Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.Running && Aircraft.AircraftStatus == AircraftStatus.Available;
+            CanRenewLease = Aircraft.RentCompanyId == CurrentCompany.Id && Aircraft.AircraftLease != null && Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.Active && Aircraft.AircraftStatus == AircraftStatus.Idle;
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace BrariTec.Client
                                 AircraftID = aircraft.Id,
                                 AlternateAirportId = aircraft.CurrentAirportId.Value,
                                 ArrivalAirportId = aircraft.CurrentAirportId.Value,
-                                Category = FlightCategory.CheckRide,
+                                Category = FlightCategory.Checkride,
                                 CompanyID = GlobalData.Instance.CurrentCompany.Id,
                                 AttendantsIds = new List<Guid>(),
                                 IsAI = false,

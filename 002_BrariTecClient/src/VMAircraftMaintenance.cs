@@ -465,7 +465,7 @@ namespace BrariTec.Client
             // airport. Otherwise Boost keeps its previous value.
             if (Aircraft.CurrentAirportId.HasValue)
             {
-                this.Boost = LocalAirportsCache.Instance.GetBoost(Aircraft.CurrentAirportId.Value, AirportBoostShortId.WorkshopQuality);
+                this.Boost = LocalAirportsCache.Instance.GetBoost(Aircraft.CurrentAirportId.Value, AirportBoostShortId.FBO);
             }
 
             // The annual checkup falls due one year after the last one. For example, a checkup 400

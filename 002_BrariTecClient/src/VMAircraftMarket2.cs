@@ -277,13 +277,13 @@ namespace BrariTec.Client
 		{
 			switch ((SimConnectorEnum)LocalConf.Current.SimConnector)
 			{
-				case SimConnectorEnum.P3D:
+				case SimConnectorEnum.P3Dx64:
 					return airport.IsNotInVanillaP3D == false;
-				case SimConnectorEnum.XP11:
+				case SimConnectorEnum.XPlane:
 					return airport.IsNotInVanillaXPLANE == false;
 				case SimConnectorEnum.FS2020:
 					return airport.IsNotInVanillaFS2020 == false;
-				case SimConnectorEnum.P3Dv3:
+				case SimConnectorEnum.P3Dx32:
 					return airport.IsNotInVanillaP3D == false;
 				case SimConnectorEnum.FSX:
 					return airport.IsNotInVanillaFSX == false;

@@ -326,7 +326,7 @@ namespace BrariTec.Client
             HideLevelMissions = LocalConf.Current.DoNotShowMainQuests;
             HideTourJobs = (!forceShowTourJobs && LocalConf.Current.HideTourJobs);
             HideVAJobs = LocalConf.Current.HideVAJobs;
-            ShowAircraftDetailsButton = GlobalData.Instance.CurrentCompany.ManagementMode == ManagementMode.AircraftCenter;
+            ShowAircraftDetailsButton = GlobalData.Instance.CurrentCompany.ManagementMode == ManagementMode.Advanced;
         }
 
         private void CMDImportSimbriefData()
@@ -532,7 +532,7 @@ namespace BrariTec.Client
             }
             else if (propertyName == "AircraftStatus")
             {
-                CanEditFuelAndPayload = AircraftStatus == AircraftStatus.Normal;
+                CanEditFuelAndPayload = AircraftStatus == AircraftStatus.Idle;
                 ComputeCanValidateFuelAndPayload();
                 ComputeFlyButton();
                 UpdateStatus();
@@ -707,9 +707,9 @@ namespace BrariTec.Client
                 ComputeFlyButton();
                 ComputeEnableUTCOffset();
                 ComputeCurrentRouteFlight();
-                if (Aircraft.CurrentWorkOrder != null && Aircraft.CurrentWorkOrder.Status == WorkOrderStatus.OnGoing)
+                if (Aircraft.CurrentWorkOrder != null && Aircraft.CurrentWorkOrder.Status == WorkOrderStatus.InProgress)
                 {
-                    var currentAction = Aircraft.CurrentWorkOrder.Actions.FirstOrDefault(a => a.Status == WorkOrderActionStatus.WorkOrderStarted);
+                    var currentAction = Aircraft.CurrentWorkOrder.Actions.FirstOrDefault(a => a.Status == WorkOrderActionStatus.InProgress);
                     if (currentAction != null)
                     {
                         DestinationAirport = LocalAirportsCache.Instance.GetAirport(currentAction.FlyDestinationAirportId);
@@ -737,8 +737,8 @@ namespace BrariTec.Client
             var charters = _allCharters;
             if (HideLevelMissions)
             {
-                cargos = cargos.Where(c => c.Mission == null || (c.Mission != null && c.Mission.Category != MissionCategory.LevelMission)).ToList();
-                charters = charters.Where(c => c.Mission == null || (c.Mission != null && c.Mission.Category != MissionCategory.LevelMission)).ToList();
+                cargos = cargos.Where(c => c.Mission == null || (c.Mission != null && c.Mission.Category != MissionCategory.MainQuest)).ToList();
+                charters = charters.Where(c => c.Mission == null || (c.Mission != null && c.Mission.Category != MissionCategory.MainQuest)).ToList();
             }
             if (HideTourJobs)
             {
@@ -1084,7 +1084,7 @@ namespace BrariTec.Client
         {
             if (e.PropertyName == "AircraftStatus")
             {
-                if (AircraftStatus == AircraftStatus.Normal)
+                if (AircraftStatus == AircraftStatus.Idle)
                 {
                     UpdateLocalCargosChartersAndFuel();
                 }
@@ -1232,7 +1232,7 @@ namespace BrariTec.Client
                     {
                         compressed = ZipHelper.Zip(_flightPlanRawContent);
                     }
-                    FlightCategory flightCategory = Aircraft.IsFreelanceAircraft ? FlightCategory.Freelance : FlightCategory.Normal;
+                    FlightCategory flightCategory = Aircraft.IsFreelanceAircraft ? FlightCategory.Freelance : FlightCategory.Standard;
                     var result = GlobalData.Instance.SoapClient.CreateFlight(AccessParams, CurrentCompany.Id,
                         new WSCreateFlightParameters()
                         {
@@ -1401,7 +1401,7 @@ namespace BrariTec.Client
                     errors.AppendLine("Weight is not valid.");
                     enabled = false;
                 }
-                if (!IsAIPilotSelected && AircraftStatus != AircraftStatus.Normal)
+                if (!IsAIPilotSelected && AircraftStatus != AircraftStatus.Idle)
                 {
                     errors.AppendLine("Apron Work is in progress...");
                     enabled = false;
@@ -1434,7 +1434,7 @@ namespace BrariTec.Client
             StartFlyDisabledDisplay = errors.ToString();
             if (IsAIPilotSelected)
             {
-                FlyButtonEnabled = AircraftStatus == AircraftStatus.Normal;
+                FlyButtonEnabled = AircraftStatus == AircraftStatus.Idle;
             }
             else
             {
@@ -1589,7 +1589,7 @@ namespace BrariTec.Client
         {
             return new AddAircraftAgentParams()
             {
-                Type = AircraftAgentType.Fuel,
+                Type = AircraftAgentType.FuelLoading,
                 AircraftId = Aircraft.Id,
                 AirportId = Aircraft.CurrentAirportId.Value,
                 PeopleId = GlobalData.Instance.People.Id,
@@ -1630,7 +1630,7 @@ namespace BrariTec.Client
             var cargos = manifest.Where(m => m.CargoID.HasValue).ToList();
             agents.Add(new AddAircraftAgentParams()
             {
-                Type = AircraftAgentType.Cargo,
+                Type = AircraftAgentType.CargoLoading,
                 AircraftId = Aircraft.Id,
                 AirportId = Aircraft.CurrentAirportId.Value,
                 PeopleId = GlobalData.Instance.People.Id,
@@ -1640,7 +1640,7 @@ namespace BrariTec.Client
             var charters = manifest.Where(m => m.CharterID.HasValue).ToList();
             agents.Add(new AddAircraftAgentParams()
             {
-                Type = AircraftAgentType.Charters,
+                Type = AircraftAgentType.PAXLoading,
                 AircraftId = Aircraft.Id,
                 AirportId = Aircraft.CurrentAirportId.Value,
                 PeopleId = GlobalData.Instance.People.Id,
@@ -1701,14 +1701,14 @@ namespace BrariTec.Client
                     SelectedPilot = Pilots.FirstOrDefault(p => p.IsAvailable);
                 }
             });
-            var attendants = employees.OrderBy(e => e.WSPeople.People.Pseudo).Where(pvm => pvm.WSPeople.People.CurrentAirportId == _aircraft.CurrentAirportId && pvm.WSPeople.People.Category == PeopleCategory.Flight_Attendant).Select(c => new VMPeople(this, c, false)).ToList();
+            var attendants = employees.OrderBy(e => e.WSPeople.People.Pseudo).Where(pvm => pvm.WSPeople.People.CurrentAirportId == _aircraft.CurrentAirportId && pvm.WSPeople.People.Category == PeopleCategory.CabinCrew).Select(c => new VMPeople(this, c, false)).ToList();
             ViewModelBase.InvokeOnUIThread(() =>
             {
                 Attendants.Clear();
                 Attendants.AddRange(attendants);
                 if (_selectedCrew != null)
                 {
-                    foreach (var attendant in _selectedCrew.Where(c => c.Role == FlightCrewRole.Attendant))
+                    foreach (var attendant in _selectedCrew.Where(c => c.Role == FlightCrewRole.FlightAttendant))
                     {
                         var vm = Attendants.FirstOrDefault(a => a.Id == attendant.PeopleId);
                         if (vm != null && vm.IsAvailable)
@@ -2265,11 +2265,11 @@ namespace BrariTec.Client
                 {
                     this.NeededSeatConf = "Eco";
                 }
-                else if (charter.MinPAXSeatConf == PAXSeatConf.Bus)
+                else if (charter.MinPAXSeatConf == PAXSeatConf.Business)
                 {
                     this.NeededSeatConf = "Bus";
                 }
-                else if (charter.MinPAXSeatConf == PAXSeatConf.FirstClass)
+                else if (charter.MinPAXSeatConf == PAXSeatConf.First)
                 {
                     this.NeededSeatConf = "1st";
                 }
@@ -2526,7 +2526,7 @@ namespace BrariTec.Client
             public void ComputeIsAvailable()
             {
                 var status = _peopleVM.WSPeople.People.Status;
-                bool cond1 = (status == PeopleStatus.Free || status == PeopleStatus.OnAirport);
+                bool cond1 = (status == PeopleStatus.Idle || status == PeopleStatus.Ready);
                 bool cond2 = _isPassenger || _mainVM.Aircraft.AircraftType.AircraftClass.ShortName == "GLD" || _peopleVM.WSPeople.People.ClassCertifications.Any(c => c.AircraftClassId == _mainVM.Aircraft.AircraftType.AircraftClassId);
                 IsAvailable = cond1 && cond2;
                 if (IsAvailable)
@@ -2552,7 +2552,7 @@ namespace BrariTec.Client
                     {
                         _mainVM.PassengerSelected(this);
                     }
-                    else if (!_isPassenger && this.PeopleVM.People.Category == PeopleCategory.Flight_Attendant)
+                    else if (!_isPassenger && this.PeopleVM.People.Category == PeopleCategory.CabinCrew)
                     {
                         _mainVM.AttendantSelected(this);
                     }

@@ -132,7 +132,7 @@ public class VMAircraftType : BaseViewModel
                 {
                     Data = data,
                     Name = this.AircraftType.Hash,
-                    DocumentType = DocumentType.AircraftTypeImage,
+                    DocumentType = DocumentType.Image,
                     AircraftTypeId = this.AircraftType.Id,
                     SourceDescription = documentSource.SourceDescription,
                     SourceUrl = documentSource.SourceUrl

@@ -315,9 +315,9 @@ namespace BrariTec.Client
                 WeightAvailablePayloadColor = ConstPalette.HighlightedForegroundColor.ToString();
             }
             // The passengers argument is counted as economy seats next to economy charters.
-            int nbPAXEconomy = charters.Where(p => p.MinPAXSeatConf == PAXSeatConf.EconomyClass).Sum(p => p.PassengersNumber) + passengers;
-            int nbPAXBusiness = charters.Where(p => p.MinPAXSeatConf == PAXSeatConf.BusinessClass).Sum(p => p.PassengersNumber);
-            int nbPAXFirst = charters.Where(p => p.MinPAXSeatConf == PAXSeatConf.FirstClass).Sum(p => p.PassengersNumber);
+            int nbPAXEconomy = charters.Where(p => p.MinPAXSeatConf == PAXSeatConf.Eco).Sum(p => p.PassengersNumber) + passengers;
+            int nbPAXBusiness = charters.Where(p => p.MinPAXSeatConf == PAXSeatConf.Business).Sum(p => p.PassengersNumber);
+            int nbPAXFirst = charters.Where(p => p.MinPAXSeatConf == PAXSeatConf.First).Sum(p => p.PassengersNumber);
 
             // Each cargo with an incident adds its PAXCount to the economy seats needed.
             nbPAXEconomy += cargos.Where(c => c.Incident != null).Sum(c => c.Incident.PAXCount);

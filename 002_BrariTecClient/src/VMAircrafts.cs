@@ -95,7 +95,7 @@ namespace BrariTec.Client
             AircraftVMs = new ObservableRangeCollection<VMGlobalAircraft>();
             // VA buttons show for a VA company, or for a VA member whose role permission is at
             // most Administrator. Lower permission values mean more rights here.
-            ShowVAButtons = (GlobalData.Instance.CurrentCompany.IsVA || (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= BrariTec.Api.VAMemberPermission.Administrator));
+            ShowVAButtons = (GlobalData.Instance.CurrentCompany.IsVA || (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= BrariTec.Api.VAMemberPermission.Manager));
             ShowNoAircraftMessage = false;
             CanHideVAAircraft = GlobalData.Instance.CurrentVA != null;
             // Runs on a worker thread. Navigate2GlobalMarket sends the actual navigation back to

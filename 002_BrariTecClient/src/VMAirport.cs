@@ -929,7 +929,7 @@ namespace BrariTec.Client
             // The ownership kit type is fetched once and reused on later refreshes.
             if (OwnershipKitMerchandiseType == null)
             {
-                OwnershipKitMerchandiseType = SoapClient.GetMerchandiseType(AccessParams, CurrentCompany.Id, BrariTec.Api.MerchandiseTypeShortId.AirportOwnership).Content;
+                OwnershipKitMerchandiseType = SoapClient.GetMerchandiseType(AccessParams, CurrentCompany.Id, BrariTec.Api.MerchandiseTypeShortId.AirportOwnershipKit).Content;
             }
 
             // Each load first resets to the General tab. The tab requested in the constructor is
@@ -1519,7 +1519,7 @@ namespace BrariTec.Client
             // Two weeks are asked in advance; e.g. a weekly cost of 3 kits asks for 6.
             var askingCount = _ownershipWeeklyKitsCost * 2;
 
-            var kitsResult = SoapClient.GetOwnedMerchandises(AccessParams, CurrentCompany.Id, Airport.Id, MerchandiseTypeShortId.AirportOwnership);
+            var kitsResult = SoapClient.GetOwnedMerchandises(AccessParams, CurrentCompany.Id, Airport.Id, MerchandiseTypeShortId.AirportOwnershipKit);
             if(kitsResult.Content != null)
             {
                 havingCount = kitsResult.Content.Sum(m => m.Quantity);
@@ -1544,7 +1544,7 @@ namespace BrariTec.Client
             {
                 if(redirectToTradingHall)
                 {
-                    Navigation.NavigateToTradingHall(Airport.Id, null, MerchandiseTypeShortId.AirportOwnership);
+                    Navigation.NavigateToTradingHall(Airport.Id, null, MerchandiseTypeShortId.AirportOwnershipKit);
                 }
                 else
                 {

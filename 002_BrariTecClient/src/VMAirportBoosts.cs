@@ -29,7 +29,7 @@ namespace BrariTec.Client
 
         public void Load()
         {
-            MerchandiseType ownershipKitType = SoapClient.GetMerchandiseType(AccessParams, CurrentCompany.Id, MerchandiseTypeShortId.OwnershipKit).Content;
+            MerchandiseType ownershipKitType = SoapClient.GetMerchandiseType(AccessParams, CurrentCompany.Id, MerchandiseTypeShortId.AirportOwnershipKit).Content;
             List<AirportBoostType> boostTypes = SoapClient.GetAirportBoostTypes(AccessParams, CurrentCompany.Id).Content;
             List<AirportBoost> activeBoosts = SoapClient.GetActiveBoosts(AccessParams, CurrentCompany.Id, _airport.Id, CurrentCompany.WorldId).Content;
 
@@ -164,7 +164,7 @@ namespace BrariTec.Client
                 int neededQty = Constants.AIRPORT_BOOST_WEEKLY_COST(BoostType.WeeklyBaseCostOwnershipKits, Level);
                 // Only kits stored at this airport count toward the cost. A null list is treated
                 // as zero kits owned.
-                List<Merchandise> merchandises = SoapClient.GetOwnedMerchandises(AccessParams, CurrentCompany.Id, _airport.Id, MerchandiseTypeShortId.OwnershipKit).Content;
+                List<Merchandise> merchandises = SoapClient.GetOwnedMerchandises(AccessParams, CurrentCompany.Id, _airport.Id, MerchandiseTypeShortId.AirportOwnershipKit).Content;
 
                 MerchandiseType ownershipKitType = _parentVM.OwnershipKitMerchandiseType;
 
@@ -205,7 +205,7 @@ namespace BrariTec.Client
 
                 if (merchandiseNeedPurchase)
                 {
-                    Navigation.NavigateToTradingHall(_airport.Id, null, MerchandiseTypeShortId.OwnershipKit);
+                    Navigation.NavigateToTradingHall(_airport.Id, null, MerchandiseTypeShortId.AirportOwnershipKit);
                     return;
                 }
 

@@ -901,19 +901,19 @@ namespace BrariTec.Client
             {
                 if (IsInSceneryRadius)
                 {
-                    if (Machine.MachineType.ShortId == MachineTypeShortId.WellDrilling ||
-                        Machine.MachineType.ShortId == MachineTypeShortId.ReformingPlant ||
-                        Machine.MachineType.ShortId == MachineTypeShortId.ZincMine ||
-                        Machine.MachineType.ShortId == MachineTypeShortId.IronMine)
+                    if (Machine.MachineType.ShortId == MachineTypeShortId.MiningFacility ||
+                        Machine.MachineType.ShortId == MachineTypeShortId.OilWell ||
+                        Machine.MachineType.ShortId == MachineTypeShortId.SmallOilWell ||
+                        Machine.MachineType.ShortId == MachineTypeShortId.SmallMiningFacility)
                     {
                         var oresMerchTypes = _parentVM.MerchandiseTypesOres;
-                        if (Machine.MachineType.ShortId == MachineTypeShortId.WellDrilling || Machine.MachineType.ShortId == MachineTypeShortId.IronMine)
+                        if (Machine.MachineType.ShortId == MachineTypeShortId.MiningFacility || Machine.MachineType.ShortId == MachineTypeShortId.SmallMiningFacility)
                         {
-                            oresMerchTypes = oresMerchTypes.Where(o => o.ShortId != MerchandiseTypeShortId.Zinc).ToList();
+                            oresMerchTypes = oresMerchTypes.Where(o => o.ShortId != MerchandiseTypeShortId.CrudeOilTank).ToList();
                         }
-                        else if (Machine.MachineType.ShortId == MachineTypeShortId.ReformingPlant || Machine.MachineType.ShortId == MachineTypeShortId.ZincMine)
+                        else if (Machine.MachineType.ShortId == MachineTypeShortId.OilWell || Machine.MachineType.ShortId == MachineTypeShortId.SmallOilWell)
                         {
-                            oresMerchTypes = oresMerchTypes.Where(o => o.ShortId == MerchandiseTypeShortId.Zinc).ToList();
+                            oresMerchTypes = oresMerchTypes.Where(o => o.ShortId == MerchandiseTypeShortId.CrudeOilTank).ToList();
                         }
 
                         var displayers = oresMerchTypes.Select(o => string.Format("{0}: {1:P0}", o.OreDepositName, SharedIndustryBusiness.GetOreDepositValue(Location.Latitude, Location.Longitude, (int)o.ShortId))).ToList();

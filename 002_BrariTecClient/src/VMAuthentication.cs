@@ -218,7 +218,7 @@ public class VMAuthentication : BaseViewModel
                             Email = this.Email,
                             Password = this.Password
                         },
-                        OAuth2Service = OAuth2Service.None
+                        OAuth2Service = OAuth2Service.BrariTec
                     },
                     DirectoryId = AuthenticationBusiness.DirectoryId
                 });

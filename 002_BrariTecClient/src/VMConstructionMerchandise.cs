@@ -40,7 +40,7 @@ namespace BrariTec.Client
             
             // Goods are bought, while staff-type merchandise is taken as contracts, so the prompt
             // wording differs.
-            if (MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Merchandise)
+            if (MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Cargo)
                 message = $"Buy missing {missingQuantity} x {MerchandiseType.Name} from the Trading Hall?";
             else
                 message = $"Take missing {missingQuantity} x {MerchandiseType.Name} contracts from the Trading Hall?";

@@ -99,9 +99,9 @@ namespace BrariTec.Client
             // Index 1 is "Classic", the default difficulty.
             DifficultyLevel = DifficultyLevels[1];
 
-            SimConnectors.Add(new ComboBoxSimConnector() { Name = "MSFS", Value = SimConnectorEnum.MSFS });
-            SimConnectors.Add(new ComboBoxSimConnector() { Name = "P3D v4 +", Value = SimConnectorEnum.P3D_XML });
-            SimConnectors.Add(new ComboBoxSimConnector() { Name = "X-Plane", Value = SimConnectorEnum.XPLANE_UDP });
+            SimConnectors.Add(new ComboBoxSimConnector() { Name = "MSFS", Value = SimConnectorEnum.FS2020 });
+            SimConnectors.Add(new ComboBoxSimConnector() { Name = "P3D v4 +", Value = SimConnectorEnum.P3Dx64 });
+            SimConnectors.Add(new ComboBoxSimConnector() { Name = "X-Plane", Value = SimConnectorEnum.XPlane });
             // Tycoon mode is offered only in worlds that are not human-only.
             if (!world.IsHumanOnly)
             {

@@ -77,7 +77,7 @@ namespace BrariTec.Client
             // out.
             if (parent is VMDRMachine) {
                 var machine = (parent as VMDRMachine).Machine;
-                GrayScale = machine.Status == Api.MachineStatus.IDLE || machine.Status == Api.MachineStatus.Damaged;
+                GrayScale = machine.Status == Api.MachineStatus.Idle || machine.Status == Api.MachineStatus.Damaged;
             }
 
             // Run once here because the property setters only recompute the colour on later

@@ -504,7 +504,7 @@ namespace BrariTec.Client
 
             // Only the FBO refuel mode keeps an FBO id. Every other mode clears it, so no stale
             // FBO is stored.
-            if (Container.OutputMode == OutputMode.FBORefuel)
+            if (Container.OutputMode == OutputMode.FBORefueling)
             {
                 Container.OutputFBOId = SelectedFBOOption?.FBO?.Id;
             }
@@ -756,11 +756,11 @@ namespace BrariTec.Client
                     return;
                 }
 
-                ShowOutputModeStorageSettings = SelectedOutputModeOption.OutputMode == OutputMode.InFactory;
-                ShowOutputModeTransportSettings = SelectedOutputModeOption.OutputMode == OutputMode.TransportBoat;
+                ShowOutputModeStorageSettings = SelectedOutputModeOption.OutputMode == OutputMode.Storage;
+                ShowOutputModeTransportSettings = SelectedOutputModeOption.OutputMode == OutputMode.Transport;
                 ShowOutputModeTradingHallSettings = SelectedOutputModeOption.OutputMode == OutputMode.TradingHall;
-                ShowOutputModeInternalTransportSettings = SelectedOutputModeOption.OutputMode == OutputMode.Internal;
-                ShowOutputModeFBORefuelSettings = SelectedOutputModeOption.OutputMode == OutputMode.FBORefuel;
+                ShowOutputModeInternalTransportSettings = SelectedOutputModeOption.OutputMode == OutputMode.InternalTransport;
+                ShowOutputModeFBORefuelSettings = SelectedOutputModeOption.OutputMode == OutputMode.FBORefueling;
                 ShowOutputModeLocalDealerSettings = SelectedOutputModeOption.OutputMode == OutputMode.LocalDealer;
             }
             else if (propertyName == "TransportAirport")
@@ -905,28 +905,28 @@ namespace BrariTec.Client
                 
                 DEBUGSTATUS += "2";
 
-                OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.InFactory, Name = "Storage" });
-                OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.TransportBoat, Name = "Truck/boat transport" });
+                OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.Storage, Name = "Storage" });
+                OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.Transport, Name = "Truck/boat transport" });
                 OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.TradingHall, Name = "Trading Hall" });
-                OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.Internal, Name = "Inter-factory transport" });
+                OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.InternalTransport, Name = "Inter-factory transport" });
 
                 DEBUGSTATUS += "3";
 
                 if (SelectedMerchandiseType != null)
                 {
                     // Jet fuel, avgas
-                    if (SelectedMerchandiseType.ShortId == MerchandiseTypeShortId.Fuel100LL ||
-                        SelectedMerchandiseType.ShortId == MerchandiseTypeShortId.FuelJetFuel)
+                    if (SelectedMerchandiseType.ShortId == MerchandiseTypeShortId.Fuel100LLTank ||
+                        SelectedMerchandiseType.ShortId == MerchandiseTypeShortId.FuelJETTank)
                     {
                         DEBUGSTATUS += "4";
 
-                        OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.FBORefuel, Name = "FBO refuel" });
+                        OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.FBORefueling, Name = "FBO refuel" });
                         OutputModeOptions.Add(new OutputModeOption() { OutputMode = OutputMode.LocalDealer, Name = "Local dealer" });
 
                         DEBUGSTATUS += "5";
 
                         if (SelectedMerchandiseType.ShortId ==
-                            MerchandiseTypeShortId.FuelJetFuel)
+                            MerchandiseTypeShortId.FuelJETTank)
                         {
                             DEBUGSTATUS += "6";
 
@@ -939,7 +939,7 @@ namespace BrariTec.Client
                                 OutputLocalDealerPricePerGallons * INDUSTRY_GALLONS_PER_FUEL_TANK;
                         }
                         else if (SelectedMerchandiseType.ShortId ==
-                            MerchandiseTypeShortId.Fuel100LL)
+                            MerchandiseTypeShortId.Fuel100LLTank)
                         {
                             DEBUGSTATUS += "7";
 

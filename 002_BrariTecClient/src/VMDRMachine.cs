@@ -395,7 +395,7 @@ namespace BrariTec.Client
             }
             // Only worker-transported merchandise is listed. Stock lines with the same type name
             // are summed, so two lines of 3 and 2 give "5 x Name", sorted by name.
-            var awaitingMerchandises = ParentVM.OwnedMerchandisesAtAirport.Where(m => m.MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Worker)
+            var awaitingMerchandises = ParentVM.OwnedMerchandisesAtAirport.Where(m => m.MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Charter)
                 .OrderBy(m => m.MerchandiseType.Name).GroupBy(m => m.MerchandiseType.Name);
             var awaitingDisplay = awaitingMerchandises.Select(g => $"{g.Sum(m => m.Quantity)} x {g.Key}").ToList();
             // An empty result prints "none" rather than a blank list.
@@ -421,7 +421,7 @@ namespace BrariTec.Client
 
             ShowNotConstructed = Machine.Status == MachineStatus.NotConstructed;
             ShowInConstruction = Machine.Status == MachineStatus.InConstruction;
-            ShowProduction = Machine.Status == MachineStatus.InProduction;
+            ShowProduction = Machine.Status == MachineStatus.Prod;
             ShowIdle = Machine.Status == MachineStatus.Idle;
             StatusImage = string.Format("/Views/Industry/Images/machine_status/{0}.png", Machine.Status);
 
@@ -434,14 +434,14 @@ namespace BrariTec.Client
                 var wg = Machine.WorkGroups.FirstOrDefault(g => g.WorkGroupDefinitionId == wgDef.Id);
                 WorkGroups.Add(new VMDRWorkGroup(wgDef, wg, Machine, ParentVM.Factory, this));
             }
-            ShowWorkGroups = Machine.Status == MachineStatus.Idle || Machine.Status == MachineStatus.InProduction;
+            ShowWorkGroups = Machine.Status == MachineStatus.Idle || Machine.Status == MachineStatus.Prod;
 
             // The tooltip and progress are only recomputed for a state whose times are present. In
             // any other case the previous StatusTooltip and progress values remain.
             if (Machine.Status == MachineStatus.Idle)
             {
                 StatusTooltip = Machine.IdleReason;
-            } else if (Machine.Status == MachineStatus.InProduction && Machine.ProductionStartTime != null && Machine.ProductionEndTime != null)
+            } else if (Machine.Status == MachineStatus.Prod && Machine.ProductionStartTime != null && Machine.ProductionEndTime != null)
             {
                 double cycleTotalTimeInHours = (Machine.ProductionEndTime.Value - Machine.ProductionStartTime.Value).TotalHours;
                 double cycleElapsedTimeInHours = (DateTime.UtcNow - Machine.ProductionStartTime.Value).TotalHours;
@@ -482,7 +482,7 @@ namespace BrariTec.Client
             }
             // Efficiency colour only applies to a running or idle machine. Machines not yet built
             // are shown greyed out.
-            if (Machine.Status == MachineStatus.Idle || Machine.Status == MachineStatus.InProduction)
+            if (Machine.Status == MachineStatus.Idle || Machine.Status == MachineStatus.Prod)
             {
                 EfficiencyColor = IndustryBusiness.GetEfficiencyColor(machine.GlobalEfficiency, true);
             } else

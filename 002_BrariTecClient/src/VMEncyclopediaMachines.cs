@@ -43,7 +43,7 @@ namespace BrariTec.Client
         {
             // The rations price is fetched before switching to the UI thread and then shared by
             // every recipe's food cost.
-            var merchandiseTypeFoodRations = SoapClient.GetMerchandiseType(this.AccessParams, this.CurrentCompany.Id, MerchandiseTypeShortId.RationsClass1).Content;
+            var merchandiseTypeFoodRations = SoapClient.GetMerchandiseType(this.AccessParams, this.CurrentCompany.Id, MerchandiseTypeShortId.FoodRations).Content;
             InvokeOnUIThread(() =>
             {
                 _allMachineTypes = allMachineTypes.Select(t => new VMMachineType(this, merchandiseTypeFoodRations, t)).ToList();
@@ -108,8 +108,8 @@ namespace BrariTec.Client
                 case MachineTypeShortId.HuntingCamp:
                     specificDataUC = new UCHuntingCampSpecificData();
                     break;
-                case MachineTypeShortId.ForestryCamp:
-                case MachineTypeShortId.ForestryCamp2:
+                case MachineTypeShortId.LoggingCamp:
+                case MachineTypeShortId.Sawmill:
                 default:
                     break;
             }

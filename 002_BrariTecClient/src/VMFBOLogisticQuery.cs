@@ -291,9 +291,9 @@ public class VMFBOLogisticQuery : BaseViewModel
 
         PreferredSeats = new ObservableRangeCollection<VMPAXSeatConf>();
         PreferredSeats.Add(new VMPAXSeatConf(null));
-        PreferredSeats.Add(new VMPAXSeatConf(PAXSeatConf.Front));
-        PreferredSeats.Add(new VMPAXSeatConf(PAXSeatConf.Middle));
-        PreferredSeats.Add(new VMPAXSeatConf(PAXSeatConf.Back));
+        PreferredSeats.Add(new VMPAXSeatConf(PAXSeatConf.First));
+        PreferredSeats.Add(new VMPAXSeatConf(PAXSeatConf.Business));
+        PreferredSeats.Add(new VMPAXSeatConf(PAXSeatConf.Eco));
 
         // First throws if no entry matches. A null query gives a null value, which matches the
         // "None" entry at index 0.
@@ -375,7 +375,7 @@ public class VMFBOLogisticQuery : BaseViewModel
 
             // For a Range-type query, the direction is 0 when target bases are stored and 1 when
             // they are not.
-            if (query.Type == FBOLogisticQueryType.Heading)
+            if (query.Type == FBOLogisticQueryType.AnyAirport)
             {
                 DirectionIndex = GetIndexFromHeading(query.Heading);
             }
@@ -420,7 +420,7 @@ public class VMFBOLogisticQuery : BaseViewModel
             FBOId = _fboId, Heading = GetHeadingFromIndex(DirectionIndex), MaxCargoWeight = MaxCargoWeight,
             MaxPAX = MaxPAX, MinAirportSize = MinAirportSize, MaxAirportSize = MaxAirportSize, MinCargoWeight = MinCargoWeight,
             MinPAX = MinPAX, MinRange = MinRange, MaxRange = MaxRange,
-            Order = _order, Type = DirectionIndex <= 1 ? FBOLogisticQueryType.Range : FBOLogisticQueryType.Heading,
+            Order = _order, Type = DirectionIndex <= 1 ? FBOLogisticQueryType.ToSelectedFBOs : FBOLogisticQueryType.AnyAirport,
             SelectedFBOs = selectedFBOStr, AddReturnLeg = AddReturnLeg, PreferredPAXSeats = SelectedPreferredSeat?.Value, ExcludeMilitaryAirports = ExcludeMilitaryAirports
         };
     }

@@ -76,7 +76,7 @@ namespace BrariTec.Client
             {
                 // Stopped or other states are left out of the average; paused machines count even
                 // though they produce nothing.
-                var machines = Factory.Machines.Where(m=> m.Status == MachineStatus.RUNNING || m.Status == MachineStatus.PAUSED).ToList();
+                var machines = Factory.Machines.Where(m=> m.Status == MachineStatus.Prod || m.Status == MachineStatus.Idle).ToList();
                 if(machines.Count == 0)
                 {
                     // Zero rather than NaN when no machine qualifies.
@@ -92,7 +92,7 @@ namespace BrariTec.Client
                 }
                 // Per-day rate from one cycle: 12 points in a 4-hour cycle gives 12 / 4 * 24 = 72
                 // points a day. A zero time is filtered out to avoid division by zero.
-                this.EstimatedIPPerDay = Factory.Machines.Where(m => m.Recipe != null && m.Status == MachineStatus.RUNNING && m.CurrentProductionTimeInHours > 0).Sum(m => (m.Recipe.ProductionCycleIndustryPoints / m.CurrentProductionTimeInHours) * 24);
+                this.EstimatedIPPerDay = Factory.Machines.Where(m => m.Recipe != null && m.Status == MachineStatus.Prod && m.CurrentProductionTimeInHours > 0).Sum(m => (m.Recipe.ProductionCycleIndustryPoints / m.CurrentProductionTimeInHours) * 24);
             }
             this.ImageSource = IndustryBusiness.GetMerchandiseTypeImageSourceStr(f.MainOutputMerchandiseType, null);
             this.ComputeBorderColor();
@@ -105,7 +105,7 @@ namespace BrariTec.Client
             this.NavigateToDetailCommand = new BaseCommand(() => { Navigation.NavigateToFactoryManage(this.Factory.Id); });
             this.ComputeCanvasCommand = new BaseCommand(ComputeCanvasAsync);
             this.GoToCompanyDetailsCommand = new BaseCommand(() => { Navigation.NavigateToCompanyDetail(this.Factory.CompanyId); });
-            this.Boost = LocalAirportsCache.Instance.GetBoost(Factory.AirportId, AirportBoostShortId.INDUSTRY);
+            this.Boost = LocalAirportsCache.Instance.GetBoost(Factory.AirportId, AirportBoostShortId.Industry);
         }
 
         /// <summary>

@@ -298,7 +298,7 @@ namespace BrariTec.Client
         private void CMDNavigateToTradingHallFoodRations()
         {
             Navigation.NavigateToTradingHall(Factory.AirportId, null,
-                MerchandiseTypeShortId.ConsumableFoodRations);
+                MerchandiseTypeShortId.FoodRations);
         }
 
         private void CMDNavigateToMerchandisesInventory()
@@ -567,7 +567,7 @@ namespace BrariTec.Client
             // SetFactory; it skips every service call, so Factory must be set beforehand.
             if (Minimized)
             {
-                FactoryIsFrozen = Factory?.State == FactoryState.Frozen || Factory?.State == FactoryState.Closed;
+                FactoryIsFrozen = Factory?.State == FactoryState.Frozen || Factory?.State == FactoryState.Archived;
                 return;
             }
 
@@ -577,17 +577,17 @@ namespace BrariTec.Client
             MerchandiseTransports = SoapClient.GetMerchandiseTransports(AccessParams, CurrentCompany.Id).Content;
             FBOs = SoapClient.GetCompanyFBOs(CurrentCompany.Id);
 
-            FactoryIsFrozen = Factory.State == FactoryState.Frozen || Factory.State == FactoryState.Closed;
+            FactoryIsFrozen = Factory.State == FactoryState.Frozen || Factory.State == FactoryState.Archived;
             CanMoveFactory = Factory.State == FactoryState.UnderConstruction;
             MerchandiseTypes = IndustryBusiness.AllMerchandiseTypes;
 
             // Kit factories are the only ones whose input/output columns can be edited, and the
             // only ones that cannot be upgraded or relieved.
-            CanUpgradeAndRelieveWorkers = Factory.FactoryCategory.ShortId != FactoryCategoryShortId.Kit;
-            CanUpdateOutputAndInputColsCount = Factory.FactoryCategory.ShortId == FactoryCategoryShortId.Kit;
+            CanUpgradeAndRelieveWorkers = Factory.FactoryCategory.ShortId != FactoryCategoryShortId.DispatchHub;
+            CanUpdateOutputAndInputColsCount = Factory.FactoryCategory.ShortId == FactoryCategoryShortId.DispatchHub;
 
             FoodRationsAtAirport = OwnedMerchandisesAtAirport.Where(m => m.MerchandiseType.ShortId ==
-                MerchandiseTypeShortId.ConsumableFoodRations && m.CurrentAirportId == Factory.AirportId)
+                MerchandiseTypeShortId.FoodRations && m.CurrentAirportId == Factory.AirportId)
                 .Sum(m => m.Quantity);
 
             IndustryPoints = CurrentCompany.IndustryPoints;
@@ -605,7 +605,7 @@ namespace BrariTec.Client
                 AirportDetailButtonText = "Airport detail";
             }
 
-            Boost = LocalAirportsCache.Instance.GetBoost(Factory.AirportId, AirportBoostShortId.SalesTax);
+            Boost = LocalAirportsCache.Instance.GetBoost(Factory.AirportId, AirportBoostShortId.Industry);
 
             // UI after Load
             InvokeOnUIThread(() =>

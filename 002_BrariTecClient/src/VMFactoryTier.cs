@@ -53,8 +53,8 @@ namespace BrariTec.Client
 
             // Tiers run from 1 to 4; neither change is offered while the factory is still being
             // built.
-            CanUpgradeTier   = (_factory.Tier < 4 && _factory.State != FactoryState.Building);
-            CanDowngradeTier = (_factory.Tier > 1 && _factory.State != FactoryState.Building);
+            CanUpgradeTier   = (_factory.Tier < 4 && _factory.State != FactoryState.UnderConstruction);
+            CanDowngradeTier = (_factory.Tier > 1 && _factory.State != FactoryState.UnderConstruction);
 
             WeeklyFeeKitsCost  = SharedIndustryBusiness.GetFactoryWeeklyMaintenanceKitsCost(_factory.Tier);
 

@@ -743,7 +743,7 @@ namespace BrariTec.Client
             {
                 // Scheduled aircraft are drawn only when zoomed in past 13. The selected aircraft
                 // is always kept so its marker does not vanish.
-                if (aircraftVM.Aircraft.AircraftStatus != AircraftStatus.Scheduled || ZoomLevel > 13)
+                if (aircraftVM.Aircraft.AircraftStatus != AircraftStatus.Idle || ZoomLevel > 13)
                 {
                     acVMs.Add(aircraftVM);
                 }

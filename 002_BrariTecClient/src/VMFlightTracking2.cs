@@ -563,7 +563,7 @@ namespace BrariTec.Client
                 if (win == null) win = App.Current.MainWindow;
                 if (MessageBox.Show(win, "Abort the flight ?", "Abort", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    Tracker.AbortFlight(FlightCancelReason.AbortFlight);
+                    Tracker.AbortFlight(FlightCancelReason.ByUser);
                 }
             });
 
@@ -746,7 +746,7 @@ namespace BrariTec.Client
 
             // An aircraft in warp mode cannot be tracked; the user is sent back and nothing else
             // is set up.
-            if (this._aircraft.AircraftStatus == AircraftStatus.FlightWarp)
+            if (this._aircraft.AircraftStatus == AircraftStatus.Warp)
             {
                 ViewModelBase.InvokeOnUIThread(() =>
                 {
@@ -811,7 +811,7 @@ namespace BrariTec.Client
 
             this.IsCheckride = false;
 
-            if (this._flight.Category == FlightCategory.Test)
+            if (this._flight.Category == FlightCategory.TestAircraft)
             {
                 this.StartButtonDisplay = "Start Test Flight";
                 this.BannerTitle += " - TEST";
@@ -859,10 +859,10 @@ namespace BrariTec.Client
 
             List<PeopleVM> employees = new List<PeopleVM>();
 
-            Guid? captainId = _flight.FlightCrews.FirstOrDefault(c => c.Role == FlightCrewRole.Captain)?.PeopleId;
-            Guid? firstOfficerId = _flight.FlightCrews.FirstOrDefault(c => c.Role == FlightCrewRole.FirstOfficer)?.PeopleId;
+            Guid? captainId = _flight.FlightCrews.FirstOrDefault(c => c.Role == FlightCrewRole.Pilot)?.PeopleId;
+            Guid? firstOfficerId = _flight.FlightCrews.FirstOrDefault(c => c.Role == FlightCrewRole.Copilot)?.PeopleId;
             IEnumerable<FlightCrew> flightAttendants = _flight.FlightCrews.Where(c => c.Role == FlightCrewRole.FlightAttendant);
-            IEnumerable<FlightCrew> others = _flight.FlightCrews.Where(c => c.Role == FlightCrewRole.Other);
+            IEnumerable<FlightCrew> others = _flight.FlightCrews.Where(c => c.Role == FlightCrewRole.Passenger);
 
             if (captainId.HasValue)
             {

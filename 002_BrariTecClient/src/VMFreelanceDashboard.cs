@@ -280,7 +280,7 @@ namespace BrariTec.Client
 
             // The banner follows the Onboarding enum value, while the sections below follow the
             // unlock flag, so the two can disagree.
-            ShowBanner = CurrentCompany.ManagementMode == ManagementMode.Onboarding;
+            ShowBanner = CurrentCompany.ManagementMode == ManagementMode.Freelance;
             //Show the "Start advanced career" button when the user
             //hasn't unlocked Advanced yet. Hidden for 24H-pass freelancers.
             ShowStartAdvancedButton = !hasFullAccess && !_freelance24HPassOnly;

@@ -424,7 +424,7 @@ namespace BrariTec.Client
                 // Counts the company's own active aircraft at the departure airport needing no
                 // maintenance; freelance aircraft are excluded. Throws if DepartureAirport is
                 // null.
-                var availableAircrafts = GlobalData.Instance.Aircrafts.Where(a => a.Aircraft.CurrentAirportId == DepartureAirport.Id && !a.Aircraft.IsFreelanceAircraft && !a.MustDoMaintenance && a.AircraftStatus == Api.AircraftStatus.Active).ToList();
+                var availableAircrafts = GlobalData.Instance.Aircrafts.Where(a => a.Aircraft.CurrentAirportId == DepartureAirport.Id && !a.Aircraft.IsFreelanceAircraft && !a.MustDoMaintenance && a.AircraftStatus == Api.AircraftStatus.Idle).ToList();
 
                 IsAircraftAvailable = availableAircrafts.Count > 0;
                 if (availableAircrafts.Count == 0)

@@ -133,11 +133,11 @@ namespace BrariTec.Client
                 return;
 
             // Skip and start share the same rule: the aircraft must be neither in warp nor flying.
-            CanSkip = aircraft.AircraftStatus != AircraftStatus.InWarp && aircraft.AircraftStatus != AircraftStatus.InFlight;
-            CanStart = aircraft.AircraftStatus != AircraftStatus.InWarp && aircraft.AircraftStatus != AircraftStatus.InFlight;
+            CanSkip = aircraft.AircraftStatus != AircraftStatus.Warp && aircraft.AircraftStatus != AircraftStatus.InFlight;
+            CanStart = aircraft.AircraftStatus != AircraftStatus.Warp && aircraft.AircraftStatus != AircraftStatus.InFlight;
             CanResume = aircraft.AircraftStatus == AircraftStatus.InFlight;
 
-            if (aircraft.AircraftStatus == AircraftStatus.InWarp)
+            if (aircraft.AircraftStatus == AircraftStatus.Warp)
             {
                 // The warp ends after the current status duration, counted from the last status
                 // change.
@@ -225,7 +225,7 @@ namespace BrariTec.Client
                 return;
             }
 
-            if (aircraft.AircraftStatus == AircraftStatus.Grounded || aircraft.AircraftStatus == AircraftStatus.WaitingBoarding)
+            if (aircraft.AircraftStatus == AircraftStatus.Idle || aircraft.AircraftStatus == AircraftStatus.ApronWork)
                 Async.Run(() =>
                 {
                     List<Mission> missions = null;

@@ -55,13 +55,13 @@ namespace BrariTec.Client
             {
                 Friends.Clear();
                 // Any mapping with Active status counts as a partner, whichever side sent it.
-                Friends.AddRange(vmfriends.Where(f => f.Model.Status == SocialStatus.Active));
+                Friends.AddRange(vmfriends.Where(f => f.Model.Status == SocialStatus.Accepted));
                 SentFriends.Clear();
                 // A non-active mapping goes into SentFriends when this company is the sender, and
                 // into ReceivedFriends when it is the receiver.
-                SentFriends.AddRange(vmfriends.Where(f => f.Model.Status != SocialStatus.Active && f.Model.FromCompanyId == GlobalData.Instance.CurrentCompany.Id));
+                SentFriends.AddRange(vmfriends.Where(f => f.Model.Status != SocialStatus.Accepted && f.Model.FromCompanyId == GlobalData.Instance.CurrentCompany.Id));
                 ReceivedFriends.Clear();
-                ReceivedFriends.AddRange(vmfriends.Where(f => f.Model.Status != SocialStatus.Active && f.Model.ToCompanyId == GlobalData.Instance.CurrentCompany.Id));
+                ReceivedFriends.AddRange(vmfriends.Where(f => f.Model.Status != SocialStatus.Accepted && f.Model.ToCompanyId == GlobalData.Instance.CurrentCompany.Id));
                 // With no partners and no pending requests in either direction, the screen goes
                 // straight to the add page.
                 if (Friends.Count == 0 && SentFriends.Count == 0 && ReceivedFriends.Count == 0)

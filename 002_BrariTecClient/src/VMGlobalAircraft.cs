@@ -969,7 +969,7 @@ namespace BrariTec.Client
 			{
 				// Outside a VA, only members at Owner level or above may manage permissions, and
 				// only for aircraft the VA owns without renting out or that it rents.
-				this.CanManageVAPermissions = (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermissions.Owner && GlobalData.Instance.CurrentVA != null && this._aircraft != null && ((this._aircraft.CompanyId == GlobalData.Instance.CurrentVA.Id && this._aircraft.RentCompanyId == null) || (this._aircraft.RentCompanyId == GlobalData.Instance.CurrentVA.Id)));
+				this.CanManageVAPermissions = (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Founder && GlobalData.Instance.CurrentVA != null && this._aircraft != null && ((this._aircraft.CompanyId == GlobalData.Instance.CurrentVA.Id && this._aircraft.RentCompanyId == null) || (this._aircraft.RentCompanyId == GlobalData.Instance.CurrentVA.Id)));
 			}
 			else
 			{
@@ -1157,7 +1157,7 @@ namespace BrariTec.Client
 
 					if (Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.Active) {
 						RentedColor = "Orange";
-					} else if (Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.EndReached) {
+					} else if (Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.Ended) {
 						RentedColor = "OrangeRed";
 						RentedTooltip = $"Lease ended at {Aircraft.AircraftLease.EndDate}. You can buy the aircraft at its estimated price within 15 days after the end of the lease.";
 					}
@@ -1227,7 +1227,7 @@ namespace BrariTec.Client
 			// This is true when the pilot already holds a certification for this class, which
 			// hides the check ride.
 			var showCheckRide = GlobalData.Instance.People.ClassCertifications.Any(c => c.AircraftClassId == this._aircraft.AircraftType.AircraftClassId);
-			this.ShowCheckRide = !GlobalData.Instance.CurrentCompany.NoSimulator && !this.MustDoMaintenance && this.AircraftStatus == AircraftStatus.Ready && !showCheckRide && !Aircraft.IsFreelanceAircraft;
+			this.ShowCheckRide = !GlobalData.Instance.CurrentCompany.NoSimulator && !this.MustDoMaintenance && this.AircraftStatus == AircraftStatus.Idle && !showCheckRide && !Aircraft.IsFreelanceAircraft;
 			// The aircraft counts as the player's own rental when it is rented by the current
 			// company or the current VA.
 			var isAircraftInVA = RentCompanyId != null && RentCompanyId == GlobalData.Instance.CurrentCompany.Id;
@@ -1253,14 +1253,14 @@ namespace BrariTec.Client
 				this.FuelAndPayloadButtonTooltip = "The aircraft is rented";
 				this.MaintenanceButtonEnabled = false;
 			}
-			else if (this.RentCompanyId != null && isAircraftInVA && this.Aircraft.AircraftLease != null && this.Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.EndReached) {
+			else if (this.RentCompanyId != null && isAircraftInVA && this.Aircraft.AircraftLease != null && this.Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.Ended) {
 				this.FlyButtonEnabled = false;
 				this.FuelAndPayloadButtonEnabled = false;
 				this.FlyButtonTooltip = "The aircraft lease has ended";
 				this.FuelAndPayloadButtonTooltip = "The aircraft lease has ended";
 				this.MaintenanceButtonEnabled = true;
 			}
-			else if (this.AircraftStatus == AircraftStatus.Ready)
+			else if (this.AircraftStatus == AircraftStatus.Idle)
 			{
 				this.FlyButtonEnabled = true;
 				this.FuelAndPayloadButtonEnabled = true;
@@ -1284,7 +1284,7 @@ namespace BrariTec.Client
 				this.FuelAndPayloadButtonTooltip = "The aircraft is busy";
 				this.MaintenanceButtonEnabled = false;
 			}
-			else if (this.AircraftStatus == AircraftStatus.Preparing)
+			else if (this.AircraftStatus == AircraftStatus.ApronWork)
 			{
 
 				if (this.IsControlledByAI)
@@ -1828,7 +1828,7 @@ namespace BrariTec.Client
 					ResumeFlight(flight, _aircraft);
 				}, "Gathering data, please wait...");
 			}
-			else if (AircraftStatus == AircraftStatus.Preparing)
+			else if (AircraftStatus == AircraftStatus.ApronWork)
 			{
 				ViewModelBase.InvokeOnUIThread(() => {
 					Navigation.NavigateToAircraftPrepare(_aircraft.Id, false, null, null, null);
@@ -1860,7 +1860,7 @@ namespace BrariTec.Client
 
 		private void PrepareFlight()
 		{
-			if (AircraftStatus == AircraftStatus.Ready)
+			if (AircraftStatus == AircraftStatus.Idle)
 			{
 				Navigation.NavigateToAircraftPrepare(_aircraft.Id, false, null, null, null);
 			}

@@ -88,7 +88,7 @@ namespace BrariTec.Client
                 // Ramp agents are not paid per flight hour. Their daily freelance rate is shown as
                 // three times the hourly wage, and only the weekly salary is shown for a permanent
                 // hire. With a wage of 20, that is 60 Cr. per day.
-                if (WSPeople.People.Category == PeopleCategory.RampAgent)
+                if (WSPeople.People.Category == PeopleCategory.Mechanic)
                 {
                     FreelanceContractDisplay = $"Pay {WSPeople.People.PerFlightHourWages * 3:N2} Cr. per day";
                     HireContractDisplay = $"Hire for {WSPeople.People.WeeklyGarantedSalary:N2} Cr. per week";

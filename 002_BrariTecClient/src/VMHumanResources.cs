@@ -211,7 +211,7 @@ namespace BrariTec.Client
                 PageTitle = "My Employees";
                 // A VA company always gets the VA buttons; otherwise the player needs a VA role
                 // whose permission value is Admin or lower, so lower values mean more rights.
-                ShowVAButtons = GlobalData.Instance.CurrentCompany.IsVA || (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= Api.VAMemberPermission.Admin);
+                ShowVAButtons = GlobalData.Instance.CurrentCompany.IsVA || (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= Api.VAMemberPermission.Manager);
             }
         }
 
@@ -277,7 +277,7 @@ namespace BrariTec.Client
             foreach (var people in GetSelectedPeoples())
             {
                 var currentAirport = people.People.CurrentAirport;
-                if (people.People.Status == Api.PeopleStatus.Available)
+                if (people.People.Status == Api.PeopleStatus.Idle)
                 {
                     if (currentAirport != null && currentAirport.Id != SelectedBatchAirport.Id)
                     {
@@ -434,8 +434,8 @@ namespace BrariTec.Client
                 EmployeeCategoryComboVMs.AddRange(new List<EmployeeCategoryComboVM>
                 {
                    new EmployeeCategoryComboVM{Name="Pilot/Co-Pilot",Category=Api.PeopleCategory.Pilot,ImageSource="/Views/Images/PeopleCategories/icon-pilot.png" },
-                   new EmployeeCategoryComboVM{Name="Attendants",Category=Api.PeopleCategory.Steward,ImageSource="/Views/Images/PeopleCategories/icon-steward.png" },
-                   new EmployeeCategoryComboVM{Name="Mechanics",Category=Api.PeopleCategory.Engineer,ImageSource="/Views/Images/PeopleCategories/icon-mechanic2.png" }
+                   new EmployeeCategoryComboVM{Name="Attendants",Category=Api.PeopleCategory.CabinCrew,ImageSource="/Views/Images/PeopleCategories/icon-steward.png" },
+                   new EmployeeCategoryComboVM{Name="Mechanics",Category=Api.PeopleCategory.Mechanic,ImageSource="/Views/Images/PeopleCategories/icon-mechanic2.png" }
                 });
                 AircraftClassComboVMs.Clear();
                 AircraftClassComboVMs.AddRange(acClasses.Select(ac => new AircraftClassComboVM(ac, null)));

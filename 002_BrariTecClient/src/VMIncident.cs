@@ -186,7 +186,7 @@ namespace BrariTec.Client
                     _3DModelRadiusNM = 15;
                     break;
 
-                case IncidentType.Air:
+                case IncidentType.Land:
                     _3DModelRadiusNM = 5;
                     break;
             }

@@ -415,7 +415,7 @@ namespace BrariTec.Client
                         var id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat1, lon1, alt1, addedByBrariTec: true, isOnGround: true, headingDeg: 0d);
                         _model3DIds.Add(id1);
                     }
-                    else if (Incident.IncidentType == IncidentType.Air)
+                    else if (Incident.IncidentType == IncidentType.Land)
                     {
                         string model1 = FSConnector.MODEL_LAND_INCIDENT_AIRCRAFT();
 

@@ -75,7 +75,7 @@ namespace BrariTec.Client
             IndustryPoints = GlobalData.Instance.CurrentCompany.IndustryPoints;
             WSBrariTecResult<List<Company>, List<Company>> leaderboards = SoapClient.GetIndustryLeaderboards(AccessParams, CurrentCompany.Id);
             // Only notifications in the Planet category are shown.
-            List<VMNotification> logs = GlobalData.Instance.SoapClient.GetNotificationsForCompany(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, LogCategory.Planet)
+            List<VMNotification> logs = GlobalData.Instance.SoapClient.GetNotificationsForCompany(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, LogCategory.Industry)
                 .Select(l => new VMNotification(l.Description, l.ZuluEventTime, l.IsRead, l)).ToList();
             Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(() =>
             {

@@ -107,7 +107,7 @@ namespace BrariTec.Client
                     // opened by switching it to freelance, as long as credits remain. The switch
                     // itself is sent to the server in LoadCompany.
                     if (!_switchToFreelance
-                        && _company.ManagementMode == ManagementMode.Subscription
+                        && _company.ManagementMode == ManagementMode.Advanced
                         && subStatus.FreelanceCredits > 0 && !subStatus.SubscriptionActive)
                     {
                         _switchToFreelance = true;
@@ -237,7 +237,7 @@ namespace BrariTec.Client
 
                     if (_logAs == false)
                     {
-                        GlobalData.Instance.SoapClient.SetCompanyLastConnectionDate(GlobalData.Instance.AccessParams, c.Id, ClientType.Client);
+                        GlobalData.Instance.SoapClient.SetCompanyLastConnectionDate(GlobalData.Instance.AccessParams, c.Id, ClientType.Wpf);
                     }
 
                     GlobalData.Instance.RefreshCompanyData();

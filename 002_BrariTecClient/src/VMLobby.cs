@@ -538,7 +538,7 @@ namespace BrariTec.Client
             this.WorldStartCompanyImage = "/Views/Images/lobby/background_" + this.WorldData.World.ShortName + ".jpg";
             // The switch is offered only for a company in Company mode with negative cash, and
             // only when CanUpdateManagementMode allows a mode change.
-            this.ProposeToSwitchToFreelance = worldData.Company != null && worldData.CompanyData.Cash < 0 && worldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Company && BrariTec.SharedBusiness.SharedCompanyBusiness.CanUpdateManagementMode(worldData.Company.LastManagementModeUpdateDate, true);
+            this.ProposeToSwitchToFreelance = worldData.Company != null && worldData.CompanyData.Cash < 0 && worldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Advanced && BrariTec.SharedBusiness.SharedCompanyBusiness.CanUpdateManagementMode(worldData.Company.LastManagementModeUpdateDate, true);
 
             // Checked in this order: maintenance overrides everything, then no company, then
             // paused in Company mode.
@@ -550,7 +550,7 @@ namespace BrariTec.Client
             {
                 this.EnterWorldButtonText = "Create new company";
             }
-            else if (this.WorldData.Company.Paused && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Company)
+            else if (this.WorldData.Company.Paused && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Advanced)
             {
                 this.EnterWorldButtonText = "Resume";
             }
@@ -563,7 +563,7 @@ namespace BrariTec.Client
             {
                 // A pause date shown in Company mode takes precedence over the last connection
                 // date.
-                if (this.WorldData.Company.PausedDate != null && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Company)
+                if (this.WorldData.Company.PausedDate != null && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Advanced)
                 {
                     this.LastConnectionText = "Paused: " + this.WorldData.Company.PausedDate.Value.ToShortDateString();
                 }
@@ -576,7 +576,7 @@ namespace BrariTec.Client
                     this.LastConnectionText = "";
                 }
 
-                if (this.WorldData.Company.Paused && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Company)
+                if (this.WorldData.Company.Paused && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Advanced)
                 {
                     this.CompanyIcon = "/Views/Images/lobby/company_paused.png";
                     this.CompanyIconTooltip = "Company paused";
@@ -604,7 +604,7 @@ namespace BrariTec.Client
             // Career mode is asked to confirm, then the company is switched to Freelance
             // Career on entry.
             if (this.WorldData.Company != null
-                && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Company
+                && this.WorldData.Company.ManagementMode == BrariTec.Api.ManagementMode.Advanced
                 && _freelance24HPassOnly)
             {
                 if (MessageBox.Show(Application.Current.MainWindow, "Your company is in Advanced Career mode, but you only have Freelance Passes available (no full subscription).\n\nIt will automatically be switched to Freelance Career mode when you enter.\n\nDo you want to continue?", "Switch to Freelance Career", MessageBoxButton.OKCancel) == MessageBoxResult.Cancel)
@@ -693,7 +693,7 @@ namespace BrariTec.Client
                     // Va
                     var vaData = SoapClient.GetVAById(AccessParams, result.Id, result.Id).Content;
                     // First throws if the VA has no member with the CEO permission.
-                    var member = SoapClient.VAGetMembers(vaData.Id).Content.First(m => m.VARole.Permission == VAMemberPermission.CEO);
+                    var member = SoapClient.VAGetMembers(vaData.Id).Content.First(m => m.VARole.Permission == VAMemberPermission.Founder);
                     this.WorldData.VA = vaData;
                     this.WorldData.VAMember = member;
                 }

@@ -159,7 +159,7 @@ namespace BrariTec.Client
                     Subject = this.Subject,
                     Body = this.Body,
                     Data = null,
-                    Type = MailType.Simple,
+                    Type = MailType.Text,
                     FromCompanyId = GlobalData.Instance.CurrentCompany.Id
                 };
 

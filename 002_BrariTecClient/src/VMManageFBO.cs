@@ -552,7 +552,7 @@ namespace BrariTec.Client
 
 
             
-            Boost = LocalAirportsCache.Instance.GetBoost(FBO.AirportId, AirportBoostShortId.CompanyFuelConsoGlobal);
+            Boost = LocalAirportsCache.Instance.GetBoost(FBO.AirportId, AirportBoostShortId.FBO);
           
             var employees = GlobalData.Instance.SoapClient.GetMyEmployees(GlobalData.Instance.CurrentCompany.Id);
             ViewModelBase.InvokeOnUIThread(() =>

@@ -170,7 +170,7 @@ namespace BrariTec.Client
             // transporting.
             TransportCount = Merchandise.Quantity;
 
-            if (merchandise.MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.ByPlane)
+            if (merchandise.MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Charter)
             {
                 UnloadAtAirportButtonText = "Deboard";
             }
@@ -202,7 +202,7 @@ namespace BrariTec.Client
                 BasePricePerUnitDeltaPercentColor = "Red";
             }
 
-            if (Merchandise.MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Offline)
+            if (Merchandise.MerchandiseType.TransportationMode == MerchandiseTypeTransportationMode.Cargo)
             {
                 TradingHallDisplayName = Merchandise.MerchandiseType.Name;
             }
@@ -234,7 +234,7 @@ namespace BrariTec.Client
                     Airport = merchandise.CurrentAircraft.CurrentAirport;
                     // Only goods of the _CAR_VEHICULE type, in an aircraft parked at an airport,
                     // offer camp install.
-                    CanInstallCamp = merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId._CAR_VEHICULE;
+                    CanInstallCamp = merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId.ConstructionKit;
                     TransportDisplay = "Loaded in " + aircraft.AircraftType.DisplayName + " (" + aircraft.Identifier + ")";
                     TransportImageSource = "/Views/Industry/Images/aircraft_idle.png";
                 }
@@ -263,7 +263,7 @@ namespace BrariTec.Client
             // airport.
             CanUnloadAtAirport = !CanInstallCamp && merchandise.CurrentAircraft != null && merchandise.CurrentAircraft.CurrentAirportId != null;
 
-            if (merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId._ECN_OA_TRVL_TOKEN)
+            if (merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId.TravelToken)
             {
                 CanClaim = true;
                 ClaimTooltip = "Once claimed, travel tokens can be used from the 'My Company > Travel Tokens' menu to transport your aircraft and pilot to any location.";
@@ -354,7 +354,7 @@ namespace BrariTec.Client
                     if (soapResult.Content)
                     {
                         _parentVM?.Refresh();
-                        if (Merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId._ECN_OA_TRVL_TOKEN)
+                        if (Merchandise.MerchandiseType.ShortId == MerchandiseTypeShortId.TravelToken)
                         {
                             // The local token count and menu are updated directly, so the menu
                             // shows the new total without asking the server.

@@ -33,7 +33,7 @@ namespace BrariTec.Client
 			SelectCommand = new BaseCommand(Select);
 			// Unit goods show a per-unit weight under their plain name; every other mode is listed
 			// as a contract.
-			if (t.TransportationMode == MerchandiseTypeTransportationMode.Unit)
+			if (t.TransportationMode == MerchandiseTypeTransportationMode.Cargo)
 			{
 				WeightDisplay = "Unit weight: " + WeightConverter.Convert(t.WeightPerUnit);
 				TradingHallDisplayName = MerchandiseType.Name;

@@ -792,7 +792,7 @@ namespace BrariTec.Client
 			if (Charters.Count > 0 || humanOnlyPAXCount > 0)
 			{
 				int pax = humanOnlyPAXCount;
-				pax += Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.AnyConfig).Sum(c => c.PassengersNumber);
+				pax += Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Eco).Sum(c => c.PassengersNumber);
 
 				int pilot = Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.PilotSeat).Sum(c => c.PassengersNumber);
 				int coPilot = Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.CoPilotSeat).Sum(c => c.PassengersNumber);
@@ -827,7 +827,7 @@ namespace BrariTec.Client
 					CurrentDescription = CurrentAircraft.AircraftType.DisplayName;
 					CurrentLocationDisplay = CurrentAircraft.Identifier;
 
-					if (CurrentAircraft.AircraftStatus == AircraftStatus.UnderWarpToDestination)
+					if (CurrentAircraft.AircraftStatus == AircraftStatus.Warp)
 					{
 						ShowCurrentLocationInWarp = true;
 						var arrivalDate = CurrentAircraft.LastStatusChange.AddMinutes(CurrentAircraft.CurrentStatusDurationInMinutes);
@@ -887,7 +887,7 @@ namespace BrariTec.Client
 
 			if (AssignedWork != null)
 			{
-				if (AssignedWork.Status == BrariTec.Api.AssignedWorkStatus.Pending)
+				if (AssignedWork.Status == BrariTec.Api.AssignedWorkStatus.None)
 				{
 					AssignedWorkStatus = "Not accepted yet. Expiration date: " + AssignedWork.ExpirationDate.ToString();
 				}
@@ -916,7 +916,7 @@ namespace BrariTec.Client
 
 			ShowResumeFlightButton =
 				CurrentAircraft != null
-				&& CurrentAircraft.AircraftStatus == AircraftStatus.Flying
+				&& CurrentAircraft.AircraftStatus == AircraftStatus.InFlight
 				&& IsDelivered == false
 				&& _parent.IsMyMission;
 
@@ -934,9 +934,9 @@ namespace BrariTec.Client
 			if (_parent._mainViewModel != null && _parent._mainViewModel.CompanyWorkOrders != null)
 			{
 				var workOrders = _parent._mainViewModel.CompanyWorkOrders
-					.Where(o => o.Status == WorkOrderStatus.Active ||
-								o.Status == WorkOrderStatus.Pending ||
-								o.Status == WorkOrderStatus.Maintenance)
+					.Where(o => o.Status == WorkOrderStatus.InProgress ||
+								o.Status == WorkOrderStatus.Idle ||
+								o.Status == WorkOrderStatus.WaitingForPreviousToFinish)
 					.Where(o => o.Actions
 						.Any(a => a.Loads.Any(l => Charters.Any(c => c.Id == l.CharterId)))
 						|| o.Actions

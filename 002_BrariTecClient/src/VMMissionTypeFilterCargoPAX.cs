@@ -410,7 +410,7 @@ namespace BrariTec.Client
                 missions = missions.Where(
                     (mission) =>
                     {
-                        int eco  = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Economy).Sum(c => c.PassengersNumber);
+                        int eco  = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Eco).Sum(c => c.PassengersNumber);
                         int bus  = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Business).Sum(c => c.PassengersNumber);
                         int fc   = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.First).Sum(c => c.PassengersNumber);
 

@@ -50,7 +50,7 @@ namespace BrariTec.Client
             return new MissionRequestParameters
             {
                 AirportId = _parent.BaseAirport.Id,
-                Direction = MissionDirection.Departure,
+                Direction = MissionDirection.From,
                 DistanceMinNM = 10,
                 DistanceMaxNM = 100,
                 RequestingCompanyId = CurrentCompany.Id,

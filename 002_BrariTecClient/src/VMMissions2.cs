@@ -1092,7 +1092,7 @@ namespace BrariTec.Client
                         List<BrariTec.Api.Mission> missions = GlobalData.Instance.SoapClient.GetMissionsByCompanyID(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id);
                         // Regular-category jobs and jobs linked to a regular route flight are left
                         // out. Level missions come first, then the rest sorted by description.
-                        missions = missions.Where(m => (m.Category != MissionCategory.Regular && !m.RegularRouteFlightId.HasValue)).OrderByDescending(m => m.Category == MissionCategory.Level).ThenBy(m => m.Description).ToList();
+                        missions = missions.Where(m => (m.Category != MissionCategory.Regular && !m.RegularRouteFlightId.HasValue)).OrderByDescending(m => m.Category == MissionCategory.MainQuest).ThenBy(m => m.Description).ToList();
                         CompanyWorkOrders = GlobalData.Instance.SoapClient.GetWorkOrders(this.AccessParams, this.CurrentCompany.Id, null, null);
                         _missionsPending = missions.Select(m => new MissionVM2(this, m, false, false)).ToList();
                     }
@@ -1101,7 +1101,7 @@ namespace BrariTec.Client
 
                     if (HideLevelMissions)
                     {
-                        vms = vms.Where(m => m.Mission.Category != MissionCategory.Level).ToList();
+                        vms = vms.Where(m => m.Mission.Category != MissionCategory.MainQuest).ToList();
                     }
                     if (HideTourJobs)
                     {
@@ -1244,11 +1244,11 @@ namespace BrariTec.Client
                     // connectors share one flag.
                     if (GlobalData.Instance.CurrentCompany.UseOnlyVanillaAirports && !GlobalData.Instance.CurrentCompany.NoSimulator)
                     {
-                        if (((LocalConf.Current.SimConnector == (int)SimConnectorEnum.FS2020step && BaseAirport.IsNotInVanillaFS2020) ||
-                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.FSXStep && BaseAirport.IsNotInVanillaFSX) ||
-                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.XPLANEStep && BaseAirport.IsNotInVanillaXPLANE) ||
-                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.P3D32Step && BaseAirport.IsNotInVanillaP3D) ||
-                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.P3D64Step && BaseAirport.IsNotInVanillaP3D)))
+                        if (((LocalConf.Current.SimConnector == (int)SimConnectorEnum.FS2020 && BaseAirport.IsNotInVanillaFS2020) ||
+                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.FSX && BaseAirport.IsNotInVanillaFSX) ||
+                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.XPlane && BaseAirport.IsNotInVanillaXPLANE) ||
+                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.P3Dx32 && BaseAirport.IsNotInVanillaP3D) ||
+                            (LocalConf.Current.SimConnector == (int)SimConnectorEnum.P3Dx64 && BaseAirport.IsNotInVanillaP3D)))
                         {
                             ViewModelBase.InvokeOnUIThread(() =>
                             {

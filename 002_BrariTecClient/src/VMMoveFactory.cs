@@ -95,7 +95,7 @@ namespace BrariTec.Client
 
             // Machines still under construction are left out of the invested total, while every
             // container counts.
-            int investedIndustryPoints = factory.Machines.Where(m => m.Status != MachineStatus.UnderConstruction).Sum(m => m.MachineType.ConstructionCostIndustryPoints)
+            int investedIndustryPoints = factory.Machines.Where(m => m.Status != MachineStatus.InConstruction).Sum(m => m.MachineType.ConstructionCostIndustryPoints)
                 + factory.Containers.Sum(c => c.ConstructionIndustryPointsCost);
 
             int costIndustryPoints = SharedIndustryBusiness.GetFactoryMoveIndustryPointsCost(investedIndustryPoints);
@@ -199,7 +199,7 @@ namespace BrariTec.Client
 
                 // Mines yield the first ore output of their recipe; a mine without a recipe or
                 // without an ore output gets no line.
-                if (machineTypeShortId == MachineTypeShortId.Mine || machineTypeShortId == MachineTypeShortId.OpenPitMine)
+                if (machineTypeShortId == MachineTypeShortId.MiningFacility || machineTypeShortId == MachineTypeShortId.SmallMiningFacility)
                 {
                     MerchandiseIO outputOre = machine.Recipe?.Outputs.FirstOrDefault(o => o.MerchandiseType.IsOre);
 
@@ -210,10 +210,10 @@ namespace BrariTec.Client
                     }
                 }
                 //Crude oil is pumped, not a recipe output.
-                else if (machineTypeShortId == MachineTypeShortId.CrudeOilDrill || machineTypeShortId == MachineTypeShortId.CrudeOilPump)
+                else if (machineTypeShortId == MachineTypeShortId.OilWell || machineTypeShortId == MachineTypeShortId.SmallOilWell)
                 {
                     oreName = "Crude Oil";
-                    oreShortId = (int)MerchandiseTypeShortId.CrudeOil;
+                    oreShortId = (int)MerchandiseTypeShortId.CrudeOilTank;
                 }
 
                 // Machines that are neither mines nor oil machines produce no ore line.

@@ -308,9 +308,9 @@ namespace BrariTec.Client
 
         public void NavigateToFirstPage()
         {
-            // VA companies open the last dashboard saved for this company, or home if none; other
-            // modes always open the freelance dashboard with the simple menu.
-            if (CurrentCompany.ManagementMode == ManagementMode.VA)
+            // Advanced-mode companies open the last dashboard saved for this company, or home if
+            // none; other modes always open the freelance dashboard with the simple menu.
+            if (CurrentCompany.ManagementMode == ManagementMode.Advanced)
             {
                 ShowAdvancedMenu = true;
 

@@ -37,7 +37,7 @@ namespace BrariTec.Client
         public VMNotification(string title, DateTime date, bool isRead, Log model)
         {
             // The constructor reads model.Category straight away, so model must not be null.
-            if (model.Category == LogCategory.VirtualAirline)
+            if (model.Category == LogCategory.VA)
             {
                 // Airline-group notifications get a highlight colour. All other notifications keep
                 // a transparent background.
@@ -97,17 +97,17 @@ namespace BrariTec.Client
                         CanNavigate = false;
                         break;
                     }
-                case LogAction.OpenAircraft:
-                case LogAction.OpenFbo:
-                case LogAction.OpenJob:
+                case LogAction.Aircraft:
+                case LogAction.Airport:
+                case LogAction.Mission:
                 case LogAction.OpenEmployee:
-                case LogAction.OpenCompany:
-                case LogAction.OpenWorkOrder:
+                case LogAction.Partner:
+                case LogAction.WorkOrders:
                 case LogAction.OpenMarket:
                 case LogAction.OpenQuest:
                 case LogAction.OpenSkillTree:
-                case LogAction.OpenMail:
-                case LogAction.OpenVirtualAirline:
+                case LogAction.Mail:
+                case LogAction.VAMembers:
                     {
                         CanNavigate = true;
                         break;
@@ -115,10 +115,10 @@ namespace BrariTec.Client
                 // This is decided once, from the local aircraft list at construction time. If the
                 // aircraft is missing from that list, or is no longer in Delivery status, the
                 // notification cannot navigate. Later status changes do not update it.
-                case LogAction.CompleteAircraftDelivery:
+                case LogAction.ResumeFlight:
                     {
                         var aircraft = GlobalData.Instance.Aircrafts.FirstOrDefault(a => a.Aircraft.Id == l.AircraftId);
-                        if (aircraft != null && aircraft.Aircraft.AircraftStatus == AircraftStatus.Delivery)
+                        if (aircraft != null && aircraft.Aircraft.AircraftStatus == AircraftStatus.Transport)
                         {
                             CanNavigate = true;
                         }
@@ -130,7 +130,7 @@ namespace BrariTec.Client
                     }
                 // Cargo delivery can navigate only while the matching aircraft is known locally
                 // and is Idle.
-                case LogAction.DeliverJobCargo:
+                case LogAction.AircraftPrepare:
                     {
                         var aircraft = GlobalData.Instance.Aircrafts.FirstOrDefault(a => a.Aircraft.Id == l.AircraftId);
                         if (aircraft != null && aircraft.Aircraft.AircraftStatus == AircraftStatus.Idle)
@@ -158,7 +158,7 @@ namespace BrariTec.Client
             string path = "/Views/Images/log_Info.png";
             // For the two flight actions, the fly icon replaces the category icon, but only when
             // navigation is possible. Otherwise the icon falls through to the category icon.
-            if (Model.Action == LogAction.CompleteAircraftDelivery || Model.Action == LogAction.DeliverJobCargo)
+            if (Model.Action == LogAction.ResumeFlight || Model.Action == LogAction.AircraftPrepare)
             {
                 if (CanNavigate)
                 {
@@ -172,12 +172,12 @@ namespace BrariTec.Client
                         path = "/Views/Images/Notifications/log_Aircraft.png";
                         break;
                     }
-                case LogCategory.SkillTree:
+                case LogCategory.SkillPoint:
                     {
                         path = "/Views/Images/Notifications/log_SkillTree.png";
                         break;
                     }
-                case LogCategory.SecondaryQuests:
+                case LogCategory.SecondaryQuest:
                     {
                         path = "/Views/Images/Notifications/log_SecondaryQuest.png";
                         break;
@@ -187,7 +187,7 @@ namespace BrariTec.Client
                         path = "/Views/Images/Notifications/log_mainQuest.png";
                         break;
                     }
-                case LogCategory.ImportantInformation:
+                case LogCategory.ImportantInfo:
                     {
                         path = "/Views/Images/Notifications/log_ImportantInfo.png";
                         break;
@@ -252,7 +252,7 @@ namespace BrariTec.Client
                         path = "/Views/Images/Notifications/log_industry.png";
                         break;
                     }
-                case LogCategory.VirtualAirline:
+                case LogCategory.VA:
                     {
                         path = "/Views/Images/Notifications/log_VA.png";
                         break;

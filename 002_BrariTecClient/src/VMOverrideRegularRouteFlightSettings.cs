@@ -167,7 +167,7 @@ namespace BrariTec.Client
                 List<BrariTec.Api.RegularRouteCrew> newCrews = new List<BrariTec.Api.RegularRouteCrew>();
                 BrariTec.Api.RegularRouteCrew currentPilot = Route.CrewMembers.FirstOrDefault(c => c.Role == FlightCrewRole.Pilot);
                 BrariTec.Api.RegularRouteCrew currentCopilot = Route.CrewMembers.FirstOrDefault(c => c.Role == FlightCrewRole.Copilot);
-                List<BrariTec.Api.RegularRouteCrew> defaultAttendants = Route.CrewMembers.Where(c => c.Role == FlightCrewRole.Attendant).ToList();
+                List<BrariTec.Api.RegularRouteCrew> defaultAttendants = Route.CrewMembers.Where(c => c.Role == FlightCrewRole.FlightAttendant).ToList();
                 // A pilot override is sent only when it differs from the route's default pilot.
                 // Choosing the default pilot, or clearing the selection, sends no pilot entry.
                 if (SelectedPilot != null && SelectedPilot.People.Id != currentPilot?.PeopleId)
@@ -203,7 +203,7 @@ namespace BrariTec.Client
                         {
                             People = a.People,
                             PeopleId = a.People.Id,
-                            Role = FlightCrewRole.Attendant
+                            Role = FlightCrewRole.FlightAttendant
                         }));
                     }
                 }
@@ -329,7 +329,7 @@ namespace BrariTec.Client
                 // differ from Pilots.
                 Copilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilot).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
                 Attendants.Clear();
-                Attendants.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Attendant).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
+                Attendants.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.CabinCrew).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
                 Aircrafts.Clear();
                 IOrderedEnumerable<VMGlobalAircraft> aircrafts = GlobalData.Instance.Aircrafts.Where(a => !a.Aircraft.IsFreelanceAircraft).OrderBy(a => a.Aircraft.Identifier);
                 Aircrafts.AddRange(aircrafts);
@@ -354,7 +354,7 @@ namespace BrariTec.Client
                 }
                 BrariTec.Api.RegularRouteCrew currentPilot = RouteFlight.OverrideCrewMembers.FirstOrDefault(c => c.Role == FlightCrewRole.Pilot);
                 BrariTec.Api.RegularRouteCrew currentCopilot = RouteFlight.OverrideCrewMembers.FirstOrDefault(c => c.Role == FlightCrewRole.Copilot);
-                List<BrariTec.Api.RegularRouteCrew> currentAttendants = RouteFlight.OverrideCrewMembers.Where(c => c.Role == FlightCrewRole.Attendant).ToList();
+                List<BrariTec.Api.RegularRouteCrew> currentAttendants = RouteFlight.OverrideCrewMembers.Where(c => c.Role == FlightCrewRole.FlightAttendant).ToList();
                 if (currentPilot != null)
                 {
                     SelectedPilot = Pilots.FirstOrDefault(p => p.People.Id == currentPilot.PeopleId);
@@ -391,7 +391,7 @@ namespace BrariTec.Client
                 }
                 else
                 {
-                    foreach (BrariTec.Api.RegularRouteCrew crew in Route.CrewMembers.Where(c => c.Role == FlightCrewRole.Attendant).ToList())
+                    foreach (BrariTec.Api.RegularRouteCrew crew in Route.CrewMembers.Where(c => c.Role == FlightCrewRole.FlightAttendant).ToList())
                     {
                         VMSelectablePeople att = Attendants.FirstOrDefault(a => a.People.Id == crew.PeopleId);
                         if (att != null) att.IsSelected = true;
@@ -506,12 +506,12 @@ namespace BrariTec.Client
                 new Charter()
                 {
                     PassengersNumber = Route.BusSeats,
-                    MinPAXSeatConf = PAXSeatConf.Bus,
+                    MinPAXSeatConf = PAXSeatConf.Business,
                 },
                 new Charter()
                 {
                     PassengersNumber = Route.FCSeats,
-                    MinPAXSeatConf = PAXSeatConf.FC
+                    MinPAXSeatConf = PAXSeatConf.First
                 },
             };
             VMAircraftWeights.ComputeWeights(SelectedAircraft.Aircraft, cargos, charters, neededFuelGallons, neededPilots, neededAttendants, needsSeniorPilot, needsJuniorPilot);

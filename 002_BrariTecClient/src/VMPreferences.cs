@@ -968,7 +968,7 @@ namespace BrariTec.Client
             }
 
             // The world transfer tab shows for admins or in Company management mode.
-            ShowWorldTransferTab = GlobalData.IsAdmin || CurrentCompany.ManagementMode == ManagementMode.Company;
+            ShowWorldTransferTab = GlobalData.IsAdmin || CurrentCompany.ManagementMode == ManagementMode.Advanced;
 
             World = GlobalData.Instance.CurrentWorld;
             TestConnectivityCommand = new BaseCommand(TestConnectivity);
@@ -1037,7 +1037,7 @@ namespace BrariTec.Client
             SimBriefAirlineCode = LocalConf.Current.SimBriefAirlineCode;
             DisableTimeSynchronizationForRoutes = LocalConf.Current.DisableTimeSynchronizationForRoutes;
 
-            CanPauseCompany = CurrentCompany.ManagementMode == ManagementMode.Company;
+            CanPauseCompany = CurrentCompany.ManagementMode == ManagementMode.Advanced;
 
 
             SwitchThemeCommand = new BaseCommand(SwitchTheme);
@@ -1062,13 +1062,13 @@ namespace BrariTec.Client
             SimConnectors.Add(new ComboBoxSimConnector()
             {
                 Name = "MSFS",
-                Value = BrariTec.Api.SimConnectorEnum.MSFS2020
+                Value = BrariTec.Api.SimConnectorEnum.FS2020
             });
 
             SimConnectors.Add(new ComboBoxSimConnector()
             {
                 Name = "P3D v4 +",
-                Value = BrariTec.Api.SimConnectorEnum.P3Dv5
+                Value = BrariTec.Api.SimConnectorEnum.P3Dx64
             });
 
             SimConnectors.Add(new ComboBoxSimConnector()
@@ -1090,9 +1090,9 @@ namespace BrariTec.Client
 
             CheckrideDifficulties = new List<CheckrideLevel>()
             {
-                CheckrideLevel.Beginner,
-                CheckrideLevel.Intermediate,
-                CheckrideLevel.Advanced,
+                CheckrideLevel.Low,
+                CheckrideLevel.Medium,
+                CheckrideLevel.Real,
             };
 
             WeightUnitsList = new List<LocalConf.WeightUnitsEnum>()
@@ -1103,9 +1103,9 @@ namespace BrariTec.Client
 
             AircraftRentLevels = new List<AircraftRentLevel>()
             {
-                BrariTec.Api.AircraftRentLevel.Free,
-                BrariTec.Api.AircraftRentLevel.New,
-                BrariTec.Api.AircraftRentLevel.Dry
+                BrariTec.Api.AircraftRentLevel.Low,
+                BrariTec.Api.AircraftRentLevel.Medium,
+                BrariTec.Api.AircraftRentLevel.Realistic
             };
 
             TestSimConnectionCommand = new BaseCommand(TestSimConnection);
@@ -1584,7 +1584,7 @@ namespace BrariTec.Client
                 if (SelectedSimConnector == null) return;
 
                 XPlaneSimSelected = SelectedSimConnector.Value == BrariTec.Api.SimConnectorEnum.XPlane;
-                CanAutoInstallMSFSCommunityPackages = SelectedSimConnector.Value == BrariTec.Api.SimConnectorEnum.MSFS2020;
+                CanAutoInstallMSFSCommunityPackages = SelectedSimConnector.Value == BrariTec.Api.SimConnectorEnum.FS2020;
 
                 // XPlaneSimConnectorDirPathDisplay keeps its previous value when the path is null.
                 if (XPlaneSimConnectorDirPath != null)

@@ -387,7 +387,7 @@ namespace BrariTec.Client
                 this.Title = "Your Checkride has been monitored by BrariTec";
                 this.IsCheckride = true;
             }
-            else if (flight.Category == FlightCategory.Test)
+            else if (flight.Category == FlightCategory.TestAircraft)
             {
                 this.Title = "Your Test has been monitored by BrariTec";
                 this.IsTestFlight = true;
@@ -558,7 +558,7 @@ namespace BrariTec.Client
                             Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(() =>
                             {
                                 // Verify if this is a holiday flight and play announcement
-                                if (this.RegisterFlightResult.RedirectAction == WSRegisterFlightResultRedirectionActionEnum.Xmas)
+                                if (this.RegisterFlightResult.RedirectAction == WSRegisterFlightResultRedirectionActionEnum.XMas)
                                 {
                                     Helper.PlaySound("Resources\\Sounds\\xmas_flight_registered.wav", true);
                                 }
@@ -601,7 +601,7 @@ namespace BrariTec.Client
                                     this.SecondaryMissions.AddRange(this.RegisterFlightResult.DiscoveredMissions.Select(m=> new MissionVM2(m)).ToList());
                                 }
                                 
-                                if (flight.Category == FlightCategory.Test)
+                                if (flight.Category == FlightCategory.TestAircraft)
                                 {
                                     this.Status = this.RegisterFlightResult.Message;
                                 }
@@ -643,7 +643,7 @@ namespace BrariTec.Client
                     if (this.RegisterFlightResult != null && this.RegisterFlightResult.RedirectAction.HasValue)
                     {
                         switch (this.RegisterFlightResult.RedirectAction) {
-                            case WSRegisterFlightResultRedirectionActionEnum.FreelanceMission:
+                            case WSRegisterFlightResultRedirectionActionEnum.FreelanceRoute:
                                 {
                                     Navigation.NavigateToFreelanceDashboard(true);
                                 }; break;
@@ -651,7 +651,7 @@ namespace BrariTec.Client
                                 {
                                     Navigation.NavigateToRegularRoutes(true);
                                 }; break;
-                            case WSRegisterFlightResultRedirectionActionEnum.Xmas:
+                            case WSRegisterFlightResultRedirectionActionEnum.XMas:
                                 {
                                     Navigation.NavigateToXmas(true);
                                 }; break;
@@ -784,7 +784,7 @@ namespace BrariTec.Client
 
             //find out if the current flight allows to build a base camp on arrival
             var cargoToDeliver = SoapClient.GetCargosAndChartersInAircraft(this.AccessParams, this.CurrentCompany.Id, this.Aircraft.Id)
-                .Cargos.FirstOrDefault(c=> c.Merchandise?.MerchandiseType?.ShortId == MerchandiseTypeShortId.CK);
+                .Cargos.FirstOrDefault(c=> c.Merchandise?.MerchandiseType?.ShortId == MerchandiseTypeShortId.ConstructionKit);
             if (cargoToDeliver != null)
             {
                 _constructionKitId = cargoToDeliver.MerchandiseId;

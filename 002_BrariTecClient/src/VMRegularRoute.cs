@@ -257,7 +257,7 @@ namespace BrariTec.Client
 
             DepartureDisplay = TimeSpan.FromHours(route.DepartureTimeUTC).ToString("hh\\:mm") ?? "";
 
-            VMRegularRouteFlight? scheduled = _allFlights.FirstOrDefault(f => f.Flight.Status == RegularRouteFlightStatus.Scheduled);
+            VMRegularRouteFlight? scheduled = _allFlights.FirstOrDefault(f => f.Flight.Status == RegularRouteFlightStatus.Pending);
             if (scheduled != null)
                 NextDepartureDate = scheduled.Flight.DepartureDate;
             else
@@ -283,7 +283,7 @@ namespace BrariTec.Client
 
             // Either id is null when its airport is missing. The best Pirep boost is taken over
             // both airports.
-            Boost = LocalAirportsCache.Instance.GetBestBoost(new List<Guid?> { DepartureAirport?.Id, ArrivalAirport?.Id }, AirportBoostShortId.Pirep);
+            Boost = LocalAirportsCache.Instance.GetBestBoost(new List<Guid?> { DepartureAirport?.Id, ArrivalAirport?.Id }, AirportBoostShortId.RegularRoute);
 
             if (this.Route.Aircraft != null)
             {
@@ -449,7 +449,7 @@ namespace BrariTec.Client
             {
                 // CurrentFlight is only reassigned for an active route. For an inactive route it
                 // keeps whatever value it already had.
-                CurrentFlight = Flights.FirstOrDefault(f => f.Flight.Status != RegularRouteFlightStatus.Expired && f.Flight.Status != RegularRouteFlightStatus.Completed);
+                CurrentFlight = Flights.FirstOrDefault(f => f.Flight.Status != RegularRouteFlightStatus.Canceled && f.Flight.Status != RegularRouteFlightStatus.Completed);
             }
 
             // Grey is the default; the active and inactive branches below may override it.

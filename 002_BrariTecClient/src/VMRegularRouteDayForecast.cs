@@ -20,7 +20,7 @@ public class VMRegularRouteDayForecast
 
         // The completion marker is shown once a flight has started, been refused or finished.
         this.ShowCompletionStatusEllipse = this.VMRegularRouteFlight != null && 
-            (this.VMRegularRouteFlight.Flight.Status == RegularRouteFlightStatus.Done || this.VMRegularRouteFlight.Flight.Status == RegularRouteFlightStatus.Refused || this.VMRegularRouteFlight.Flight.Status == RegularRouteFlightStatus.AircraftIsInAir);
+            (this.VMRegularRouteFlight.Flight.Status == RegularRouteFlightStatus.Completed || this.VMRegularRouteFlight.Flight.Status == RegularRouteFlightStatus.Error || this.VMRegularRouteFlight.Flight.Status == RegularRouteFlightStatus.InProgress);
 
         // Disabled days compute no forecast, so Forecast stays null and both heights stay zero.
         if (!this.IsEnabled)

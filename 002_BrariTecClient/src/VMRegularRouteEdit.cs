@@ -317,7 +317,7 @@ namespace BrariTec.Client
 
             // The pilot list is hired pilots that have no user, plus either the VA members or the
             // player's own character. First() throws if no employee has a UserID.
-            List<PeopleVM> pilots = GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilots && !e.People.UserID.HasValue).ToList();
+            List<PeopleVM> pilots = GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilot && !e.People.UserID.HasValue).ToList();
 
             if (CurrentCompany.IsVA)
             {
@@ -345,10 +345,10 @@ namespace BrariTec.Client
                 Copilots.Clear();
                 // The copilot list is all pilots, including the player's own character. It is not
                 // limited the way the pilot list is.
-                Copilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilots).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
+                Copilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilot).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
 
                 Attendants.Clear();
-                Attendants.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Attendants).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
+                Attendants.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.CabinCrew).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
 
                 Aircrafts.Clear();
                 IOrderedEnumerable<VMGlobalAircraft> orderedAircrafts = GlobalData.Instance.Aircrafts.Where(a => !a.Aircraft.IsFreelanceAircraft).OrderBy(a => a.Aircraft.Identifier);
@@ -425,7 +425,7 @@ namespace BrariTec.Client
 
                         foreach (VMSelectablePeople attendant in Attendants)
                         {
-                            attendant.IsSelected = Route.CrewMembers.Any(c => c.Role == FlightCrewRole.CabinStaff && c.PeopleId == attendant.People.Id);
+                            attendant.IsSelected = Route.CrewMembers.Any(c => c.Role == FlightCrewRole.FlightAttendant && c.PeopleId == attendant.People.Id);
                         }
                     }
                 }
@@ -697,7 +697,7 @@ namespace BrariTec.Client
             {
                 DepartureAirport?.Id,
                 ArrivalAirport?.Id,
-            }, AirportBoostShortId.S30);
+            }, AirportBoostShortId.RegularRoute);
         }
 
         private void ComputeScheduleWarning()
@@ -869,7 +869,7 @@ namespace BrariTec.Client
                 {
                     SelectedCopilot = Copilots.FirstOrDefault(p => p.People.Id == crewMember.PeopleId);
                 }
-                else if (crewMember.Role == FlightCrewRole.CabinStaff)
+                else if (crewMember.Role == FlightCrewRole.FlightAttendant)
                 {
                     VMSelectablePeople attendant = Attendants.FirstOrDefault(a => a.People.Id == crewMember.PeopleId);
                     if (attendant != null && attendant.IsAvailable) attendant.IsSelected = true;
@@ -1346,7 +1346,7 @@ namespace BrariTec.Client
                 new Charter()
                 {
                     PassengersNumber = Math.Min(BusSeats, Forecast.BusSeats),
-                    MinPAXSeatConf = PAXSeatConf.Bus
+                    MinPAXSeatConf = PAXSeatConf.Business
                 },
                 new Charter()
                 {
@@ -1373,7 +1373,7 @@ namespace BrariTec.Client
                 new Charter()
                 {
                     PassengersNumber = BusSeats,
-                    MinPAXSeatConf = PAXSeatConf.Bus
+                    MinPAXSeatConf = PAXSeatConf.Business
                 },
                 new Charter()
                 {
@@ -1460,7 +1460,7 @@ namespace BrariTec.Client
                 crewMembers.AddRange(Attendants.Where(a => a.IsSelected).Select(a => new RegularRouteCrew()
                 {
                     PeopleId = a.People.Id,
-                    Role = FlightCrewRole.CabinStaff,
+                    Role = FlightCrewRole.FlightAttendant,
                 }));
             }
 

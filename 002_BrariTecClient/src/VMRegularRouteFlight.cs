@@ -25,10 +25,10 @@ public class VMRegularRouteFlight : BaseViewModel
 
         // Overrides are allowed only before the flight starts: while it is in the current week, or
         // after it was refused.
-        CanOverrideSettings = Flight.Status == RegularRouteFlightStatus.CurrentWeek || Flight.Status == RegularRouteFlightStatus.Refused;
+        CanOverrideSettings = Flight.Status == RegularRouteFlightStatus.Pending || Flight.Status == RegularRouteFlightStatus.Error;
         // History exists only for a completed flight flown by a player; AI completions have
         // nothing to navigate to.
-        CanShowFlight = Flight.Status == RegularRouteFlightStatus.Done && Flight.CompletionFlight != null && Flight.CompletionFlight.IsAI == false;
+        CanShowFlight = Flight.Status == RegularRouteFlightStatus.Completed && Flight.CompletionFlight != null && Flight.CompletionFlight.IsAI == false;
         Comment = flight.Comment;
         // Without a parent schedule the flag stays false, so the day forecast will not match this
         // flight to a day.
@@ -159,7 +159,7 @@ public class VMRegularRouteFlight : BaseViewModel
             string enabledColor = "Green";
             switch (flight.Status)
             {
-                case RegularRouteFlightStatus.CurrentWeek:
+                case RegularRouteFlightStatus.Pending:
                     var aircraft = GlobalData.Instance.FindGlobalAircraft(route.AircraftId.Value)?.Aircraft;
                     // When the aircraft cannot be found the flight stays startable; only a known
                     // aircraft away from the departure airport disables it.
@@ -188,7 +188,7 @@ public class VMRegularRouteFlight : BaseViewModel
                     this.FlyButtonColor = enabledColor;
                     this.FlyButtonTooltip = "You can start the flight now. It can be started any time before next monday.";
                     break;
-                case RegularRouteFlightStatus.Refused:
+                case RegularRouteFlightStatus.Error:
                     this.ShowFlyButton = true;
                     this.IsFlyButtonEnabled = false;
                     this.FlyButtonColor = enabledColor;
@@ -196,8 +196,8 @@ public class VMRegularRouteFlight : BaseViewModel
                     // null.
                     this.FlyButtonTooltip = flight.Comment ?? "";
                     break;
-                case RegularRouteFlightStatus.AircraftIsInAir:
-                    if (route.Aircraft.AircraftStatus == AircraftStatus.InWarp)
+                case RegularRouteFlightStatus.InProgress:
+                    if (route.Aircraft.AircraftStatus == AircraftStatus.Warp)
                     {
                         // Example: last status change at 10:00 with a 90 minute status duration
                         // gives an end of warp at 11:30.
@@ -218,7 +218,7 @@ public class VMRegularRouteFlight : BaseViewModel
                     this.ShowFlyButton = false;
                     this.IsFlyButtonEnabled = false;
                     break;
-                case RegularRouteFlightStatus.Done:
+                case RegularRouteFlightStatus.Completed:
                     this.FlyButtonColor = enabledColor;
                     this.ShowFlyButton = false;
                     this.IsFlyButtonEnabled = false;
@@ -244,8 +244,8 @@ public class VMRegularRouteFlight : BaseViewModel
             this.OverrideDisplay = string.Empty;
 
             var pilot = Flight.OverrideCrewMembers?.FirstOrDefault(c => c.Role == FlightCrewRole.Pilot);
-            var copilot = Flight.OverrideCrewMembers?.FirstOrDefault(c => c.Role == FlightCrewRole.SecondPilot);
-            var attendants = Flight.OverrideCrewMembers?.Where(c => c.Role == FlightCrewRole.Attendant).ToList();
+            var copilot = Flight.OverrideCrewMembers?.FirstOrDefault(c => c.Role == FlightCrewRole.Copilot);
+            var attendants = Flight.OverrideCrewMembers?.Where(c => c.Role == FlightCrewRole.FlightAttendant).ToList();
 
             var r = new List<string>() { "Override:" };
             if (Flight.OverrideAircraft != null)
@@ -288,15 +288,15 @@ public class VMRegularRouteFlight : BaseViewModel
     {
         switch (Flight.Status)
         {
-            case RegularRouteFlightStatus.CurrentWeek:
+            case RegularRouteFlightStatus.Pending:
                 this.BackgroundColor = "#85E3FF";
                 this.StatusIcon = $"/Views/Routes/Images/Status/{Flight.Status}.png";
                 break;
-            case RegularRouteFlightStatus.AircraftIsInAir:
+            case RegularRouteFlightStatus.InProgress:
                 this.BackgroundColor = "#A79AFF";
                 this.StatusIcon = $"/Views/Routes/Images/Status/{Flight.Status}.png";
                 break;
-            case RegularRouteFlightStatus.Refused:
+            case RegularRouteFlightStatus.Error:
                 this.BackgroundColor = "#FFABAB";
                 this.StatusIcon = $"/Views/Routes/Images/Status/{Flight.Status}.png";
                 break;
@@ -304,7 +304,7 @@ public class VMRegularRouteFlight : BaseViewModel
                 this.BackgroundColor = "#FFF5BA";
                 this.StatusIcon = $"/Views/Routes/Images/Status/{Flight.Status}.png";
                 break;
-            case RegularRouteFlightStatus.Done:
+            case RegularRouteFlightStatus.Completed:
                 this.BackgroundColor = "#BFFCC6";
                 if (Flight.IsLate == true)
                 {
@@ -371,7 +371,7 @@ public class VMRegularRouteFlight : BaseViewModel
             crew.Add(new FlightCrew() { Role = crewMember.Role, PeopleId = crewMember.PeopleId });
         }
 
-        if (this.Flight.Status == RegularRouteFlightStatus.CurrentWeek)
+        if (this.Flight.Status == RegularRouteFlightStatus.Pending)
         {
             if (this.Route.AircraftId == null)
                 return;
@@ -411,7 +411,7 @@ public class VMRegularRouteFlight : BaseViewModel
                 });
             }, "Gathering data, please wait...");
         }
-        else if (this.Flight.Status == RegularRouteFlightStatus.AircraftIsInAir)
+        else if (this.Flight.Status == RegularRouteFlightStatus.InProgress)
         {
             if (this.Route.AircraftId != null)
             {

@@ -299,7 +299,7 @@ namespace BrariTec.Client
                 Copilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilot).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
 
                 Attendants.Clear();
-                Attendants.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Attendant).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
+                Attendants.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.CabinCrew).OrderBy(p => p.People.Pseudo).Select(p => new VMSelectablePeople(this, p)));
 
                 Aircrafts.Clear();
                 var fleet = GlobalData.Instance.Aircrafts.Where(x => x.Aircraft.IsFreelanceAircraft == false).OrderBy(a => a.Aircraft.Identifier);
@@ -616,7 +616,7 @@ namespace BrariTec.Client
 
                 if (ShowAttendants)
                 {
-                    crew.AddRange(this.Attendants.Where(a => a.IsSelected).Select(a => new RegularRouteCrew { PeopleId = a.People.Id, People = a.People, Role = FlightCrewRole.Attendant }));
+                    crew.AddRange(this.Attendants.Where(a => a.IsSelected).Select(a => new RegularRouteCrew { PeopleId = a.People.Id, People = a.People, Role = FlightCrewRole.FlightAttendant }));
                 }
 
                 // Crew, fly-in-sim, colour and name are written onto the routes at accept time, so

@@ -37,7 +37,7 @@ namespace BrariTec.Client
 
             // This makes one service call per flying aircraft, on the constructing thread, so
             // opening the window slows as the number of flights grows.
-            IEnumerable<VMGlobalAircraft> flyingAircraft = GlobalData.Instance.Aircrafts.Where(a => a.AircraftStatus == AircraftStatus.Flying).ToList();
+            IEnumerable<VMGlobalAircraft> flyingAircraft = GlobalData.Instance.Aircrafts.Where(a => a.AircraftStatus == AircraftStatus.InFlight).ToList();
 
             foreach (VMGlobalAircraft a in flyingAircraft)
             {

@@ -418,36 +418,36 @@ namespace BrariTec.Client {
 
 		private void LoadSkills() {
 			// finance
-			SkillFINANCE_Main_100 = new VMSkill(CompanySkillEnum.FINANCE_Main, this);
-			SkillFINANCE_Loans_110 = new VMSkill(CompanySkillEnum.FINANCE_Loans, this);
-			SkillFINANCE_ParkingFee_111 = new VMSkill(CompanySkillEnum.FINANCE_ParkingFee, this);
-			SkillFINANCE_WeeklyOwnership_120 = new VMSkill(CompanySkillEnum.FINANCE_WeeklyOwnership, this);
-			SkillFINANCE_LandingFee_121 = new VMSkill(CompanySkillEnum.FINANCE_LandingFee, this);
+			SkillFINANCE_Main_100 = new VMSkill(CompanySkillEnum.FINANCE_Main_100, this);
+			SkillFINANCE_Loans_110 = new VMSkill(CompanySkillEnum.FINANCE_Loans_110, this);
+			SkillFINANCE_ParkingFee_111 = new VMSkill(CompanySkillEnum.FINANCE_ParkingFee_111, this);
+			SkillFINANCE_WeeklyOwnership_120 = new VMSkill(CompanySkillEnum.FINANCE_WeeklyOwnership_120, this);
+			SkillFINANCE_LandingFee_121 = new VMSkill(CompanySkillEnum.FINANCE_LandingFee_121, this);
 
 			// fbo
-			SkillFBO_MAIN_200 = new VMSkill(CompanySkillEnum.FBO_Main, this);
-			SkillFBO_Ateliers_210 = new VMSkill(CompanySkillEnum.FBO_Ateliers, this);
-			SkillFBO_Mec_220 = new VMSkill(CompanySkillEnum.FBO_Mec, this);
-			SkillFBO_FuelResell_230 = new VMSkill(CompanySkillEnum.FBO_FuelResell, this);
-			SkillFBO_WorlshopResell_240 = new VMSkill(CompanySkillEnum.FBO_WorlshopResell, this);
+			SkillFBO_MAIN_200 = new VMSkill(CompanySkillEnum.FBO_MAIN_200, this);
+			SkillFBO_Ateliers_210 = new VMSkill(CompanySkillEnum.FBO_Ateliers_210, this);
+			SkillFBO_Mec_220 = new VMSkill(CompanySkillEnum.FBO_Mec_220, this);
+			SkillFBO_FuelResell_230 = new VMSkill(CompanySkillEnum.FBO_FuelResell_230, this);
+			SkillFBO_WorlshopResell_240 = new VMSkill(CompanySkillEnum.FBO_WorkshopResell_240, this);
 			// Created with the FBO group but added to _allSkills after FBO_Ateliers; the order of
 			// that list matters only for the order of reloads.
 			SkillFBO_EnhancedQueries = new VMSkill(CompanySkillEnum.FBO_EnhancedQueries, this);
 
 			// missions
-			SkillMISSION_Main_300 = new VMSkill(CompanySkillEnum.MISSION_Main, this);
-			SkillMISSION_LastMinute_320 = new VMSkill(CompanySkillEnum.MISSION_LastMinute, this);
-			SkillMISSION_Medical_330 = new VMSkill(CompanySkillEnum.MISSION_Medical, this);
-			SkillMISSION_Dangerous_340 = new VMSkill(CompanySkillEnum.MISSION_Dangerous, this);
+			SkillMISSION_Main_300 = new VMSkill(CompanySkillEnum.MISSION_Main_300, this);
+			SkillMISSION_LastMinute_320 = new VMSkill(CompanySkillEnum.MISSION_LastMinute_320, this);
+			SkillMISSION_Medical_330 = new VMSkill(CompanySkillEnum.MISSION_Medical_330, this);
+			SkillMISSION_Dangerous_340 = new VMSkill(CompanySkillEnum.MISSION_Dangerous_340, this);
 
 			// ai
-			SkillAI_Main_400 = new VMSkill(CompanySkillEnum.AI_Main, this);
-			SkillAI_TrainingEfficient_410 = new VMSkill(CompanySkillEnum.AI_TrainingEfficient, this);
-			SkillAI_TrainingSpeed_411 = new VMSkill(CompanySkillEnum.AI_TrainingSpeed, this);
-			SkillAI_Condition_420 = new VMSkill(CompanySkillEnum.AI_Condition, this);
-			SkillAI_LessFuel_421 = new VMSkill(CompanySkillEnum.AI_LessFuel, this);
-			SkillAI_TransportSpeed_422 = new VMSkill(CompanySkillEnum.AI_TransportSpeed, this);
-			SkillAI_MoreExp_430 = new VMSkill(CompanySkillEnum.AI_MoreExp, this);
+			SkillAI_Main_400 = new VMSkill(CompanySkillEnum.AI_Main_400, this);
+			SkillAI_TrainingEfficient_410 = new VMSkill(CompanySkillEnum.AI_TrainingEfficient_410, this);
+			SkillAI_TrainingSpeed_411 = new VMSkill(CompanySkillEnum.AI_TrainingSpeed_411, this);
+			SkillAI_Condition_420 = new VMSkill(CompanySkillEnum.AI_Condition_420, this);
+			SkillAI_LessFuel_421 = new VMSkill(CompanySkillEnum.AI_LessFuel_421, this);
+			SkillAI_TransportSpeed_422 = new VMSkill(CompanySkillEnum.AI_TransportSpeed_422, this);
+			SkillAI_MoreExp_430 = new VMSkill(CompanySkillEnum.AI_MoreExp_430, this);
 
 			_allSkills.Add(SkillFINANCE_Main_100);
 			_allSkills.Add(SkillFINANCE_Loans_110);

@@ -132,7 +132,7 @@ namespace BrariTec.Client
                 offColor = ConstPalette.DisabledBackgroundColor.ToString();
             }
 
-            IsInAdvancedMode = CurrentCompany.ManagementMode == ManagementMode.Career && CurrentCompany.IsAdvancedManagementModeUnlocked;
+            IsInAdvancedMode = CurrentCompany.ManagementMode == ManagementMode.Advanced && CurrentCompany.IsAdvancedManagementModeUnlocked;
             IsInFreelanceMode = CurrentCompany.ManagementMode == ManagementMode.Freelance && CurrentCompany.IsAdvancedManagementModeUnlocked;
             IsInOnboardingMode = CurrentCompany.ManagementMode == ManagementMode.Freelance && !CurrentCompany.IsAdvancedManagementModeUnlocked;
 
@@ -238,10 +238,10 @@ namespace BrariTec.Client
 
                 Async.Run(() =>
                 {
-                    WSBrariTecResult<bool> soapResult = SoapClient.UpdateCompanyManagementMode(AccessParams, CurrentCompany.Id, ManagementMode.Career);
+                    WSBrariTecResult<bool> soapResult = SoapClient.UpdateCompanyManagementMode(AccessParams, CurrentCompany.Id, ManagementMode.Advanced);
                     if (soapResult.IsOk)
                     {
-                        CurrentCompany.ManagementMode = ManagementMode.Career;
+                        CurrentCompany.ManagementMode = ManagementMode.Advanced;
                         App.UpdateTitle(CurrentCompany, GlobalData.Instance.CurrentWorld);
                         VMNavigation.Instance.ShowAdvancedMenu = true;
                         DisableInverseColorsOnMouse = false;

@@ -821,7 +821,7 @@ namespace BrariTec.Client
             {
                 return false;
             }
-            if ((simConnector == SimConnectorEnum.P3D || simConnector == SimConnectorEnum.P3DV5) && airport.IsNotInVanillaP3D)
+            if ((simConnector == SimConnectorEnum.P3Dx64 || simConnector == SimConnectorEnum.P3Dx64) && airport.IsNotInVanillaP3D)
             {
                 return false;
             }
@@ -829,7 +829,7 @@ namespace BrariTec.Client
             {
                 return false;
             }
-            if (simConnector == SimConnectorEnum.XPLANE && airport.IsNotInVanillaXPLANE)
+            if (simConnector == SimConnectorEnum.XPlane && airport.IsNotInVanillaXPLANE)
             {
                 return false;
             }

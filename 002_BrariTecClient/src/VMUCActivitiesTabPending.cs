@@ -142,11 +142,11 @@ namespace BrariTec.Client
         {
             List<VMPendingItem> pendingItems = new List<VMPendingItem>();
 
-            if (races.Where(r=>r.Status == ActivityStatus.Registered).ToList().Count>0)
+            if (races.Where(r=>r.Status == ActivityStatus.InProgress).ToList().Count>0)
             {
                 pendingItems.Add(VMPendingItem.ForRaces());
             }
-            List<VMPendingItem> fromTours = tours.Where(t => t.Status == ActivityStatus.Registered)
+            List<VMPendingItem> fromTours = tours.Where(t => t.Status == ActivityStatus.InProgress)
                 .Select(t => VMPendingItem.ForTour(t, allMissions)).ToList();
             pendingItems.AddRange(fromTours);
 
@@ -180,7 +180,7 @@ namespace BrariTec.Client
         /// </summary>
         public void UpdateRacesTab(List<Race> races, bool selectRacesTab, System.Guid? selectedRaceId=null)
         {
-            List<Race> racesRegistered = races.Where(r => r.Status == ActivityStatus.Registered).ToList();
+            List<Race> racesRegistered = races.Where(r => r.Status == ActivityStatus.InProgress).ToList();
             VMPendingItem tabRaces = this.PendingItems.FirstOrDefault(t => t.Id == VMPendingItem.TAB_ID_RACES);
             if (tabRaces == null && racesRegistered.Count>0)
             {

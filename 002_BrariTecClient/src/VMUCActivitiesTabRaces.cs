@@ -98,7 +98,7 @@ namespace BrariTec.Client
                         $"Your ticket will be valid until you finish the race once.";
                 // Flown races can be registered again; the extra text warns that a redo gives no
                 // rewards.
-                if (Race.Status == ActivityStatus.Flown)
+                if (Race.Status == ActivityStatus.Finished)
                 {
                     message += $"\nRedoing the race allow you to have a better rank on the leaderboard but it won't award you any Credits or XP.\n ";
                 }
@@ -116,7 +116,7 @@ namespace BrariTec.Client
                             this.CanRegister = false;
                             this.CanRedo = false;
                             this.CanAbandon = true;
-                            this.Race.Status = ActivityStatus.Registered;
+                            this.Race.Status = ActivityStatus.InProgress;
                             // Selects the Races pending tab and focuses this race's missions.
                             VMActivities.Instance.VMUCActivitiesTabPending.UpdateRacesTab(this._parent.Races.Select(race => race.Race).ToList(), true, this.Race.Id);
 
@@ -159,9 +159,9 @@ namespace BrariTec.Client
             /// </summary>
             private void ComputeButtons()
             {
-                this.CanRegister = this.Race.Status == ActivityStatus.NotRegistered;
-                this.CanAbandon = this.Race.Status == ActivityStatus.Registered;
-                this.CanRedo = this.Race.Status == ActivityStatus.Flown;
+                this.CanRegister = this.Race.Status == ActivityStatus.NotStarted;
+                this.CanAbandon = this.Race.Status == ActivityStatus.InProgress;
+                this.CanRedo = this.Race.Status == ActivityStatus.Finished;
 
             }
         }

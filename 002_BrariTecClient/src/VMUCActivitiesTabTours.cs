@@ -165,7 +165,7 @@ namespace BrariTec.Client
                 // Stats are shown only to the creator of an official tour. They stay off when no
                 // user is loaded.
                 if (GlobalData.Instance.People != null)
-                    ShowStats = t.CreatedByUserId == GlobalData.Instance.People.UserID && t.State == TourState.Official;
+                    ShowStats = t.CreatedByUserId == GlobalData.Instance.People.UserID && t.State == TourState.Published;
 
                 ShowDescriptionButton = !string.IsNullOrWhiteSpace(t.Description) || !string.IsNullOrWhiteSpace(t.Requirements);
                 // Either bound being non-zero shows the limit. For example, Min 0 and Max 3000
@@ -222,7 +222,7 @@ namespace BrariTec.Client
 
                 // A tour in progress with no linked aircraft offers flying it with the player's
                 // own aircraft.
-                if (Tour.Status == ActivityStatus.inprogress && !_aircraftId.HasValue) ShowFlyOwnAircraft = true;
+                if (Tour.Status == ActivityStatus.InProgress && !_aircraftId.HasValue) ShowFlyOwnAircraft = true;
 
                 this.DisplayName = t.Name.ToUpper();
 
@@ -384,10 +384,10 @@ namespace BrariTec.Client
             /// </summary>
             private void ComputeButtons()
             {
-                this.CanStart = this.Tour.Status == ActivityStatus.na;
-                this.CanAbandon = this.Tour.Status == ActivityStatus.inprogress;
-                this.CanRedo = this.Tour.Status == ActivityStatus.finished && Tour.IsRepeatable;
-                this.DisplayDoneImage = this.Tour.Status == ActivityStatus.finished && !Tour.IsRepeatable;
+                this.CanStart = this.Tour.Status == ActivityStatus.NotStarted;
+                this.CanAbandon = this.Tour.Status == ActivityStatus.InProgress;
+                this.CanRedo = this.Tour.Status == ActivityStatus.Finished && Tour.IsRepeatable;
+                this.DisplayDoneImage = this.Tour.Status == ActivityStatus.Finished && !Tour.IsRepeatable;
             }
 
             #endregion
@@ -504,7 +504,7 @@ namespace BrariTec.Client
             // In-progress tours come first, then official ones, then by name. DisplayTours keeps
             // this order.
             _tourVMs = tours.
-                OrderByDescending(t => t.Status == ActivityStatus.inprogress).
+                OrderByDescending(t => t.Status == ActivityStatus.InProgress).
                 ThenByDescending(t => t.IsBrariTecOfficial).
                 ThenBy(t => t.Name).Select(t => new VMTour(t, allMissions)).ToList();
 
@@ -514,7 +514,7 @@ namespace BrariTec.Client
             FilterDraftDisplay = string.Format("Draft ({0})", tours.Count(t => t.State == TourState.Draft));
             FilterOfficialDisplay = string.Format("Official ({0})", tours.Count(t => t.IsBrariTecOfficial));
             FilterCommunityDisplay = string.Format("Community ({0})", tours.Count(t => !t.IsBrariTecOfficial));
-            int count = tours.Count(t => t.IsRestrictedToMyVA && t.State == TourState.Official);
+            int count = tours.Count(t => t.IsRestrictedToMyVA && t.State == TourState.Published);
             FilterVADisplay = string.Format("VA ({0})", count);
             // The VA filter is offered only when at least one official VA tour exists.
             CanShowVATours = count > 0;

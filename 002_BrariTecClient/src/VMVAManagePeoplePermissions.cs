@@ -51,7 +51,7 @@ namespace BrariTec.Client
                     // by airline code. Each one starts ticked if the server already lists its id
                     // for this employee.
                     _members = GlobalData.Instance.SoapClient.VAGetMembers(GlobalData.Instance.CurrentVA.Id).Content
-                        .Where(m => m.VARole.Permission <= VAPermission.Manage)
+                        .Where(m => m.VARole.Permission <= VAMemberPermission.Manager)
                         .OrderBy(m => m.Company.AirlineCode)
                         .Select(m => new VMSelectVAMember(m, memberIds.Content.Contains(m.Id)))
                         .ToList();

@@ -296,19 +296,19 @@ namespace BrariTec.Client
             var totalShares = shareholders.Sum(m => m.OwnerEquity);
             // This is null when no member has the FOUNDER permission. Each shareholder row
             // receives it as it is.
-            var founder = roles.FirstOrDefault(m => m.VARole.Permission == VAMemberPermission.FOUNDER);
+            var founder = roles.FirstOrDefault(m => m.VARole.Permission == VAMemberPermission.Founder);
 
             var membersVM = roles.Select(m => new VMVAMember(m, GetMemberPeople(m, peoples), varoles, this)).ToList();            
             var shareholdersVM = shareholders.Select(m => new VMVAShareHolder(m, totalShares, this, founder)).ToList();
 
             // This relies on that ordering. A permission value at or below MANAGER means manager
             // or any higher rank.
-            CanInviteNewMember = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.MANAGER;
+            CanInviteNewMember = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Manager;
             // Quitting is offered only when the current company is not itself a group company.
             CanQuitVA = !GlobalData.Instance.CurrentCompany.IsVA;
             // With lower values ranking higher, this lets through only the founder and anything
             // ranked above it.
-            CanManageRoles = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.FOUNDER;
+            CanManageRoles = GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Founder;
 
             // If the subscription call fails, passes stays 0 and the displayed count is reset to 0
             // rather than kept.

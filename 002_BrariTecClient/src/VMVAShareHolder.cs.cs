@@ -71,7 +71,7 @@ namespace BrariTec.Client
 
             // Only a member whose role carries the owner permission may answer a proposal.
             CanAcceptOwnerEquity = shareholder.OwnerEquityProposal.HasValue
-                        && GlobalData.Instance.CurrentVAMember.VARole.Permission == VAMemberPermission.OWNER;
+                        && GlobalData.Instance.CurrentVAMember.VARole.Permission == VAMemberPermission.Founder;
 
             // Without a founder the give-back action stays disabled; the founder's own company can
             // never be given shares back.
@@ -79,7 +79,7 @@ namespace BrariTec.Client
             {
                 CanGiveSharesBack = shareholder.OwnerEquity > 0
                         && shareholder.CompanyId != founderMember.CompanyId
-                        && GlobalData.Instance.CurrentVAMember.VARole.Permission == VAMemberPermission.OWNER;
+                        && GlobalData.Instance.CurrentVAMember.VARole.Permission == VAMemberPermission.Founder;
             }
             else
             {

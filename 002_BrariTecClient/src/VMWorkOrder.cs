@@ -217,15 +217,15 @@ namespace BrariTec.Client
             {
                 // On a reload, a person no longer in Model.Crews is unselected, so selection
                 // always mirrors the saved crew.
-                att.Selected = Model.Crews.Any(c => c.Role == FlightCrewRole.ATTENDANT && c.PeopleId == att.Id);
+                att.Selected = Model.Crews.Any(c => c.Role == FlightCrewRole.FlightAttendant && c.PeopleId == att.Id);
             }
-            WorkOrderCrew pilot = Model.Crews.FirstOrDefault(c => c.Role == FlightCrewRole.PILOT);
+            WorkOrderCrew pilot = Model.Crews.FirstOrDefault(c => c.Role == FlightCrewRole.Pilot);
             if (pilot != null)
             {
                 // Stays null if the saved pilot is no longer an employee or VA member.
                 this.SelectedPilot = _allPilots.FirstOrDefault(p => p.Id == pilot.PeopleId);
             }
-            WorkOrderCrew copilot = Model.Crews.FirstOrDefault(c => c.Role == FlightCrewRole.COPILOT);
+            WorkOrderCrew copilot = Model.Crews.FirstOrDefault(c => c.Role == FlightCrewRole.Copilot);
             if (copilot != null)
             {
                 this.SelectedCopilot = _allCopilots.FirstOrDefault(p => p.Id == copilot.PeopleId);
@@ -256,8 +256,8 @@ namespace BrariTec.Client
                 // A finished leg counts as 1 and an executing leg as 0.5. With 4 legs, 2 finished
                 // and 1 executing, the factor is (2 + 0.5) / 4 = 0.625. Any other status counts as
                 // 0.
-                var finishedExecCount = this.Model.Actions.Count(a => a.Status == WorkOrderActionStatus.FINISHED);
-                var executingCount = this.Model.Actions.Count(a => a.Status == WorkOrderActionStatus.EXECUTING);
+                var finishedExecCount = this.Model.Actions.Count(a => a.Status == WorkOrderActionStatus.Finished);
+                var executingCount = this.Model.Actions.Count(a => a.Status == WorkOrderActionStatus.InProgress);
                 this.ProgressionFactor = ((double)finishedExecCount + (0.5 * executingCount)) / (double)this.Model.Actions.Count;
             }
 
@@ -528,15 +528,15 @@ namespace BrariTec.Client
             List<WorkOrderCrew> crews = new List<WorkOrderCrew>();
             if (this.SelectedPilot != null)
             {
-                crews.Add(new WorkOrderCrew { PeopleId = this.SelectedPilot.Id, Role = FlightCrewRole.PILOT });
+                crews.Add(new WorkOrderCrew { PeopleId = this.SelectedPilot.Id, Role = FlightCrewRole.Pilot });
             }
             if (this.SelectedCopilot != null)
             {
-                crews.Add(new WorkOrderCrew { PeopleId = this.SelectedCopilot.Id, Role = FlightCrewRole.COPILOT });
+                crews.Add(new WorkOrderCrew { PeopleId = this.SelectedCopilot.Id, Role = FlightCrewRole.Copilot });
             }
             // Only attendants whose Selected is true become crew. An attendant hidden by
             // ComputeEmployees is dropped.
-            crews.AddRange(Attendants.Where(a => a.Selected).Select(a => new WorkOrderCrew { PeopleId = a.Id, Role = FlightCrewRole.ATTENDANT }));
+            crews.AddRange(Attendants.Where(a => a.Selected).Select(a => new WorkOrderCrew { PeopleId = a.Id, Role = FlightCrewRole.FlightAttendant }));
 
             List<WorkOrderAction> actions = new List<WorkOrderAction>();
             int i = 1;
@@ -658,9 +658,9 @@ namespace BrariTec.Client
         /// </summary>
         private void UpdateButtons()
         {
-            this.CanEdit = Model.Status == WorkOrderStatus.DRAFT;
-            this.CanStart = Model.Status == WorkOrderStatus.DRAFT;
-            this.CanPause = Model.Status == WorkOrderStatus.RUNNING || Model.Status == WorkOrderStatus.ON_HOLD;
+            this.CanEdit = Model.Status == WorkOrderStatus.Idle;
+            this.CanStart = Model.Status == WorkOrderStatus.Idle;
+            this.CanPause = Model.Status == WorkOrderStatus.InProgress || Model.Status == WorkOrderStatus.OnPause;
             this.CanSelectAttendants = this.CanEdit;
         }
 
@@ -715,20 +715,20 @@ namespace BrariTec.Client
             _allPilots = new List<VMPilot>();
             if (!GlobalData.Instance.CurrentWorld.IsHumanOnly)
             {
-                _allPilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.PILOT).Select(e => new VMPilot(this, e, Model)).ToList());
+                _allPilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilot).Select(e => new VMPilot(this, e, Model)).ToList());
             }
             else
             {
                 // In a human-only world, only pilots with a UserID are offered. The copilot list
                 // below does not apply this filter.
-                _allPilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.PILOT && e.People.UserID != null).Select(e => new VMPilot(this, e, Model)).ToList());
+                _allPilots.AddRange(GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilot && e.People.UserID != null).Select(e => new VMPilot(this, e, Model)).ToList());
             }
 
             if (this.CurrentCompany.IsVA)
             {
                 // Synchronous web-service call, made every time the lists are rebuilt.
                 var members = this.SoapClient.VAGetMembersPeoples(this.AccessParams, this.CurrentCompany.Id);
-                List<VMPilot> vaPilots = members.Content.Select(e => new VMPilot(this, new PeopleVM(e, FlightCrewRole.PILOT), Model)).ToList();
+                List<VMPilot> vaPilots = members.Content.Select(e => new VMPilot(this, new PeopleVM(e, FlightCrewRole.Pilot), Model)).ToList();
                 _allPilots.AddRange(vaPilots);
             }
 
@@ -736,14 +736,14 @@ namespace BrariTec.Client
 
             // The current pilot is excluded from the copilot list, so the same person cannot be
             // picked twice.
-            _allCopilots = GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.PILOT && e.People.Id != this.SelectedPilot?.Id).Select(e => new VMPilot(this, e, Model)).OrderBy(p => p.PseudoWithStatus).ToList();
+            _allCopilots = GlobalData.Instance.Employees.Where(e => e.People.Category == PeopleCategory.Pilot && e.People.Id != this.SelectedPilot?.Id).Select(e => new VMPilot(this, e, Model)).OrderBy(p => p.PseudoWithStatus).ToList();
             // Takes the current selection before Attendants is replaced, so that the picks survive
             // the rebuild.
             List<VMSelectablePeople> attendants = Attendants.Where(a => a.Selected).ToList();
 
             // Only stewards without a UserID can be attendants.
             List<VMSelectablePeople> uiAttendants = GlobalData.Instance.Employees
-                .Where(e => e.People.Category == PeopleCategory.STEWARD && e.People.UserID == null)
+                .Where(e => e.People.Category == PeopleCategory.CabinCrew && e.People.UserID == null)
                 .Select(p => new VMSelectablePeople(this, null, p, this.Model, true)).OrderBy(p => p.Pseudo).ToList();
             foreach (VMSelectablePeople attendant in attendants)
             {
@@ -934,7 +934,7 @@ namespace BrariTec.Client
         private void ComputeETA()
         {
             DateTime start = StartDate;
-            if (DateTime.UtcNow > start && Model.Status == WorkOrderStatus.DRAFT)
+            if (DateTime.UtcNow > start && Model.Status == WorkOrderStatus.Idle)
             {
                 start = DateTime.UtcNow;
             }
@@ -995,13 +995,13 @@ namespace BrariTec.Client
                 CurrentLeg = null;
             }
 
-            if (Model.Status == WorkOrderStatus.FINISHED)
+            if (Model.Status == WorkOrderStatus.Done)
             {
                 CurrentLeg = Actions.Last();
             }
             if (CurrentLeg == null)
             {
-                VMWorkOrderAction executingAction = Actions.FirstOrDefault(a => a.WorkOrderAction.Status == WorkOrderActionStatus.EXECUTING);
+                VMWorkOrderAction executingAction = Actions.FirstOrDefault(a => a.WorkOrderAction.Status == WorkOrderActionStatus.InProgress);
                 if (executingAction != null)
                 {
                     CurrentLeg = executingAction;
@@ -1009,7 +1009,7 @@ namespace BrariTec.Client
             }
             if (CurrentLeg == null)
             {
-                VMWorkOrderAction onHoldAction = Actions.FirstOrDefault(a => a.WorkOrderAction.Status == WorkOrderActionStatus.ON_HOLD);
+                VMWorkOrderAction onHoldAction = Actions.FirstOrDefault(a => a.WorkOrderAction.Status == WorkOrderActionStatus.Idle);
                 if (onHoldAction != null)
                 {
                     CurrentLeg = onHoldAction;
@@ -1217,7 +1217,7 @@ namespace BrariTec.Client
         {
             if (MessageBox.Show(App.Current.MainWindow, "Delete this work order ?", "BrariTec Company", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
             {
-                this.UpdateSOAPWorkOrderStatus(WorkOrderStatus.DELETED, goBack);
+                this.UpdateSOAPWorkOrderStatus(WorkOrderStatus.Deleted, goBack);
             }
         }
 
@@ -1232,7 +1232,7 @@ namespace BrariTec.Client
             {
                 if (CheckStartWorkOrderWarning() == true)
                 {
-                    this.UpdateSOAPWorkOrderStatus(WorkOrderStatus.RUNNING, goBack);
+                    this.UpdateSOAPWorkOrderStatus(WorkOrderStatus.InProgress, goBack);
                 }
             }
         }
@@ -1278,7 +1278,7 @@ namespace BrariTec.Client
         /// </summary>
         private void CMDPause()
         {
-            this.UpdateSOAPWorkOrderStatus(WorkOrderStatus.DRAFT, false);
+            this.UpdateSOAPWorkOrderStatus(WorkOrderStatus.Idle, false);
         }
 
         private void CMDGoToLegsTab()
@@ -1345,7 +1345,7 @@ namespace BrariTec.Client
                 WSBrariTecResult<WorkOrder> result = GlobalData.Instance.SoapClient.SetWorkOrderStatus(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, Model.Id, s);
                 if (result.IsOk == true)
                 {
-                    if (s == WorkOrderStatus.DELETED)
+                    if (s == WorkOrderStatus.Deleted)
                     {
                         this.ParentVM.RemoveWorkOrder(this);
                     }
@@ -1496,15 +1496,15 @@ namespace BrariTec.Client
                 this.UpdateAircraft(workorder.Aircraft);
                 switch (p.People.Category)
                 {
-                    case PeopleCategory.PILOT:
+                    case PeopleCategory.Pilot:
                         this.CategoryImageUrl = "/Views/Images/PeopleCategories/icon-pilot.png";
                         this.CategoryText = "Pilot";
                         break;
-                    case PeopleCategory.STEWARD:
+                    case PeopleCategory.CabinCrew:
                         this.CategoryImageUrl = "/Views/Images/PeopleCategories/icon-steward.png";
                         this.CategoryText = "Flight Attendant";
                         break;
-                    case PeopleCategory.MECHANIC:
+                    case PeopleCategory.Mechanic:
                         this.CategoryImageUrl = "/Views/Images/PeopleCategories/icon-mechanic2.png";
                         this.CategoryText = "Mechanic";
                         break;
@@ -1518,7 +1518,7 @@ namespace BrariTec.Client
                 // unchanged when nothing matches.
                 List<VMWorkOrder> wos = _parent.ParentVM.AllWorkOrdersVMs.Where(o => o.Model.Id != _parent.Model.Id && o.Aircraft != null).ToList();
                 List<VMWorkOrder> list = wos.Where(o => {
-                    if (o.Model.Status == WorkOrderStatus.DRAFT || o.Model.Status == WorkOrderStatus.RUNNING || o.Model.Status == WorkOrderStatus.ON_HOLD)
+                    if (o.Model.Status == WorkOrderStatus.Idle || o.Model.Status == WorkOrderStatus.InProgress || o.Model.Status == WorkOrderStatus.OnPause)
                     {
                         return o.Attendants.Any(a => a.Selected && a.Id == Id);
                     }
@@ -1656,7 +1656,7 @@ namespace BrariTec.Client
             {
                 List<VMWorkOrder> wos = _parent.ParentVM.AllWorkOrdersVMs.Where(o => o.Model.Id != _parent.Model.Id && o.Aircraft != null).ToList();
                 List<VMWorkOrder> list = wos.Where(o => {
-                    if (o.Model.Status == WorkOrderStatus.DRAFT || o.Model.Status == WorkOrderStatus.RUNNING || o.Model.Status == WorkOrderStatus.ON_HOLD)
+                    if (o.Model.Status == WorkOrderStatus.Idle || o.Model.Status == WorkOrderStatus.InProgress || o.Model.Status == WorkOrderStatus.OnPause)
                     {
                         return o.SelectedPilot?.Id == Id || o.SelectedCopilot?.Id == Id;
                     }

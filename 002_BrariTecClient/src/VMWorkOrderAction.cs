@@ -298,7 +298,7 @@ namespace BrariTec.Client
                 CharterId = c.Id;
                 switch (c.MinPAXSeatConf)
                 {
-                    case PAXSeatConf.Economy:
+                    case PAXSeatConf.Eco:
                         _minSeatsDisplay = "Eco";
                         break;
                     case PAXSeatConf.Business:
@@ -458,7 +458,7 @@ namespace BrariTec.Client
 
                 if (Mission != null)
                 {
-                    if (Mission.Category == MissionCategory.Cargo_Maintenance)
+                    if (Mission.Category == MissionCategory.MainQuest)
                     {
                         RemainingTimeColor = Helper.RemaintingTimeColor(DateTime.UtcNow.AddYears(3));
                     }
@@ -492,7 +492,7 @@ namespace BrariTec.Client
                 if (CargoId.HasValue)
                 {
                     assignements = parentVM.AllWorkOrders.Where(o => o.Id != Parent.Parent.Model.Id && o.Aircraft != null
-                        && (o.Status == WorkOrderStatus.Planned || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
+                        && (o.Status == WorkOrderStatus.Idle || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
                         && o.Actions.Any(a => a.Loads.Any(l => l.CargoId == this.CargoId))).ToList();
 
                     if (assignements.Count > 0)
@@ -504,7 +504,7 @@ namespace BrariTec.Client
                 else if (CharterId.HasValue)
                 {
                     assignements = parentVM.AllWorkOrders.Where(o => o.Id != Parent.Parent.Model.Id && o.Aircraft != null
-                         && (o.Status == WorkOrderStatus.Planned || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
+                         && (o.Status == WorkOrderStatus.Idle || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
                          && o.Actions.Any(a => a.Loads.Any(l => l.CharterId == this.CharterId))).ToList();
 
                     if (assignements.Count > 0)
@@ -1525,7 +1525,7 @@ namespace BrariTec.Client
 
             switch (a.Status)
             {
-                case WorkOrderActionStatus.Pending:
+                case WorkOrderActionStatus.Idle:
                     StatusColor = "DarkGray";
                     StatusForegroundColor = "White";
                     StatusDisplay = "Pending";
@@ -1547,13 +1547,13 @@ namespace BrariTec.Client
                         case (WorkOrderActionStep.Start):
                             Progress = "Starting...";
                             break;
-                        case (WorkOrderActionStep.Boarding_and_Loading):
+                        case (WorkOrderActionStep.Loading):
                             Progress = "Boarding/Loading...";
                             break;
-                        case (WorkOrderActionStep.Flying):
+                        case (WorkOrderActionStep.FlightInProgress):
                             Progress = "Flying...";
                             break;
-                        case (WorkOrderActionStep.Ready):
+                        case (WorkOrderActionStep.WaitingForFlightToStart):
                             Progress = "Ready...";
                             break;
                     }

@@ -474,13 +474,13 @@ public class VMWorldEventXmas : BaseViewModel{
                     MainMissionStatus = "Healing Vial is ready to be transported to " + MainMission.MainAirport.ICAO + ".";
                     CanResumeMainMission = true;
                     _resumeMainMissionAction = () => Navigation.NavigateToAircraftPrepare(aircraft.Id);
-                }else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.FLIGHT) {
+                }else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.InFlight) {
                     MainMissionStatus = "Healing Vial is being transported in " + cargo.CurrentAircraft.AircraftType.DisplayName + " (" + cargo.CurrentAircraft.Identifier + ") from " + MainMission.BaseAirport.ICAO + " to " + MainMission.MainAirport.ICAO + ".";
                     ResumeMainMissionFlightButtonColor = "Orange";
                     ResumeMainMissionFlightTooltip = "Resume flight";
                     CanResumeMainMission = true;
                     _resumeMainMissionAction = () => Navigation.NavigateToFlightTracking(aircraft.Id, true);
-                }else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.WARP_FASTEST) {
+                }else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.Warp) {
                     // Arrival time is the last status change plus the status duration, for example
                     // 10:00 plus 90 minutes gives 11:30.
                     DateTime arrivalDate = cargo.CurrentAircraft.LastStatusChange.AddMinutes(cargo.CurrentAircraft.CurrentStatusDurationInMinutes);
@@ -587,13 +587,13 @@ public class VMWorldEventXmas : BaseViewModel{
                     SecondaryMissionStatus = cargo.Description + " is ready to be transported to " + SecondaryMission.MainAirport.ICAO + ".";
                     CanResumeSecondaryMission = true;
                     _resumeSecondaryMissionAction = () => Navigation.NavigateToAircraftPrepare(aircraft.Id);
-                } else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.FLIGHT) {
+                } else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.InFlight) {
                     ResumeSecondaryMissionFlightButtonColor = "Orange";
                     ResumeSecondaryMissionFlightTooltip = "Resume flight";
                     SecondaryMissionStatus = cargo.Description + " being transported in " + cargo.CurrentAircraft.AircraftType.DisplayName + " (" + cargo.CurrentAircraft.Identifier + ") from " + SecondaryMission.BaseAirport.ICAO + " to " + SecondaryMission.MainAirport.ICAO + ".";
                     CanResumeSecondaryMission = true;
                     _resumeSecondaryMissionAction = () => Navigation.NavigateToFlightTracking(aircraft.Id, true);
-                } else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.WARP_FASTEST) {
+                } else if(cargo.CurrentAircraft != null && cargo.CurrentAircraft.AircraftStatus == AircraftStatus.Warp) {
                     DateTime arrivalDate = cargo.CurrentAircraft.LastStatusChange.AddMinutes(cargo.CurrentAircraft.CurrentStatusDurationInMinutes);
                     SecondaryMissionStatus = cargo.Description + " is being transported in " + cargo.CurrentAircraft.AircraftType.DisplayName + " (" + cargo.CurrentAircraft.Identifier + "). \r\nIn warp until " + arrivalDate.ToString("MM/dd/yyyy HH:mm");
                     CanResumeSecondaryMission = false;

@@ -27,7 +27,7 @@ namespace BrariTec.Client
             this.Height = 700;
 
             this.Compute(this.Canvas1, MerchandiseTypeShortId.IronOre);
-            this.Compute(this.Canvas2, MerchandiseTypeShortId.Silex);
+            this.Compute(this.Canvas2, MerchandiseTypeShortId.Limestone);
         }
 
         /// <summary>

@@ -111,7 +111,7 @@ namespace BrariTec.Client
             AircraftTypeOptions = new ObservableRangeCollection<AircraftTypeOption>();
 
             string conf = "Add the " + tour.Name + " to your pending jobs?";
-            if(tour.Status == ActivityStatus.Completed)
+            if(tour.Status == ActivityStatus.Finished)
             {
                 conf += "\nAll jobs you already finished won't award you any Credits or XP.";
             }

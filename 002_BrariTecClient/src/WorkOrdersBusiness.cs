@@ -44,7 +44,7 @@ namespace BrariTec.Client
             // This check runs before the plain Finished and Failed branches. That way a finished
             // or failed order whose last standby action ended at an alternate still shows as in
             // progress.
-            if ((wo.Status == WorkOrderStatus.Failed || wo.Status == WorkOrderStatus.Finished) && standbyAction != null && standbyAction.FinishedAtAlternate)
+            if ((wo.Status == WorkOrderStatus.Failed || wo.Status == WorkOrderStatus.Done) && standbyAction != null && standbyAction.FinishedAtAlternate)
             {
                 wid.StatusDisplay = standbyAction.StatusDisplay;
                 wid.StatusColor = "#BD61FF";
@@ -53,7 +53,7 @@ namespace BrariTec.Client
                 wid.IsDisabled = false;
 
             }
-            else if (wo.Status == WorkOrderStatus.Finished)
+            else if (wo.Status == WorkOrderStatus.Done)
             {
                 wid.StatusDisplay = "Finished";
                 wid.StatusColor = "LightGreen";
@@ -61,7 +61,7 @@ namespace BrariTec.Client
                 wid.StatusTitle = "Finished";
                 wid.IsDisabled = false;
             }
-            else if (wo.Status == WorkOrderStatus.StandbyUntilPreviousFinish)
+            else if (wo.Status == WorkOrderStatus.WaitingForPreviousToFinish)
             {
                 wid.StatusDisplay = "Waiting for previous order to finish";
                 wid.StatusColor = "#FFD652";
@@ -69,7 +69,7 @@ namespace BrariTec.Client
                 wid.StatusTitle = "Pending";
                 wid.IsDisabled = false;
             }
-            else if (wo.Status == WorkOrderStatus.Active && DateTime.UtcNow < wo.StartDate)
+            else if (wo.Status == WorkOrderStatus.InProgress && DateTime.UtcNow < wo.StartDate)
             {
                 wid.StatusDisplay = "Will start at " + wo.StartDate.ToShortDateString() + " " + wo.StartDate.ToShortTimeString();
                 wid.StatusColor = "#FFD652";
@@ -77,7 +77,7 @@ namespace BrariTec.Client
                 wid.StatusTitle = "Pending";
                 wid.IsDisabled = false;
             }
-            else if (wo.Status == WorkOrderStatus.Active && currentWorkOrderAction == null)
+            else if (wo.Status == WorkOrderStatus.InProgress && currentWorkOrderAction == null)
             {
                 // Somente para ordens ANY.
                 wid.StatusDisplay = "In Progress";
@@ -87,7 +87,7 @@ namespace BrariTec.Client
                 wid.IsDisabled = false;
 
             }
-            else if (wo.Status == WorkOrderStatus.Active && currentWorkOrderAction != null && currentWorkOrderAction.WaitingForCargoPAX)
+            else if (wo.Status == WorkOrderStatus.InProgress && currentWorkOrderAction != null && currentWorkOrderAction.WaitingForCargoPAX)
             {
                 wid.StatusDisplay = currentWorkOrderAction.StatusDisplay;
                 wid.StatusColor = "#FFD652";
@@ -95,8 +95,8 @@ namespace BrariTec.Client
                 wid.StatusTitle = "Pending";
                 wid.IsDisabled = false;
             }
-            else if (wo.Status == WorkOrderStatus.Active && currentWorkOrderAction != null
-                && (currentWorkOrderAction.Status == BrariTec.Api.WorkOrderActionStatus.InProgress || currentWorkOrderAction.Status == BrariTec.Api.WorkOrderActionStatus.Pending))
+            else if (wo.Status == WorkOrderStatus.InProgress && currentWorkOrderAction != null
+                && (currentWorkOrderAction.Status == BrariTec.Api.WorkOrderActionStatus.InProgress || currentWorkOrderAction.Status == BrariTec.Api.WorkOrderActionStatus.Idle))
             {
                 // The action may carry no text, so a generic label stands in.
                 if (currentWorkOrderAction.StatusDisplay != null)

@@ -234,7 +234,7 @@ namespace BrariTec.Client
                 var cutoff = DateTime.UtcNow.AddDays(-2);
                 wos = wos.Where(w =>
                 {
-                    if (w.Model.Status == WorkOrderStatus.INVOICED)
+                    if (w.Model.Status == WorkOrderStatus.Done)
                     {
                         if (w.Model.Actions.Count > 0)
                         {
@@ -336,7 +336,7 @@ namespace BrariTec.Client
                     {
                         Id = Guid.NewGuid(),
                         PeopleId = this.SelectedPilot.Id,
-                        Role = FlightCrewRole.PILOT,
+                        Role = FlightCrewRole.Pilot,
                     });
                 }
 
@@ -439,7 +439,7 @@ namespace BrariTec.Client
             // keeps the first match.
             _pilots = AllWorkOrders
                 .SelectMany(w => w.Crews)
-                .Where(c => c.Role == FlightCrewRole.PILOT)
+                .Where(c => c.Role == FlightCrewRole.Pilot)
                 .Select(c => c.People)
                 .OrderBy(p => p.Pseudo)
                 .Distinct(new IdEqualityComparer<People>(p => p.Id))

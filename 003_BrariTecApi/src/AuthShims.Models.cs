@@ -114,7 +114,8 @@ namespace BrariTec.Api
         [EnumMember] FUEL = 12,
         [EnumMember] VEHICLE = 13,
         [EnumMember] RAMP_GA_EXTRA = 14,
-        [EnumMember] GATE_EXTRA = 15
+        [EnumMember] GATE_EXTRA = 15,
+        [EnumMember] ProductionZone = 16
     }
 
     /// <summary>
@@ -300,7 +301,8 @@ namespace BrariTec.Api
         [EnumMember] Mining = 1,
         [EnumMember] Food = 2,
         [EnumMember] ManufacturedGoods = 3,
-        [EnumMember] DispatchHub = 4
+        [EnumMember] DispatchHub = 4,
+        [EnumMember] Bankrupt = 5
     }
 
     [DataContract(Name = "FactoryState", Namespace = "http://schemas.datacontract.org/2004/07/BrariTec.Database")]
@@ -309,7 +311,8 @@ namespace BrariTec.Api
         [EnumMember] Active = 0,
         [EnumMember] Archived = 1,
         [EnumMember] Frozen = 2,
-        [EnumMember] Moving = 3
+        [EnumMember] Moving = 3,
+        [EnumMember] UnderConstruction = 4
     }
 
     /// <summary>
@@ -334,7 +337,9 @@ namespace BrariTec.Api
         [EnumMember] Checkride = 1,
         [EnumMember] TestAircraft = 2,
         [EnumMember] Freelance = 3,
-        [EnumMember] TrainingExercise = 4
+        [EnumMember] TrainingExercise = 4,
+        [EnumMember] CarbonOffsetConstruction = 5,
+        [EnumMember] REL_PC_WORLD_OPENERATION = 6
     }
 
     [DataContract(Name = "FlightCrewRole", Namespace = "http://schemas.datacontract.org/2004/07/BrariTec.Database")]
@@ -478,7 +483,11 @@ namespace BrariTec.Api
         [EnumMember] RateTour = 10,
         [EnumMember] ResumeFlight = 11,
         [EnumMember] WorkOrders = 12,
-        [EnumMember] AircraftPrepare = 13
+        [EnumMember] AircraftPrepare = 13,
+        [EnumMember] OpenEmployee = 14,
+        [EnumMember] OpenMarket = 15,
+        [EnumMember] OpenQuest = 16,
+        [EnumMember] OpenSkillTree = 17
     }
 
     /// <summary>
@@ -523,6 +532,11 @@ namespace BrariTec.Api
         [EnumMember] NotConstructed = 0,
         [EnumMember] InConstruction = 1,
         [EnumMember] Idle = 2,
-        [EnumMember] Prod = 3
+        [EnumMember] Prod = 3,
+        [EnumMember] Closed = 4,
+        [EnumMember] Destroyed = 5,
+        [EnumMember] Damaged = 6,
+        [EnumMember] Starved = 7,
+        [EnumMember] Stalled = 8
     }
 }

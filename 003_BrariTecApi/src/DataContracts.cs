@@ -57,6 +57,7 @@ namespace BrariTec.Api
         [EnumMember()] AircraftRent = 4,
         [EnumMember()] Money = 5,
         [EnumMember()] Gift = 6,
+        [EnumMember()] FlightPlanOFP = 7,
     }
 
     // Type ManagementMode
@@ -82,6 +83,7 @@ namespace BrariTec.Api
         [EnumMember()] Land = 1,
         [EnumMember()] Water = 2,
         [EnumMember()] Forest = 4,
+        [EnumMember()] None = 0,
     }
 
     // Type MerchandiseTypeShortId
@@ -159,6 +161,12 @@ namespace BrariTec.Api
         [EnumMember()] Asphalt = 57,
         [EnumMember()] Trainer = 58,
         [EnumMember()] TrainingGear = 59,
+        [EnumMember()] Cars = 60,
+        [EnumMember()] Concrete = 61,
+        [EnumMember()] Hydrogen = 62,
+        [EnumMember()] Pallets = 63,
+        [EnumMember()] RealEstate = 64,
+        [EnumMember()] Servers = 65,
     }
 
     // Type MerchandiseTypeTransportationMode
@@ -181,6 +189,10 @@ namespace BrariTec.Api
         [EnumMember()] Event = 3,
         [EnumMember()] Freelance = 4,
         [EnumMember()] WorkGroupRelief = 5,
+        [EnumMember()] Regular = 6,
+        [EnumMember()] Pax = 7,
+        [EnumMember()] Cargo = 8,
+        [EnumMember()] Ferry = 9,
     }
 
     // Type MissionDirection
@@ -190,6 +202,7 @@ namespace BrariTec.Api
     {
         [EnumMember()] From = 0,
         [EnumMember()] To = 1,
+        [EnumMember()] Both = 2,
     }
 
     // Type MissionState
@@ -203,6 +216,7 @@ namespace BrariTec.Api
         /// </summary>
         [EnumMember()] Declined = 0,
         [EnumMember()] Accepted = 1,
+        [EnumMember()] Open = 2,
     }
 
     // Type OAuth2Service
@@ -237,6 +251,8 @@ namespace BrariTec.Api
         [EnumMember()] Eco = 0,
         [EnumMember()] Business = 1,
         [EnumMember()] First = 2,
+        [EnumMember()] PilotSeat = 3,
+        [EnumMember()] CoPilotSeat = 4,
     }
 
     // Type PeopleCategory
@@ -253,6 +269,7 @@ namespace BrariTec.Api
         [EnumMember()] CabinCrew = 2,
         [EnumMember()] Mechanic = 3,
         [EnumMember()] Passenger = 4,
+        [EnumMember()] Management = 5,
     }
 
     // Type PeopleStatus
@@ -279,6 +296,7 @@ namespace BrariTec.Api
         /// to 11 keep their meaning.
         /// </summary>
         [EnumMember()] Warp = 11,
+        [EnumMember()] Sleeping = 12,
     }
 
     // Type PlayStyle
@@ -326,6 +344,7 @@ namespace BrariTec.Api
         [EnumMember()] Completed = 2,
         [EnumMember()] Error = 3,
         [EnumMember()] Canceled = 4,
+        [EnumMember()] NextWeek = 5,
     }
 
     // Type RegularRouteLogStatus
@@ -524,6 +543,7 @@ namespace BrariTec.Api
         [EnumMember()] InProgress = 1,
         [EnumMember()] Finished = 2,
         [EnumMember()] Failed = 3,
+        [EnumMember()] StandbyUntilNextSchedule = 4,
     }
 
     // Type WorkOrderActionStep
@@ -556,5 +576,7 @@ namespace BrariTec.Api
         /// nothing about progress, and "status &lt; Done" also leaves out this waiting state.
         /// </summary>
         [EnumMember()] WaitingForPreviousToFinish = 4,
+        [EnumMember()] Failed = 5,
+        [EnumMember()] OnPause = 6,
     }
 }

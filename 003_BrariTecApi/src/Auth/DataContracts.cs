@@ -57,6 +57,12 @@ namespace BrariTec.Api.Auth {
         
         [EnumMember()]
         KeyInvalid = 5,
+        
+        [EnumMember()]
+        UnsupportedOAuth2Service = 6,
+        
+        [EnumMember()]
+        ForbiddenOAuth2Service = 7,
     }
     
     // Type FeedbackItemStatus

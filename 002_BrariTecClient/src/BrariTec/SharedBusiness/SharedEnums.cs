@@ -27,7 +27,8 @@ namespace BrariTec.SharedBusiness {
     RequestSimulatorData,
     SubmitSimulatorData,
     WorldRestarting,
-    WorldBack
+    WorldBack,
+    Ping
   }
 
   /// <summary>
@@ -182,7 +183,8 @@ namespace BrariTec.SharedBusiness {
     PhaseStarted,
     Message,
     EmergencyDeclared,
-    EmergencyResolved
+    EmergencyResolved,
+    NONE
   }
 
   public enum FuelTypeEnum { Fuel100LL, FuelJET }

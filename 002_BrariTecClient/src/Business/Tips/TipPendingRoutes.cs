@@ -29,7 +29,7 @@ namespace BrariTec.Client.Business.Tips
         /// </summary>
         public override bool Compute()
         {
-            var routesResult = SoapClient.GetRegularRoutes(AccessParams, CurrentCompany.Id, RegularRouteFlightStatus.NotStarted);
+            var routesResult = SoapClient.GetRegularRoutes(AccessParams, CurrentCompany.Id, RegularRouteFlightStatus.Pending);
             if (!routesResult.IsOk)
             {
                 App.LogException(new Exception(routesResult.Message ?? ""));
