@@ -54,6 +54,7 @@ namespace BrariTec.Environment
         public const string SERVER_DATA_DIR = "NA";
         public const string SERVER_SCHEME = "https";
         public const string SERVER_HOSTNAME = "server1.braritec.example";
+        public const string UPDATE_FEED_URL = "https://updates.braritec.example/client";
      
         public const string SITE_HOSTNAME = "NA";
         public const string CRON_LOGS_DIR_PATH = "NA";

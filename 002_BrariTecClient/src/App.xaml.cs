@@ -13,17 +13,13 @@ using BrariTec.Api;
 using System.Windows.Threading;
 using BrariTec.SharedBusiness;
 using System.Windows.Media;
-using BrariTec.API.Models;
-using BrariTec.Client.Models;
 using Microsoft.FlightSimulator.SimConnect;
-using BrariTec.SimConnectManager;
 using BrariTec.Client.Views;
 using System.Windows.Media.Imaging;
 using System.Runtime.InteropServices;
 using System.CodeDom.Compiler;
 using System.Globalization;
 using Telerik.Windows.Controls;
-using BrariTec.Client.Models.Messages;
 using Telerik.Windows;
 
 namespace BrariTec.Client
@@ -395,7 +391,7 @@ namespace BrariTec.Client
             base.OnLoadCompleted(e);
         }
 
-        public static void UpdateTitle(Company company, World world)
+        public static void UpdateTitle(Company company = null, World world = null)
         {
             string exeTitle = null;
             if (App.VA_EXE)

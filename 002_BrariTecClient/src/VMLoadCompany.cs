@@ -146,7 +146,7 @@ namespace BrariTec.Client
                     Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(delegate
                     {
                         MessageBox.Show(Application.Current.MainWindow, "Cannot connect to BrariTec server. Please check your internet connection", "Network", MessageBoxButton.OK);
-                        GlobalData.Instance.MainWindow.Frame.GoBack();
+                        Navigation.NavigateToLobby();
                     });
                 }
 
@@ -159,7 +159,7 @@ namespace BrariTec.Client
         /// <summary>
         /// The order matters. The company and world must be set before logging in to the world
         /// server, and the caches must be filled before the menu and navigation are initialised.
-        /// Any exception ends on the UI thread with a GoBack.
+        /// Any exception ends on the UI thread back in the lobby.
         /// </summary>
         public void LoadCompany(Company c)
         {
@@ -211,7 +211,7 @@ namespace BrariTec.Client
                             Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(delegate
                             {
                                 MessageBox.Show(result.Message);
-                                GlobalData.Instance.MainWindow.Frame.GoBack();
+                                Navigation.NavigateToLobby();
                             });
                             return;
                         }
@@ -316,7 +316,7 @@ namespace BrariTec.Client
                     Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(delegate
                     {
                         App.HandleException(ex);
-                        GlobalData.Instance.MainWindow.Frame.GoBack();
+                        Navigation.NavigateToLobby();
                     });
                 }
             });
