@@ -1,0 +1,77 @@
+// Stand-in for Telerik UI for WPF: desktop alerts, each shown in a small topmost window.
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace Telerik.Windows.Controls
+{
+    public enum AlertScreenPosition
+    {
+        TopLeft,
+        TopCenter,
+        TopRight,
+        BottomLeft,
+        BottomCenter,
+        BottomRight,
+    }
+
+    public class RadDesktopAlert : HeaderedContentControl
+    {
+        /// <summary>The alert's buttons (an AlertMenu); shown as its content when it has none.</summary>
+        public object AlertButtonsTemplate { get; set; }
+    }
+
+    public class AlertMenu : ItemsControl
+    {
+    }
+
+    public class AlertMenuItem : MenuItem
+    {
+    }
+
+    public class RadDesktopAlertManager
+    {
+        private readonly AlertScreenPosition _position;
+        private readonly List<Window> _windows = new List<Window>();
+
+        public RadDesktopAlertManager(AlertScreenPosition position)
+        {
+            _position = position;
+        }
+
+        public event EventHandler AlertReused;
+
+        public void Show(RadDesktopAlert alert)
+        {
+            if (alert.Content == null)
+            {
+                alert.Content = alert.AlertButtonsTemplate;
+            }
+            var window = new Window
+            {
+                Content = alert,
+                SizeToContent = SizeToContent.WidthAndHeight,
+                WindowStyle = WindowStyle.ToolWindow,
+                ShowInTaskbar = false,
+                ShowActivated = false,
+                Topmost = true,
+                WindowStartupLocation = WindowStartupLocation.Manual,
+                Left = SystemParameters.WorkArea.Left,
+                Top = SystemParameters.WorkArea.Top,
+            };
+            window.Closed += (s, e) => _windows.Remove(window);
+            _windows.Add(window);
+            window.Show();
+        }
+
+        public void CloseAllAlerts(bool useAnimation)
+        {
+            foreach (var window in _windows.ToArray())
+            {
+                window.Close();
+            }
+        }
+    }
+}
