@@ -35,9 +35,17 @@ namespace Telerik.Windows.Controls.Map
         }
     }
 
-    /// <summary>A layer of items over the map; selection is kept in SelectedItems.</summary>
+    /// <summary>
+    /// A layer of items over the map; selection is kept in SelectedItems. Its template is empty:
+    /// the stand-in draws no map, and a layer of thousands of items would otherwise list them all.
+    /// </summary>
     public class VisualizationLayer : ItemsControl
     {
+        public VisualizationLayer()
+        {
+            Template = new ControlTemplate(typeof(VisualizationLayer));
+        }
+
         public event SelectionChangedEventHandler SelectionChanged;
 
         public IList SelectedItems { get; } = new ObservableCollection<object>();
