@@ -256,7 +256,7 @@ namespace BrariTec.Client
                                     EnsureXPlaneVars();
 
                                     // X-Plane wrongly send 0/0 value occasionally
-                                    if (Formulae.ComputeDistance(_currentAircraftLiveStruct.Latitude, _currentAircraftLiveStruct.Longitude, 0.0, 0.0) < 3)
+                                    if (Api.Formulae.ComputeDistance(_currentAircraftLiveStruct.Latitude, _currentAircraftLiveStruct.Longitude, 0.0, 0.0) < 3)
                                     {
                                         _currentAircraftLiveStruct.Latitude = prev.Latitude;
                                         _currentAircraftLiveStruct.Longitude = prev.Longitude;

@@ -188,7 +188,7 @@ namespace BrariTec.Client.LocalNavaidsDB
             {
                 int distance = 0;
                 int heading = 0;
-                Formulae.ComputeDistanceHeading(latitude, longitude, nav.Latitude, nav.Longitude, ref distance, ref heading);
+                Api.Formulae.ComputeDistanceHeading(latitude, longitude, nav.Latitude, nav.Longitude, ref distance, ref heading);
                 // Strict less-than keeps the first object found when two are at equal distance.
                 if (distance < maxDist)
                 {
@@ -210,7 +210,7 @@ namespace BrariTec.Client.LocalNavaidsDB
             {
                 int distance = 0;
                 int heading = 0;
-                Formulae.ComputeDistanceHeading(airport.Latitude, airport.Longitude, latitude, longitude, ref distance, ref heading);
+                Api.Formulae.ComputeDistanceHeading(airport.Latitude, airport.Longitude, latitude, longitude, ref distance, ref heading);
                 if (distance < 6)
                 {
                     return airport;
