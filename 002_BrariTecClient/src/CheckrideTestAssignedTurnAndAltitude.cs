@@ -62,7 +62,7 @@ namespace BrariTec.Client
             SendInstructions(instructions);
         }
 
-        protected override void ComputeIntern(BrariTec.SharedBusiness.SimAircraftStatus e)
+        protected override void ComputeIntern(BrariTec.Api.SimAircraftStatus e)
         {
             // Current status
             int currentAltitude = Math.Abs(e.AltimeterAltitude - _assignedAltitude);

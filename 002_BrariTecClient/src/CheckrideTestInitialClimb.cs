@@ -26,7 +26,7 @@ namespace BrariTec.Client
             SendInstructions("Fly runway heading, continue to climb.");
         }
 
-        protected override void ComputeIntern(BrariTec.SharedBusiness.SimAircraftStatus e)
+        protected override void ComputeIntern(BrariTec.Api.SimAircraftStatus e)
         {
             // Folds the difference into 0..180 so 355 versus 5 is 10 degrees.
             double headingDiff = Math.Abs(e.Compass - _heading) % 360;

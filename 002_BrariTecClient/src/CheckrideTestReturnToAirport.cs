@@ -38,7 +38,7 @@ namespace BrariTec.Client
             SendInstructions("Now, return and land at your departure airport with an appropriate IFR or VFR approach.");
         }
 
-        protected override void ComputeIntern(BrariTec.SharedBusiness.SimAircraftStatus e)
+        protected override void ComputeIntern(BrariTec.Api.SimAircraftStatus e)
         {
 
             // These values will be used in most of the scenarios

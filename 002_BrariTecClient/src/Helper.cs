@@ -241,7 +241,7 @@ namespace BrariTec.Client
         /// Copies the simulator status field by field into the web service model. A new field must
         /// be added here by hand, or it won't be sent.
         /// </summary>
-        public static BrariTec.Api.SimAircraftStatus SimAircraftToWebServiceModel(BrariTec.SharedBusiness.SimAircraftStatus e)
+        public static BrariTec.Api.SimAircraftStatus SimAircraftToWebServiceModel(BrariTec.Api.SimAircraftStatus e)
         {
             return new BrariTec.Api.SimAircraftStatus()
             {

@@ -34,7 +34,7 @@ namespace BrariTec.Client
 
         public VMFailure(FlightEventPoint e)
         {
-            Name = FlightEventPoint.GetFailureName((SharedBusiness.SimFailure)e.EventValue);
+            Name = FlightEventPoint.GetFailureName((Api.SimFailure)e.EventValue);
         }
 
     }

@@ -716,12 +716,12 @@ public class VMFreelanceCharterMissions : BaseViewModel
 
 
 	bool _isLoadingAircraftType = false;
-    BrariTec.SharedBusiness.SimAircraftStatus _lastSimAircraftStatus;
+    BrariTec.Api.SimAircraftStatus _lastSimAircraftStatus;
     /// <summary>
     /// Updates the detected airport on every position change. It resolves the aircraft type on a
     /// worker thread only when the aircraft name changes or no type is known yet.
     /// </summary>
-    private void SimConnector_AircraftUpdated(object sender, BrariTec.SharedBusiness.SimAircraftStatus e)
+    private void SimConnector_AircraftUpdated(object sender, BrariTec.Api.SimAircraftStatus e)
 	{
 		// Updates are skipped while a type lookup is running, so at most one lookup is in flight.
 		if (_isLoadingAircraftType)

@@ -10,8 +10,8 @@ namespace BrariTec.Client
         /// Null active statuses: this phase is not bound to one flight status and covers the whole
         /// flight.
         /// </summary>
-        public override List<SharedBusiness.InFlightStatus> ActiveStatuses => null;
-        public override List<SharedBusiness.InFlightStatus> UncompleteStatuses => null;
+        public override List<Api.InFlightStatus> ActiveStatuses => null;
+        public override List<Api.InFlightStatus> UncompleteStatuses => null;
 
         public VM_FSP_00General(VMFlightScore parent) : base(parent)
         {
@@ -54,7 +54,7 @@ namespace BrariTec.Client
             if (CurrentCompany.EnableFlightScoringLights) { Trackers.Add(new VM_FST_GENERAL_TaxiLights(this)); }
         }
 
-        public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+        public override void ComputeIntern(Api.SimAircraftStatus e)
         {
         }
     }

@@ -6,8 +6,8 @@ namespace BrariTec.Client
     public class VM_FSP_01AircraftPreparation : VMFlightScorePhase
     {
         public override string PhaseId => "VM_FSP_AircraftPreparation";
-        public override List<SharedBusiness.InFlightStatus> ActiveStatuses => new List<SharedBusiness.InFlightStatus> { SharedBusiness.InFlightStatus.AircraftPreparation };
-        public override List<SharedBusiness.InFlightStatus> UncompleteStatuses => null;
+        public override List<Api.InFlightStatus> ActiveStatuses => new List<Api.InFlightStatus> { Api.InFlightStatus.AircraftPreparation };
+        public override List<Api.InFlightStatus> UncompleteStatuses => null;
 
         public VM_FSP_01AircraftPreparation(VMFlightScore parent) : base(parent)
         {
@@ -18,7 +18,7 @@ namespace BrariTec.Client
             Name = "Aircraft Preparation";
             Instructions = "Before engine start, beacon (or strobe if no beacon available) ON";
 
-            PhaseColor = Helper.GetInFlightStatusColor(SharedBusiness.InFlightStatus.AircraftPreparation);
+            PhaseColor = Helper.GetInFlightStatusColor(Api.InFlightStatus.AircraftPreparation);
 
             // Gliders have no engine, so the engines-off-at-start check is skipped for them.
             bool isGlider = aircraft.AircraftType.AircraftClass.ShortName == "GLD";
@@ -31,7 +31,7 @@ namespace BrariTec.Client
             }
         }
 
-        public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+        public override void ComputeIntern(Api.SimAircraftStatus e)
         {
         }
     }

@@ -6,11 +6,11 @@ namespace BrariTec.Client
     public class VM_FSP_02EngineOn : VMFlightScorePhase
     {
         public override string PhaseId => "VM_FSP_EngineOn";
-        public override List<SharedBusiness.InFlightStatus> ActiveStatuses => new List<SharedBusiness.InFlightStatus> { SharedBusiness.InFlightStatus.EngineOn };
+        public override List<Api.InFlightStatus> ActiveStatuses => new List<Api.InFlightStatus> { Api.InFlightStatus.EngineOn };
         /// <summary>
         /// Null: no status sends this phase back to uncompleted.
         /// </summary>
-        public override List<SharedBusiness.InFlightStatus> UncompleteStatuses => null;
+        public override List<Api.InFlightStatus> UncompleteStatuses => null;
 
         public VM_FSP_02EngineOn(VMFlightScore parent) : base(parent)
         {
@@ -24,10 +24,10 @@ namespace BrariTec.Client
             Name = "Engine On";
             Instructions = "Before taxiing: Taxi ON, Nav ON, Landing OFF";
 
-            PhaseColor = Helper.GetInFlightStatusColor(SharedBusiness.InFlightStatus.EngineOn);
+            PhaseColor = Helper.GetInFlightStatusColor(Api.InFlightStatus.EngineOn);
         }
 
-        public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+        public override void ComputeIntern(Api.SimAircraftStatus e)
         {
         }
     }

@@ -6,13 +6,13 @@ namespace BrariTec.Client
     public class VM_FSP_07Approach : VMFlightScorePhase
     {
         public override string PhaseId => "VM_FSP_Approach";
-        public override List<SharedBusiness.InFlightStatus> ActiveStatuses => new List<SharedBusiness.InFlightStatus> { SharedBusiness.InFlightStatus.Approach };
+        public override List<Api.InFlightStatus> ActiveStatuses => new List<Api.InFlightStatus> { Api.InFlightStatus.Approach };
 
         /// <summary>
         /// Going back to climb, level flight or descent marks this phase as not completed again, as
         /// after a go-around.
         /// </summary>
-        public override List<SharedBusiness.InFlightStatus> UncompleteStatuses => new List<SharedBusiness.InFlightStatus> { SharedBusiness.InFlightStatus.InitialClimb, SharedBusiness.InFlightStatus.Climb, SharedBusiness.InFlightStatus.LevelFlight, SharedBusiness.InFlightStatus.Descent };
+        public override List<Api.InFlightStatus> UncompleteStatuses => new List<Api.InFlightStatus> { Api.InFlightStatus.InitialClimb, Api.InFlightStatus.Climb, Api.InFlightStatus.LevelFlight, Api.InFlightStatus.Descent };
 
         public VM_FSP_07Approach(VMFlightScore parent) : base(parent)
         {
@@ -25,7 +25,7 @@ namespace BrariTec.Client
             int approachDetectionRadius = FlightScoreBusiness.GetApproachDetectionRadius(FlightScoreBusiness.IsJetOrHeavyJet(aircraft), flight.ArrivalIntendedAirport.Size, false);
 
             Name = "Approach";
-            PhaseColor = Helper.GetInFlightStatusColor(SharedBusiness.InFlightStatus.Approach);
+            PhaseColor = Helper.GetInFlightStatusColor(Api.InFlightStatus.Approach);
             // With lights scoring off, only the flaps instruction is shown and no trackers are
             // added.
             if (CurrentCompany.EnableFlightScoringLights)
@@ -40,7 +40,7 @@ namespace BrariTec.Client
             }
         }
 
-        public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+        public override void ComputeIntern(Api.SimAircraftStatus e)
         {
         }
     }

@@ -13,8 +13,8 @@ namespace BrariTec.Client
     {
         List<VMFlightScoreTracker> _lightsTrackers;
         public override string PhaseId => "VM_FSP_EngineOff";
-        public override List<SharedBusiness.InFlightStatus> ActiveStatuses => new List<SharedBusiness.InFlightStatus> { SharedBusiness.InFlightStatus.EngineOff };
-        public override List<SharedBusiness.InFlightStatus> UncompleteStatuses => null;
+        public override List<Api.InFlightStatus> ActiveStatuses => new List<Api.InFlightStatus> { Api.InFlightStatus.EngineOff };
+        public override List<Api.InFlightStatus> UncompleteStatuses => null;
 
         public VM_FSP_10EngineOff(VMFlightScore parent) : base(parent)
         {
@@ -24,7 +24,7 @@ namespace BrariTec.Client
         {
             Name = "Engine Off";
 
-            PhaseColor = Helper.GetInFlightStatusColor(SharedBusiness.InFlightStatus.EngineOff);
+            PhaseColor = Helper.GetInFlightStatusColor(Api.InFlightStatus.EngineOff);
 
             // Gliders carry no fuel, so the fuel reserve tracker is never added for them.
             bool isGlider = aircraft.AircraftType.AircraftClass.ShortName == "GLD";
@@ -39,7 +39,7 @@ namespace BrariTec.Client
             }
         }
 
-        public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+        public override void ComputeIntern(Api.SimAircraftStatus e)
         {
             // Completes on the first computed frame; any lights tracker already below its max
             // raises the event once here.

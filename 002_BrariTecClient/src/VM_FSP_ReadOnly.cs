@@ -1,4 +1,5 @@
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 using System.Collections.Generic;
 
 namespace BrariTec.Client

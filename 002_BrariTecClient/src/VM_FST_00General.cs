@@ -1,5 +1,6 @@
 using System;
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 
 namespace BrariTec.Client
 {

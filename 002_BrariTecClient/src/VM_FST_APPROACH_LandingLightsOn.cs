@@ -20,7 +20,7 @@ namespace BrariTec.Client
 			MaxScore = 1;
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			if (!e.LightLandingOn)
 				DecreaseScoreWithMessage(e, "Landing lights off");

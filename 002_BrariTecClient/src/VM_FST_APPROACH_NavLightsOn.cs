@@ -21,7 +21,7 @@ namespace BrariTec.Client
 			MaxScore = 1;
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			if (!e.LightNavOn)
 				DecreaseScoreWithMessage(e, "Nav lights off");

@@ -26,7 +26,7 @@ namespace BrariTec.Client
 			WarningDelay = TimeSpan.FromSeconds(10);
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			if (e.LightTaxiOn)
 				DecreaseScoreWithWarning(e, "Taxi lights on");

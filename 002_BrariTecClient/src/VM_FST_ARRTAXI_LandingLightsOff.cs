@@ -24,7 +24,7 @@ namespace BrariTec.Client
 			WarningDelay = TimeSpan.FromSeconds(180);
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			if (e.LightLandingOn)
 				DecreaseScoreWithWarning(e, "Landing lights on");

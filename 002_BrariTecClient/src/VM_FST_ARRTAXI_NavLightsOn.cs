@@ -25,7 +25,7 @@ namespace BrariTec.Client
 			WarningDelay = TimeSpan.FromSeconds(60);
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			// Stopping or switching the lights on resets the warning.
 			if (!e.LightNavOn && e.GroundSpeed > 5)

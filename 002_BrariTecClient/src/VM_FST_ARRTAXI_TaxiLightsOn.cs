@@ -24,7 +24,7 @@ namespace BrariTec.Client
 			WarningDelay = TimeSpan.FromSeconds(60);
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 
 			// At 5 kts or less the lights may be off, which also resets the warning.

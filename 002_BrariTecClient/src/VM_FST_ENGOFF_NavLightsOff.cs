@@ -1,4 +1,5 @@
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 
 namespace BrariTec.Client
 {

@@ -21,7 +21,7 @@ namespace BrariTec.Client
 			MaxScore = 3;
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			// Flap levels up to 0.05 count as retracted, so small sensor noise is not penalized.
 			if (e.FlapsLevel > 0.05)

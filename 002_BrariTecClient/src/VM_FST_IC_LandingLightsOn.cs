@@ -20,7 +20,7 @@ namespace BrariTec.Client
 			MaxScore = 1;
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			// There is no warning delay here, so one sample with the lights off is enough to lose
 			// the point.

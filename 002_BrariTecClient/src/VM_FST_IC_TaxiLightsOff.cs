@@ -24,7 +24,7 @@ namespace BrariTec.Client
 			WarningDelay = TimeSpan.FromMinutes(2);
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			if (e.LightTaxiOn)
 				DecreaseScoreWithWarning(e, "Taxi lights on");

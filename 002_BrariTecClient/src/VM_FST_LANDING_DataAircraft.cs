@@ -1,4 +1,5 @@
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 using System;
 
 namespace BrariTec.Client

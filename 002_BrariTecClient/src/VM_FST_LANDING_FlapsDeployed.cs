@@ -1,4 +1,5 @@
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 
 namespace BrariTec.Client
 {
@@ -23,7 +24,7 @@ namespace BrariTec.Client
 			MaxScore = 1;
 		}
 
-		public override void ComputeIntern(SharedBusiness.SimAircraftStatus e)
+		public override void ComputeIntern(Api.SimAircraftStatus e)
 		{
 			if (_computed)
 				return;

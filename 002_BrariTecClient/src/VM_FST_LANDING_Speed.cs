@@ -1,4 +1,5 @@
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 
 namespace BrariTec.Client
 {
@@ -26,7 +27,7 @@ namespace BrariTec.Client
 		}
 
 
-		public override void OnPhaseActivated(SharedBusiness.SimAircraftStatus e, bool isReactivated)
+		public override void OnPhaseActivated(Api.SimAircraftStatus e, bool isReactivated)
 		{
 			base.OnPhaseActivated(e, isReactivated);
 

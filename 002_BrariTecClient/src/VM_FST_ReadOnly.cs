@@ -1,4 +1,5 @@
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 using System.Linq;
 
 namespace BrariTec.Client

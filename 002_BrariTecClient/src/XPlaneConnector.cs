@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+using BrariTec.Api;
 using System;
 using System.Collections.Generic;
 
@@ -34,55 +35,6 @@ namespace BrariTec.SharedBusiness
 	{
 		public bool Success { get; set; }
 		public string Error { get; set; }
-	}
-
-	/// <summary>
-	/// Load and unload amounts go together with AircraftEndStatus, the status the aircraft has once
-	/// the agent finishes. DeltaFuelGal is the change in fuel, in gallons.
-	/// </summary>
-	public class AddAircraftAgentParams
-	{
-		public Guid AircraftId { get; set; }
-		public AircraftAgentType Type { get; set; }
-		public AircraftStatus AircraftEndStatus { get; set; }
-		public Guid? PeopleId { get; set; }
-		public Guid? AirportId { get; set; }
-
-		public double LoadedCargoLbs { get; set; }
-		public int LoadedCharterPax { get; set; }
-
-		public double UnloadedCargoLbs { get; set; }
-		public int UnloadedCharterPax { get; set; }
-
-		public Guid? CompanyId { get; set; }
-		public Guid? FBOId { get; set; }
-
-		public double DeltaFuelGal { get; set; }
-		public List<OnBoardManifest> Manifest { get; set; }
-
-		/// <summary>
-		/// Each entry refers to either cargo or a charter by its nullable id.
-		/// </summary>
-		public class OnBoardManifest
-		{
-			public Guid? CargoID { get; set; }
-			public Guid? CharterID { get; set; }
-			public double Weight { get; set; }
-
-			public int PassengersNumber { get; set; }
-			public PAXSeatConf BoardedPAXSeat { get; set; }
-		}
-
-		public class FuelManifest
-		{
-			public class FuelTank
-			{
-				public Guid Id { get; set; }
-				public double FuelPercent { get; set; }
-			}
-
-			public List<FuelTank> FuelTanks { get; set; }
-		}
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using BrariTec.Api;
 using System;
 using System.Collections.Generic;
 
@@ -43,111 +44,6 @@ namespace BrariTec.SharedBusiness
 		public InFlightStatus InFlightStatus { get; set; }
 		public bool Completed { get; set; }
 		public bool ForceBroadcast { get; set; }
-	}
-
-	/// <summary>
-	/// Snapshot of simulator values for one aircraft. Units follow each property's name where the
-	/// name gives one, such as feet, knots, meters or gallons. Both FuelIsUnlimited and
-	/// UnlimitedFuel exist and are separate properties; changing one does not change the other.
-	/// </summary>
-	public class SimAircraftStatus
-	{
-		public string StatusDisplay { get; set; }
-		public double SimulationRate { get; set; }
-		public short AltimeterSetting { get; set; }
-		public int ZeroFuelWeight { get; set; }
-
-		public bool Slew { get; set; }
-		public bool EnginesAreOff { get; set; }
-		public bool InCloud { get; set; }
-		public int VisibilityInMeters { get; set; }
-		public TimeOfDay TimeOfDay { get; set; }
-
-		public int PressurizationCabinAltitudeInFeet { get; set; }
-		public short InternationalUnits { get; set; }
-		public bool PlaneOnGround { get; set; }
-
-		public bool StallWarning { get; set; }
-		public bool OverspeedWarning { get; set; }
-		public bool ApMasterSwitch { get; set; }
-
-		public double VerticalSpeed { get; set; }
-		public double VerticalSpeedAtTouchdown { get; set; }
-		public int Pitch { get; set; }
-		public int Bank { get; set; }
-
-		public int AltimeterAltitude { get; set; }
-		public double GForce { get; set; }
-		public double TotalVelocity { get; set; }
-		public double PressureAltitude { get; set; }
-		public double TrueAirspeed { get; set; }
-
-		public double Longitude { get; set; }
-		public double Latitude { get; set; }
-		public double Altitude { get; set; }
-		public double RadioAltitude { get; set; }
-		public double Compass { get; set; }
-		public double AirpeedKnots { get; set; }
-
-		public double DistanceFromDestination { get; set; }
-		public double BearingToDestination { get; set; }
-
-		public double GroundSpeed { get; set; }
-		public bool PlaneOnRunway { get; set; }
-		public DateTime FSTime { get; set; }
-		public DateTime FSZuluTime { get; set; }
-
-		public bool IsConnected { get; set; }
-		public bool HasCrashed { get; set; }
-		public bool IsPaused { get; set; }
-		public bool HasAborted { get; set; }
-
-		public string AircraftName { get; set; }
-		public string AircraftType { get; set; }
-		public string PayLoadDisplay { get; set; }
-
-		public double HeadingTrue { get; set; }
-		public double HeadingMagnetic { get; set; }
-		public double FuelTotalGallons { get; set; }
-
-		/// <summary>
-		/// Fuel flow for engines one to four. The slots for engines an aircraft does not have are
-		/// left at the value the sender sets.
-		/// </summary>
-		public double Eng1FF { get; set; }
-		public double Eng2FF { get; set; }
-		public double Eng3FF { get; set; }
-		public double Eng4FF { get; set; }
-		public double LoadedWeight { get; set; }
-		public int FuelTotalWeight { get; set; }
-		public byte FuelIsUnlimited { get; set; }
-		public short FuelWeight { get; set; }
-
-		public double FlapsLevel { get; set; }
-
-		public int WindDirection { get; set; }
-		public int WindSpeedKT { get; set; }
-		public int WindGustKT { get; set; }
-
-		public bool UnlimitedFuel { get; set; }
-		public bool RealismCrashDetection { get; set; }
-
-		public string AircraftAIRFile { get; set; }
-
-		public double EnginesRPMAverage { get; set; }
-		public double EnginesThrottleAverage { get; set; }
-		public double EnginesTorqueAverage { get; set; }
-		public double EnginesOilTemperatureAverage { get; set; }
-		public double EnginesOilPressurePsfAverage { get; set; }
-		public double EnginesCylinderHeadTemperatureAverage { get; set; }
-
-		public bool TowConnection { get; set; }
-		public bool LightBeaconOn { get; set; }
-		public bool LightStrobeOn { get; set; }
-		public bool LightNavOn { get; set; }
-		public bool LightTaxiOn { get; set; }
-		public bool LightLandingOn { get; set; }
-		public bool LandingGearIsDown { get; set; }
 	}
 
 	/// <summary>
