@@ -234,10 +234,10 @@ public static class ExtraPackagesBusiness
     public static string GetMSFS_COMMUNITY_DIR()
     {
         // The boxed install location is tried first, then the store install location.
-        var configPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator\\UserCfg.opt";
+        var configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator\\UserCfg.opt";
         if (!File.Exists(configPath))
         {
-            configPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.FlightSimulator_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
+            configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.FlightSimulator_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
         }
         if (!File.Exists(configPath))
         {
@@ -267,10 +267,10 @@ public static class ExtraPackagesBusiness
 
     public static string GetMSFS2024_COMMUNITY_DIR()
     {
-        var configPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator 2024\\UserCfg.opt";
+        var configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator 2024\\UserCfg.opt";
         if (!File.Exists(configPath))
         {
-            configPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.Limitless_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
+            configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.Limitless_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
         }
         if (!File.Exists(configPath))
         {

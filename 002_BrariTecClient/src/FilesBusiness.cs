@@ -13,8 +13,8 @@ namespace BrariTec.Client
         /// The per-machine MasterDirectory sits inside this folder, so Init moves the older flat
         /// layout one level down into it.
         /// </summary>
-        public static string OldMasterDirectory = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BrariTec Company");
-        public static string MasterDirectory = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BrariTec Company", Environment.MachineName);
+        public static string OldMasterDirectory = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "BrariTec Company");
+        public static string MasterDirectory = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "BrariTec Company", System.Environment.MachineName);
 
         /// <summary>
         /// Access token file
@@ -45,7 +45,7 @@ namespace BrariTec.Client
                     // A directory cannot be moved into its own subfolder, so the old tree goes to
                     // a sibling temp name first, the parent is recreated, and the temp tree then
                     // becomes the machine subfolder.
-                    String tmpDir = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BrariTec Company TMP");
+                    String tmpDir = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "BrariTec Company TMP");
                     System.IO.Directory.Move(OldMasterDirectory, tmpDir);
                     System.IO.Directory.CreateDirectory(OldMasterDirectory);
                     System.IO.Directory.Move(tmpDir, MasterDirectory);
@@ -154,12 +154,12 @@ namespace BrariTec.Client
         private static string GetMSFSCustomFileFlightPlan()
         {
             // Normal MSFS distrib
-            string msfsFltFile = (Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator\\MISSIONS\\Custom\\CustomFlight\\CustomFlight.FLT");
+            string msfsFltFile = (System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator\\MISSIONS\\Custom\\CustomFlight\\CustomFlight.FLT");
 
             // MSFS distrib on Microoft Store
             if (!System.IO.File.Exists(msfsFltFile))
             {
-                msfsFltFile = (Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.FlightSimulator_8wekyb3d8bbwe\\LocalCache\\MISSIONS\\Custom\\CustomFlight\\CustomFlight.FLT");
+                msfsFltFile = (System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.FlightSimulator_8wekyb3d8bbwe\\LocalCache\\MISSIONS\\Custom\\CustomFlight\\CustomFlight.FLT");
             }
             if (!System.IO.File.Exists(msfsFltFile))
             {

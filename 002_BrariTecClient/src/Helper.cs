@@ -14,7 +14,7 @@ using BrariTec.Api;
 namespace BrariTec.Client
 {
 
-    public partial class Helper
+    public static partial class Helper
     {
 
         public static RadDesktopAlertManager DesktopAlertManager = new RadDesktopAlertManager(AlertScreenPosition.TopLeft);
@@ -557,7 +557,7 @@ namespace BrariTec.Client
         }
 
 
-        public static String ToReadableString(TimeSpan span)
+        public static String ToReadableString(this TimeSpan span)
         {
             string formatted;
             // Spans over 24 hours show only days and hours, so minutes are dropped. For example, 1
@@ -590,7 +590,7 @@ namespace BrariTec.Client
             return d.ToShortDateString() + " " + d.ToShortTimeString();
         }
 
-        public static String ToTitleCase(string s)
+        public static String ToTitleCase(this string s)
         {
             // null gives an empty string instead of throwing.
             if (s == null) return string.Empty;

@@ -191,7 +191,7 @@ namespace BrariTec.Client
             {
                 // Line format: UTC time with milliseconds, type name, raw JSON, e.g. "14:03:07.215
                 // Chat {...}".
-                File.AppendAllText(_logsFilePath, $"{DateTime.UtcNow.ToString("HH:mm:ss.fff")} {type.ToString()} {json}{Environment.NewLine}");
+                File.AppendAllText(_logsFilePath, $"{DateTime.UtcNow.ToString("HH:mm:ss.fff")} {type.ToString()} {json}{System.Environment.NewLine}");
             }
             catch (Exception ex)
             {
@@ -263,7 +263,7 @@ namespace BrariTec.Client
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            Navigation.Navigation.NavigateToFlightTracking(startParams.AircraftId, disableBackAndQuit: true);
+                            Navigation.NavigateToFlightTracking(startParams.AircraftId, removeBackEntry: true);
                         });
                     }
                 }
@@ -409,7 +409,7 @@ namespace BrariTec.Client
                     Application.Current.Dispatcher.Invoke(() =>
                     {
                         var popup = Newtonsoft.Json.JsonConvert.DeserializeObject<BroadcastPopup>(json);
-                        Navigation.Navigation.NavigateToPopup(popup);
+                        Navigation.NavigateToPopup(popup);
                     });
                 }
                 else if (type is BroadcastType.RequestSimulatorData)
@@ -479,7 +479,7 @@ namespace BrariTec.Client
             {
                 Application.Current.Dispatcher.Invoke(() =>
                 {
-                    Navigation.Navigation.NavigateToLoadCompany(GlobalData.Instance.CurrentCompany, false, false, false);
+                    Navigation.NavigateToLoadCompany(GlobalData.Instance.CurrentCompany, false, false, false);
                 });
                 return true;
             }

@@ -23,7 +23,7 @@ namespace BrariTec.Client
             {
                 return;
             }
-            Navigation.Navigation.NavigateToManageFBO(fbo.Id);
+            Navigation.NavigateToManageFBO(fbo.Id);
         }
 
         public override void Action2()

@@ -13,7 +13,7 @@ namespace BrariTec.Client
 
         public override void Action1()
         {
-            Navigation.Navigation.NavigateToAircraftMarket();
+            Navigation.NavigateToAircraftMarket();
         }
 
         public override void Action2()

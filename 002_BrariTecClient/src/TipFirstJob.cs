@@ -10,7 +10,7 @@ namespace BrariTec.Client
 
         public override void Action1()
         {
-            Navigation.Navigation.NavigateToMyMissions();
+            Navigation.NavigateToMyMissions();
         }
 
         public override void Action2()

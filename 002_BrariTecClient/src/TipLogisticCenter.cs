@@ -18,11 +18,11 @@ namespace BrariTec.Client
             var pilot = GlobalData.Instance.People;
             if (pilot.CurrentAirportId != null)
             {
-                Navigation.Navigation.NavigateToAirportMissions(pilot.CurrentAirportId.Value);
+                Navigation.NavigateToAirportMissions(pilot.CurrentAirportId.Value);
             }
             else
             {
-                Navigation.Navigation.NavigateToAirportMissions(GlobalData.Instance.People.HomeAirportId);
+                Navigation.NavigateToAirportMissions(GlobalData.Instance.People.HomeAirportId);
             }
         }
 

@@ -12,7 +12,7 @@ namespace BrariTec.Client
 
         public override void Action1()
         {
-            Navigation.Navigation.NavigateToSkillsTree();
+            Navigation.NavigateToSkillsTree();
         }
 
         public override void Action2()

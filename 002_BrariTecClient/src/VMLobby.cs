@@ -216,7 +216,7 @@ namespace BrariTec.Client
 
         private void EnsureOSVersion()
         {
-            if (Environment.Is64BitOperatingSystem == false) {
+            if (System.Environment.Is64BitOperatingSystem == false) {
                 throw new Exception("64 bit OS required to start this version of BrariTec Client.");
             }
         }

@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Client.Helper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -780,7 +779,7 @@ namespace BrariTec.Client
 
 			DepartureICAO = DepartureAirport.ICAO;
 			DepartureDescription = string.Format(
-				string.Format("{0} (size {1})", Helper.Helper.ToTitleCase(DepartureAirport.Name), DepartureAirport.Size));
+				string.Format("{0} (size {1})", Helper.ToTitleCase(DepartureAirport.Name), DepartureAirport.Size));
 
 			IsDelivered = false;
 
@@ -819,7 +818,7 @@ namespace BrariTec.Client
 			{
 				if (CurrentAirport != null)
 				{
-					CurrentDescription = string.Format("{0} (Size {1})", Helper.Helper.ToTitleCase(CurrentAirport.Name), CurrentAirport.Size);
+					CurrentDescription = string.Format("{0} (Size {1})", Helper.ToTitleCase(CurrentAirport.Name), CurrentAirport.Size);
 					CurrentLocationDisplay = CurrentAirport.ICAO;
 				}
 				else if (CurrentAircraft != null)
@@ -858,7 +857,7 @@ namespace BrariTec.Client
 					// Size is read from the cargo's own destination airport, while the name comes
 					// from the leg's. The two are expected to be the same airport.
 					DestinationDescription = string.Format("{0}: Size {1}, {2:N0}NM / {3:N0}°",
-						Helper.Helper.ToTitleCase(DestinationAirport.Name),
+						Helper.ToTitleCase(DestinationAirport.Name),
 						cargo.DestinationAirport.Size, cargo.Distance, cargo.Heading);
 				}
 
@@ -878,7 +877,7 @@ namespace BrariTec.Client
 				{
 					DestinationICAO = DestinationAirport.ICAO;
 					DestinationDescription = string.Format("{0}: Size {1}, {2:N0}NM / {3:N0}°",
-						Helper.Helper.ToTitleCase(DestinationAirport.Name),
+						Helper.ToTitleCase(DestinationAirport.Name),
 						charter.DestinationAirport.Size, charter.Distance, charter.Heading);
 				}
 
@@ -1085,7 +1084,7 @@ namespace BrariTec.Client
 
 			var duration = availableDate.Value - DateTime.UtcNow;
 			// A time already past shows "Available" instead of a negative duration.
-			var durationStr = duration.TotalSeconds > 0 ? Client.Helper.Helper.ToReadableString(duration) : "Available";
+			var durationStr = duration.TotalSeconds > 0 ? Helper.ToReadableString(duration) : "Available";
 
 			return $"Available at: UTC {(availableDate.Value.ToLongDateString() + " " + availableDate.Value.ToShortTimeString())} ({durationStr})";
 		}

@@ -101,7 +101,7 @@ namespace BrariTec.SharedBusiness
         /// Returns the text of the first entry only, decoded as UTF-8; an archive with no entries
         /// gives null, and bytes that are not a zip archive throw.
         /// </summary>
-        public static string Unzip(byte[] zippedBuffer)
+        public static string Unzip(this byte[] zippedBuffer)
         {
             using (var zippedStream = new System.IO.MemoryStream(zippedBuffer))
             using (var archive = new System.IO.Compression.ZipArchive(zippedStream))
