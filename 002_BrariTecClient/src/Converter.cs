@@ -16,7 +16,7 @@ namespace BrariTec.Client
         /// </summary>
         public static double Convert(double lbs)
         {
-            if (LocalConf.Current.WeightUnits == WeightUnits.Lbs)
+            if (LocalConf.Current.WeightUnits == LocalConf.WeightUnitsEnum.Lbs)
                 return lbs;
 
             return BrariTec.SharedBusiness.SharedFormulae.LbsToKg(lbs);
@@ -27,7 +27,7 @@ namespace BrariTec.Client
         /// </summary>
         public static double ConvertBack(double value)
         {
-            if (LocalConf.Current.WeightUnits == WeightUnits.Lbs)
+            if (LocalConf.Current.WeightUnits == LocalConf.WeightUnitsEnum.Lbs)
                 return value;
 
             return BrariTec.SharedBusiness.SharedFormulae.KgToLbs(value);
@@ -78,7 +78,7 @@ namespace BrariTec.Client
 
                 // Pounds display with no decimals and kilograms with one, e.g. 1000 lbs shows as
                 // "1,000" in pounds and as about "453.6" in kilograms.
-                if (LocalConf.Current.WeightUnits == WeightUnits.Lbs)
+                if (LocalConf.Current.WeightUnits == LocalConf.WeightUnitsEnum.Lbs)
                     return WeightConverterNoUnit.Convert((double)value).ToString("N0");
                 else
                     return WeightConverterNoUnit.Convert((double)value).ToString("N1");
@@ -88,7 +88,7 @@ namespace BrariTec.Client
                 if ((int)value == 0)
                     return "";
 
-                if (LocalConf.Current.WeightUnits == WeightUnits.Lbs)
+                if (LocalConf.Current.WeightUnits == LocalConf.WeightUnitsEnum.Lbs)
                     return WeightConverterNoUnit.Convert((int)value).ToString("N0");
                 else
                     return WeightConverterNoUnit.Convert((int)value).ToString("N1");
@@ -121,7 +121,7 @@ namespace BrariTec.Client
     {
         public static string Convert()
         {
-            if (LocalConf.Current.WeightUnits == WeightUnits.Lbs)
+            if (LocalConf.Current.WeightUnits == LocalConf.WeightUnitsEnum.Lbs)
                 return " lbs";
             else
                 return " kg";
@@ -146,7 +146,7 @@ namespace BrariTec.Client
     {
         public static string Convert()
         {
-            if (LocalConf.Current.WeightUnits == WeightUnits.Lbs)
+            if (LocalConf.Current.WeightUnits == LocalConf.WeightUnitsEnum.Lbs)
                 return "(lbs)";
             else
                 return "(kg)";

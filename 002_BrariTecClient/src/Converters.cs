@@ -11,7 +11,7 @@ namespace BrariTec.Client
         {
             switch (LocalConf.Current.WeightUnits)
             {
-                case WeightUnits.POUNDS:
+                case LocalConf.WeightUnitsEnum.Lbs:
                     if (value is double)
                     {
                         return $"{(double)value:N0} lbs";
@@ -21,7 +21,7 @@ namespace BrariTec.Client
                         return $"{(int)value:N0} lbs";
                     }
                     break;
-                case WeightUnits.KGS:
+                case LocalConf.WeightUnitsEnum.Kg:
                 default:
                     if (value is double)
                     {

@@ -98,11 +98,11 @@ public static class ExtraPackagesBusiness
         }
         if (package.Tag == PACKAGE_MSFS_3D_MODELS || package.Tag == PACKAGE_MSFS2024_3D_MODELS)
         {
-            return LocalConf.Current.SimConnector == SimConnectorType.MSFS2020 && LocalConf.Current.AutomaticallyInstallMSFSAssets;
+            return LocalConf.Current.SimConnector == (int)SimConnectorEnum.FS2020 && LocalConf.Current.AutomaticallyInstallMSFSAssets;
         }
         else if (package.Tag == PACKAGE_MSFS_INGAME_PANEL || package.Tag == PACKAGE_MSFS2024_INGAME_PANEL)
         {
-            return LocalConf.Current.SimConnector == SimConnectorType.MSFS2020;
+            return LocalConf.Current.SimConnector == (int)SimConnectorEnum.FS2020;
         }
         return false;
     }

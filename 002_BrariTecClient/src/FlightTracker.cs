@@ -1,9 +1,6 @@
 using BrariTec.Api;
-using BrariTec.Client.Core.Services;
-using BrariTec.Client.Core.Services.Interfaces;
 using BrariTec.Client.ViewModels;
 using BrariTec.Client.Views;
-using BrariTec.Core.Services;
 using BrariTec.SharedBusiness;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
@@ -1664,7 +1661,7 @@ namespace BrariTec.Client
                     string failureName = FlightEventPoint.GetFailureName(failure);
                     string msg = "Your " + failureName + " had a failure. It will need to be repaired before your next flight.";
                     SimConnector.WriteMessage(msg, MessageTypeEnum.Error, 2);
-                    Core.Services.TextToSpeech.SendToSpeech(msg);
+                    TextToSpeech.SendToSpeech(msg);
                 }
 
                 _lastFailuresCheck = CurrentSimAircraft.FSZuluTime;

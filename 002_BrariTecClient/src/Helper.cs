@@ -508,7 +508,7 @@ namespace BrariTec.Client
 
                 // When popups are turned off in settings, nothing is shown and the command is not
                 // offered.
-                if (LocalConf.Current.IsNotificationPopupEnabled)
+                if (LocalConf.Current.DisplayNotifications)
                 {
                     var mgr = Helper.DesktopAlertManager;
                     mgr.AlertReused += OpenAlertArea;

@@ -628,7 +628,7 @@ namespace BrariTec.Client
             w.Owner = Application.Current.MainWindow;
             w.ShowDialog();
         }
-        public static void NavigateToBuyRentAircraftWindow(Aircraft aircraft, bool isBuy, AircraftLeaseQuotation leaseQuotation)
+        public static void NavigateToBuyRentAircraftWindow(Aircraft aircraft, bool isBuy, AircraftLeaseQuotation leaseQuotation = null)
         {
             WBuyRentAircraft w = new WBuyRentAircraft(aircraft, isBuy, leaseQuotation);
             w.Owner = Application.Current.MainWindow;
@@ -1116,7 +1116,7 @@ namespace BrariTec.Client
                 Application.Current.Dispatcher.Invoke(() => { NavigateToPageWithLoader(new PGWorkOrder(vm), vm, "Work Order...", removeBackEntry); });
             }, "Gathering data, please wait...");
         }        
-        public static void NavigateToWorkOrders(Guid? aircraftId, Guid? peopleId)
+        public static void NavigateToWorkOrders(Guid? aircraftId = null, Guid? peopleId = null)
         {
             VMWorkOrders vm = new VMWorkOrders(aircraftId, peopleId, true);
             NavigateToPageWithLoader(new PGWorkOrders(vm), vm, "Work Orders...");
@@ -1319,7 +1319,7 @@ namespace BrariTec.Client
             VMLoans vm = new VMLoans();
             NavigateToPageWithLoader(new PGLoans(vm), vm, "Login to My Bank...");
         }
-        public static void NavigateToSearchFBOs(Guid? airportID, int distanceInNM, bool myFBOs)
+        public static void NavigateToSearchFBOs(Guid? airportID = null, int distanceInNM = 120, bool myFBOs = false)
         {
             VMSearchFBOs vm = new VMSearchFBOs(airportID, distanceInNM, myFBOs);
             var p = new PGSearchFBOs(vm);
@@ -1351,7 +1351,7 @@ namespace BrariTec.Client
             vm.Map = p.map;
             NavigateToPageWithLoader(p, vm, "Displaying Operational Map...", removeBackEntry);
         }
-        public static void NavigateToFlights(Aircraft aircraft, People people, Company company, Airport airport, AircraftType aircraftType, UserRank rank, bool showAllActiveFlights = false)
+        public static void NavigateToFlights(Aircraft aircraft = null, People people = null, Company company = null, Airport airport = null, AircraftType aircraftType = null, UserRank rank = null, bool showAllActiveFlights = false)
         {
             VMFlights vm = new VMFlights(aircraft, people, company, airport, aircraftType, rank, showAllActiveFlights);
             NavigateToPageWithLoader(new PGFlights(vm), vm, "Loading Flights...");
@@ -1365,7 +1365,7 @@ namespace BrariTec.Client
         /// removeBackEntryCount is passed straight to the loader. It removes that many pages
         /// preceding the new one, and the stack must hold more than that many entries.
         /// </summary>
-        public static void NavigateToHumanRessources(bool isJobMarket, bool removeBackEntry = false, int removeBackEntryCount = 1, Guid? defaultAircraftClassId = null, Guid? defaultAirportId = null, PeopleCategory? defaultCategory = null)
+        public static void NavigateToHumanRessources(bool isJobMarket = false, bool removeBackEntry = false, int removeBackEntryCount = 1, Guid? defaultAircraftClassId = null, Guid? defaultAirportId = null, PeopleCategory? defaultCategory = null)
         {
             VMHumanResources vm = new VMHumanResources(isJobMarket, defaultAircraftClassId, defaultAirportId, defaultCategory);
             PGHumanResources pghr = new PGHumanResources(vm);
@@ -1465,7 +1465,7 @@ namespace BrariTec.Client
             PGAirportSkyVector page = new PGAirportSkyVector(airportID);
             NavigationService.Navigate(page);
         }
-        public static void NavigateToManageFBO(Guid? fboID, Guid? airportId, Guid? queryId)
+        public static void NavigateToManageFBO(Guid? fboID, Guid? airportId = null, Guid? queryId = null)
         {
             VMManageFBO vm = new VMManageFBO(fboID, airportId, queryId);
             NavigateToPageWithLoader(new PGManageFBO(vm), vm, "Accessing FBO...");

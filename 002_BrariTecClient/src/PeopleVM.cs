@@ -1317,7 +1317,7 @@ namespace BrariTec.Client
         private void GoBackToList()
         {
             Navigation.NavigateToHumanRessources(false, false, 
-                PeopleType.Employee, null, null, null);
+                1, null, null, null);
         }
 
         /// <summary>

@@ -239,7 +239,7 @@ namespace BrariTec.Client
             RenewLeaseCommand = new BaseCommand(RenewLease);
             // Only the aircraft filter is set; airline, type, departure, arrival and route stay
             // null so the flight list shows every flight of this aircraft.
-            FlightLogsCommand = new BaseCommand(() => { Navigation.NavigateToFlights(_aircraft, airline: null, aircraftType: null, departure: null, arrival: null, route: null); });
+            FlightLogsCommand = new BaseCommand(() => { Navigation.NavigateToFlights(_aircraft); });
         }
 
         /// <summary>

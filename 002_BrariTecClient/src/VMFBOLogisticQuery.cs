@@ -319,7 +319,7 @@ public class VMFBOLogisticQuery : BaseViewModel
 
     private void NavigateToDetail()
     {
-        Navigation.NavigateToManageFBO(_fboId, clickedQuery: Query.Id);
+        Navigation.NavigateToManageFBO(_fboId, queryId: Query.Id);
     }
 
     private void SelectAllFBOs()

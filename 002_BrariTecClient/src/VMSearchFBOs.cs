@@ -145,7 +145,7 @@ namespace BrariTec.Client
             });
             NavigateToAirportsCommand = new BaseCommand(() =>
             {
-                Navigation.NavigateToAirport();
+                Navigation.NavigateToAirport(CenterAirport?.Id);
             });
             // This command starts its own background work, so it is not wrapped in Async.Run here.
             RefuelAllMyFBOsCommand = new BaseCommand(RefuelAllMyFBOs);            
