@@ -25,7 +25,7 @@ namespace BrariTec.Client
         /// <summary>
         /// Method required when implementing an ICommand interface
         /// </summary>
-        public void Execute(object parameter)
+        public void Execute(object parameter = null)
         {
             // A null action makes Execute do nothing.
             _action?.Invoke();

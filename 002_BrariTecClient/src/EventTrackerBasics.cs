@@ -172,7 +172,7 @@ namespace BrariTec.Client
 			if (simStatus.GroundSpeed > 5)
 			{
 				_flightTracker.Status = InFlightStatus.DepartureTaxi;
-				_flightTracker.WriteMessageToSim("");
+				_flightTracker.WriteMessageToSim("", MessageTypeEnum.Info);
 			}
 		}
 

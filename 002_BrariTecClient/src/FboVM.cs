@@ -84,7 +84,7 @@ namespace BrariTec.Client
         public BaseCommand BuyFuelJETContainer { get; set; }
         public BaseCommand WorkshopDetailsCommand { get; set; }
 
-        public FboVM(FBO fbo, Airport centerAirport, Aircraft aircraft, VMAirport parent = null) 
+        public FboVM(FBO fbo, Airport centerAirport = null, Aircraft aircraft = null, VMAirport parent = null) 
         {
             Airport = LocalAirportsCache.Instance.GetAirport(fbo.AirportId);
             // The lambda reads Airport when executed, so it follows any later change to the

@@ -810,7 +810,7 @@ namespace BrariTec.Client
             this.PauseTracking(false, false);
             VMFlightTracking2.Instance.Reset();
 
-            VoicesBusiness.PlayTrackingSound("the_flight_is_finished", VMFlightTracking2.Instance.Voice, waitUntilFinished: false);
+            VoicesBusiness.PlayTrackingSound("the_flight_is_finished", VMFlightTracking2.Instance.Voice);
 
             Api.AircraftAddon fsAircraftAddon = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
             AircraftAddon addon = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, fsAircraftAddon, GlobalData.Instance.People.UserID.Value).Content;

@@ -945,7 +945,7 @@ namespace BrariTec.Client
                     VABusiness.SelectAssignToVAMember(Legs, null, null, null, mission.AssignedWork.Id);
                     return;
                 }
-                VABusiness.SelectAssignToVAMember(Legs, mission.Id);
+                VABusiness.SelectAssignToVAMember(Legs, mission.Id, null, null, null);
             });
 
             var base_airport = LocalAirportsCache.Instance.GetAirport(_mission.BaseAirportId);

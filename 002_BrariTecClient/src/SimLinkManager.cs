@@ -273,7 +273,7 @@ namespace BrariTec.Client
             return addon;
         }
 
-        public AircraftAddon GetAircraftAddonFromSim(bool showWarning)
+        public AircraftAddon GetAircraftAddonFromSim(bool showWarning = true)
         {
             AircraftAddon addon = null;
             if (this.SimConnector.IsConnected() == true)

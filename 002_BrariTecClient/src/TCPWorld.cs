@@ -140,7 +140,7 @@ namespace BrariTec.Client
             TCPClient.Disconnected += TCPClient_Disconnected;
             TCPClient.BroadcastReceived -= TCPClient_BroadcastReceived;
             TCPClient.BroadcastReceived += TCPClient_BroadcastReceived;
-            TCPClient.ConnectClient(async: true);
+            TCPClient.ConnectClient(listenAsync: true);
             var result = await TCPClient.LoginAsync(new LoginParams()
             {
                 CompanyId = companyId,
@@ -428,7 +428,7 @@ namespace BrariTec.Client
                     {
                         res.IsSimulatorConnected = true;
 
-                        var simaircraftUid = simLinkManager.GetAircraftAddonFromSim(askIfMissing: false);
+                        var simaircraftUid = simLinkManager.GetAircraftAddonFromSim(showWarning: false);
                         var simStatus = simConnector.GetLastAircraftStatus();
 
                         var sim = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, simaircraftUid, GlobalData.Instance.People.UserID.Value).Content;

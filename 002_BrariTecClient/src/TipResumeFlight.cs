@@ -26,7 +26,7 @@ namespace BrariTec.Client
                 return false;
             }
             // Kept so Resume and Abort act on the same flight shown in the text.
-            _vm = new FlightVM(_flight);
+            _vm = new FlightVM(_flight, null);
             Description =
                 $"<bold>{_flight.Aircraft.AircraftType.DisplayName}</bold> (<bold>{_flight.Aircraft.Identifier}</bold>)\r\n" +
                 $"Started the <bold>{_flight.StartTime}</bold>\r\n" +

@@ -1278,7 +1278,7 @@ namespace BrariTec.Client
                     }
                 }
                 _isStartingFlight = false;
-            }, loadingMessage: "Starting flight...");
+            }, message: "Starting flight...");
         }
 
         private bool CheckEmptyCargosAndCharters()
@@ -1663,7 +1663,7 @@ namespace BrariTec.Client
                         Navigation.NavigateToAircraftPrepare(Aircraft.Id, true);
                     }
                 });
-            }, loadingMessage: "Gathering data, please wait...");
+            }, message: "Gathering data, please wait...");
         }
         private void SetupPeopleLists()
         {

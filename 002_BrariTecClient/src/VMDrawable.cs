@@ -56,7 +56,7 @@ namespace BrariTec.Client
 
         #endregion Properties
 
-        public VMDrawable(Canvas canvas, VMFactoryManage parentVM)
+        public VMDrawable(Canvas canvas, VMFactoryManage parentVM = null)
         {
             ParentVM = parentVM;
             _canvas = canvas;

@@ -461,14 +461,14 @@ namespace BrariTec.Client
                         // server decides the actual relief.
                         if (factoryAirport.IsBasecamp && RelieveWorkersPayForTransfer)
                         {
-                            // The drop-off is the nearest other basecamp large enough for a return
+                            // The drop-off is the nearest other airport large enough for a return
                             // job of this group's size, excluding the factory's own airport.
                             var returnJobMinSize = SharedIndustryBusiness.
                                 GetReturnJobMinSize(workgroupDef.Quantity);
                             Airport dropOffAirport = LocalAirportsCache.Instance.NearestAirport(
                                 factoryAirport.Latitude, factoryAirport.Longitude,
-                                dropInBasecamp: true, basecampMinSize: returnJobMinSize,
-                                basecampExcludedId: factoryAirport.Id);
+                                minSize: returnJobMinSize,
+                                excludedAirportId: factoryAirport.Id);
                             double distance = Formulae.ComputeDistance(factoryAirport.Latitude, factoryAirport.Longitude,
                                 dropOffAirport.Latitude, dropOffAirport.Longitude);
 

@@ -190,8 +190,8 @@ namespace BrariTec.Client
                 {
                     // forceReset raises a single reset so bound controls pick up every item added
                     // while notifications were stopped.
-                    Airports.ResumeNotifications(forceReset: true); // Réactive le rendu d'airports
-                    MapAirports.ResumeNotifications(forceReset: true); // Idem
+                    Airports.ResumeNotifications(notify: true); // Réactive le rendu d'airports
+                    MapAirports.ResumeNotifications(notify: true); // Idem
 
                     var sourceFoldersStr = String.Join("\r", dirs);
                     System.Windows.MessageBox.Show(System.Windows.Application.Current.MainWindow, String.Format("{0} favorite airport(s) imported from:\r\n\r\n{1}.", importedCount, sourceFoldersStr));

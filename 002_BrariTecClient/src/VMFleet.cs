@@ -774,7 +774,7 @@ namespace BrariTec.Client
             // sort order must all be non-null before FilterAircrafts does anything.
             SelectedAircraftClassVM = all;
             AircraftStatusComboVMs.Clear();
-            var allStatus = new AircraftStatusComboVM();
+            var allStatus = new AircraftStatusComboVM(null);
             AircraftStatusComboVMs.Add(allStatus);
             AircraftStatusComboVMs.AddRange(simpleAircraftStatusses.Select(acS => new AircraftStatusComboVM(acS)));
             SelectedAircraftStatusVM = allStatus;

@@ -533,7 +533,7 @@ namespace BrariTec.Client
 
             StartTrackingCommand = new BaseCommand(() =>
             {
-                Tracker.StartTracking();
+                Tracker.StartTracking(false);
             });
 
             ConfigureFlightPlanCommand = new BaseCommand(() =>
@@ -554,7 +554,7 @@ namespace BrariTec.Client
                 // stops, so the flight can be resumed from that file later.
                 Tracker.AddFlightEvent(FlightEventType.Pause, 0, 0, null, null, null, null, null, null, null, null, null, null, null);
                 Tracker.SaveFlightFile(); // So we can resume the flight later
-                Tracker.PauseTracking();
+                Tracker.PauseTracking(false);
             });
 
             this.AbortFlightCommand = new BaseCommand(() =>

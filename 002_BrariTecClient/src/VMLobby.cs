@@ -92,7 +92,7 @@ namespace BrariTec.Client
         public void Load()
         {
             this.ShowLoader = true;            
-            App.UpdateTitle();
+            App.UpdateTitle(null, null);
             var th = new ThreadCatch(() =>
             {                          
                 this.LoadingMessage = "Checking connection with BrariTec World...";

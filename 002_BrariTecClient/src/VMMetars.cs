@@ -61,7 +61,7 @@ namespace BrariTec.Client
         /// the last download date are fetched and merged. A non-null icaos list limits the request
         /// to those airports.
         /// </summary>
-        public void Reload(bool init, List<string> icaos = null)
+        public void Reload(bool init = false, List<string> icaos = null)
         {
             try
             {

@@ -730,7 +730,7 @@ namespace BrariTec.Client
                          
                         this.ShowRestCrewButton = false;
 
-                        }, gatherWindowMessage: "Gathering data, please wait...");
+                        }, message: "Gathering data, please wait...");
 
 
             }

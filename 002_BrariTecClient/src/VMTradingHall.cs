@@ -240,7 +240,7 @@ namespace BrariTec.Client
             this.SupplyBuyQuantity = 1;
             this.ContractQuantity = 1;
 
-            this.VMMapData = new VMMapData(refreshPerMinutes: true, refreshPerPosition: true, askPermissionToRefreshPosition: false, showOnlyGroundAircrafts: true);
+            this.VMMapData = new VMMapData(includeFactories: true, includeBasecamps: true);
             this.VMMapData.ShowAirports = false;
             this.VMMapData.ShowAircrafts = true;
             this.VMMapData.ShowFactories = true;

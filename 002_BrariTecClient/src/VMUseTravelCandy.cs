@@ -105,7 +105,7 @@ namespace BrariTec.Client
 
         private void CMDCancel()
         {
-            Navigation.NavigateToMyMissions(selectedGuid: _mission.Id);
+            Navigation.NavigateToMyMissions(selectedMissionId: _mission.Id);
             this.Window?.Close();
         }
 
@@ -122,16 +122,15 @@ namespace BrariTec.Client
         {
             if (used)
             {
-                // On success the weight check is skipped, and the mission's cargo and charters are
-                // passed to the prepare page.
-                Navigation.NavigateToAircraftPrepare(TravelTokenAircraft.Aircraft.Id, skipWeightCheck: true,
-                    cargos: _mission.Cargos, _mission.Charters);
+                // On success the mission's cargo and charters are passed to the prepare page.
+                Navigation.NavigateToAircraftPrepare(TravelTokenAircraft.Aircraft.Id,
+                    cargos: _mission.Cargos, charters: _mission.Charters);
             }
             else
             {
                 // On failure, or when the token is not used, the player returns to the job list
                 // with this mission selected.
-                Navigation.NavigateToMyMissions(selectedGuid: _mission.Id);
+                Navigation.NavigateToMyMissions(selectedMissionId: _mission.Id);
             }
             this.Window?.Close();
         }

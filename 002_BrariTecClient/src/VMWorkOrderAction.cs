@@ -1496,7 +1496,7 @@ namespace BrariTec.Client
                 AlternateAirport = LocalAirportsCache.Instance.GetAirportQuick(a.FlyAlternateAirportId.Value);
             }
 
-            AllEmployeesAsPassengers = GlobalData.Instance.Employees.Select(p => new VMWorkOrder.VMSelectablePeople(Parent, this, p, wo)).OrderBy(p => p.Pseudo).ToList();
+            AllEmployeesAsPassengers = GlobalData.Instance.Employees.Select(p => new VMWorkOrder.VMSelectablePeople(Parent, this, p, wo, false)).OrderBy(p => p.Pseudo).ToList();
 
 
             foreach (WorkOrderActionPassenger p in a.Passengers)

@@ -113,12 +113,12 @@ namespace BrariTec.Client
                 }
                 else
                 {
-                    _tracker.AddFlightEvent(FlightEventType.HardLanding, 0, 0, comment: comment);
+                    _tracker.AddFlightEvent(FlightEventType.HardLanding, 0, 0, message: comment);
                 }
             }
             else if (landingRating.Rating == FlightRatingEnum.A || landingRating.Rating == FlightRatingEnum.B)
             {
-                _tracker.AddFlightEvent(FlightEventType.SoftLanding, 0, 0, comment: comment);
+                _tracker.AddFlightEvent(FlightEventType.SoftLanding, 0, 0, message: comment);
             }
         }
     }

@@ -17,6 +17,14 @@ namespace BrariTec.Client
             InitializeComponent();
         }
 
+        public WBaseCampInstall(System.Guid constructionKitId) : this()
+        {
+            // Init starts the background load before the view model becomes the DataContext.
+            _vm = new VMBaseCampInstall(constructionKitId, this);
+            _vm.Init();
+            DataContext = _vm;
+        }
+
         /// <summary>
         /// SetMap is deferred until the map has a non-zero width and is done only once, since the
         /// ellipse placement needs the map's real size.
