@@ -847,7 +847,7 @@ namespace BrariTec.Client
                 //warns websockets
                 VMFlightTracking2.Instance.SetInstruction(WEB_SOCKET_ID, simpleInstruction,true);
                 //shows a message in the sim client
-                GlobalData.Instance.SimLinkManager.SimConnector.WriteMessage(simpleInstruction, type, MessageSource.BackgroundWorker);
+                GlobalData.Instance.SimLinkManager.SimConnector.WriteMessage(simpleInstruction, type);
             }
             /// <summary>
             /// A cargo with no incident, or an incident with a PAXCount of 0, gets the payload

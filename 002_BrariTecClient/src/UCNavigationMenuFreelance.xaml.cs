@@ -1,3 +1,4 @@
+using BrariTec.Api;
 using System;
 using System.Collections.Generic;
 using System.Linq;

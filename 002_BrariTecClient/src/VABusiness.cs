@@ -13,7 +13,7 @@ namespace BrariTec.Client
         /// </summary>
         public static bool ComputeCanAssignToVAMember()
         {
-            return GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VaRolePermission.Dispatcher;
+            return GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Dispatcher;
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace BrariTec.Client
         /// </summary>
         public static bool ComputeCanAssignToVAMember(Mission mission)
         {
-            if (GlobalData.Instance.CurrentVAMember == null || GlobalData.Instance.CurrentVAMember.VARole.Permission > VaRolePermission.Dispatcher)
+            if (GlobalData.Instance.CurrentVAMember == null || GlobalData.Instance.CurrentVAMember.VARole.Permission > VAMemberPermission.Dispatcher)
             {
                 return false;
             }

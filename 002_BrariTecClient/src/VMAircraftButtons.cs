@@ -311,7 +311,7 @@ namespace BrariTec.Client
             bool isLeaser = Aircraft.CompanyId == null && Aircraft.RentCompanyId == CurrentCompany.Id;
             // VA members qualify only when their role permission is at or below IsPilot and the
             // aircraft is held by their VA, either owned with no renter or rented with no owner.
-            bool isVaPilot = vaMember != null && vaMember.VARole.Permission <= VAMemberRolePermission.IsPilot && (Aircraft.CompanyId == vaMember.VAId && Aircraft.RentCompanyId == null || Aircraft.CompanyId == null && Aircraft.RentCompanyId == vaMember.VAId);
+            bool isVaPilot = vaMember != null && vaMember.VARole.Permission <= VAMemberPermission.Pilot && (Aircraft.CompanyId == vaMember.VAId && Aircraft.RentCompanyId == null || Aircraft.CompanyId == null && Aircraft.RentCompanyId == vaMember.VAId);
 
             // Any one of the three roles is enough to allow a swap.
             CanBeSwapped = isOwner || isLeaser || isVaPilot;

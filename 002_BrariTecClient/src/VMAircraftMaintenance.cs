@@ -6,11 +6,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-using ConstPalette = Stars.Windows.ConstPalette;
 
 using BrariTec.SharedBusiness;
 
-using Stars.Windows;
 using BrariTec.Environment;
 
 namespace BrariTec.Client
@@ -352,7 +350,7 @@ namespace BrariTec.Client
                 {
                     if (result.IsOk)
                     {
-                        this.Navigation.NavigateToAircrafts();
+                        Navigation.NavigateToAircrafts();
                     }
                     else
                     {

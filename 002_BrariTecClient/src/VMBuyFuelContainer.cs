@@ -67,7 +67,7 @@ namespace BrariTec.Client
             if (propertyName == "Gallons")
             {
                 // Fuel100LL uses its own price; any other fuel type is priced as jet fuel.
-                var p = (_fueltype == FuelTypeEnum.FUEL100LL ? _fbo.Fuel100LLSellPrice : _fbo.FuelJetSellPrice);
+                var p = (_fueltype == FuelTypeEnum.Fuel100LL ? _fbo.Fuel100LLSellPrice : _fbo.FuelJetSellPrice);
                 // Example: 150 gallons at 2.50 gives 375.00 Cr.
                 var res = Convert.ToDecimal(Gallons) * p;
                 Display = string.Format("Buy {0:N0} gallons for {1:N2} Cr.", Gallons, res);

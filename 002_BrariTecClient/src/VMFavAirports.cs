@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Controls;
-using static BrariTec.LocalConf;
 
 namespace BrariTec.Client
 {

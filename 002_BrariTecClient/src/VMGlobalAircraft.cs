@@ -967,9 +967,9 @@ namespace BrariTec.Client
 			this.ClassForegroundColor = AircraftsBusiness.GetAircraftClassForeColor(this.Aircraft.AircraftType.AircraftClass);
 			if (!GlobalData.Instance.CurrentCompany.IsVA)
 			{
-				// Outside a VA, only members at Owner level or above may manage permissions, and
+				// Outside a VA, only members at Founder level may manage permissions, and
 				// only for aircraft the VA owns without renting out or that it rents.
-				this.CanManageVAPermissions = (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermissions.Owner && GlobalData.Instance.CurrentVA != null && this._aircraft != null && ((this._aircraft.CompanyId == GlobalData.Instance.CurrentVA.Id && this._aircraft.RentCompanyId == null) || (this._aircraft.RentCompanyId == GlobalData.Instance.CurrentVA.Id)));
+				this.CanManageVAPermissions = (GlobalData.Instance.CurrentVAMember != null && GlobalData.Instance.CurrentVAMember.VARole.Permission <= VAMemberPermission.Founder && GlobalData.Instance.CurrentVA != null && this._aircraft != null && ((this._aircraft.CompanyId == GlobalData.Instance.CurrentVA.Id && this._aircraft.RentCompanyId == null) || (this._aircraft.RentCompanyId == GlobalData.Instance.CurrentVA.Id)));
 			}
 			else
 			{

@@ -1206,7 +1206,7 @@ namespace BrariTec.Client
 			VMMissions2 vmMain = _parent._mainViewModel;
 			vmMain.SelectedTabIndex = 1;
 			vmMain.BaseAirport = LocalAirportsCache.Instance.GetAirport(currentAirportId);
-			vmMain.VMMission2MissionTypeFilters.PAXCargoFilter.Direction = VMMission2PAXCargoFilter.DirectionFilter.Towards;
+			vmMain.VMMission2MissionTypeFilters.PAXCargoFilter.Direction = (int)SearchFromToEnum2.Both;
 			vmMain.VMMission2MissionTypeFilters.PAXCargoFilter.SpecificAirport = DestinationAirport;
 			vmMain.SearchMissionsCommand.Execute(null);
 

@@ -52,10 +52,10 @@ namespace BrariTec.Client
                 Aircraft = SoapClient.GetAircraftByID(_aircraftId);
                 if (memberIds.IsOk)
                 {
-                    // Only members with a role permission at or below Manage are listed, sorted by
+                    // Only members with a role permission at or below Manager are listed, sorted by
                     // airline code. Members the server already allows start ticked.
                     _members = GlobalData.Instance.SoapClient.VAGetMembers(GlobalData.Instance.CurrentVA.Id).Content
-                        .Where(m => m.VARole.Permission <= VAPermission.Manage)
+                        .Where(m => m.VARole.Permission <= VAMemberPermission.Manager)
                         .OrderBy(m => m.Company.AirlineCode)
                         .Select(m => new VMSelectVAMember(m, memberIds.Content.Contains(m.Id)))
                         .ToList();

@@ -47,11 +47,11 @@ namespace BrariTec.Client
                 var memberIds = GlobalData.Instance.SoapClient.VAGetPeoplePermissions(GlobalData.Instance.AccessParams, companyId, GlobalData.Instance.CurrentVAMember.CompanyId, _peopleId);
                 if (memberIds.IsOk)
                 {
-                    // Only members whose role permission is at or below Manage are listed, sorted
+                    // Only members whose role permission is at or below Manager are listed, sorted
                     // by airline code. Each one starts ticked if the server already lists its id
                     // for this employee.
                     _members = GlobalData.Instance.SoapClient.VAGetMembers(GlobalData.Instance.CurrentVA.Id).Content
-                        .Where(m => m.VARole.Permission <= VAPermission.Manage)
+                        .Where(m => m.VARole.Permission <= VAMemberPermission.Manager)
                         .OrderBy(m => m.Company.AirlineCode)
                         .Select(m => new VMSelectVAMember(m, memberIds.Content.Contains(m.Id)))
                         .ToList();

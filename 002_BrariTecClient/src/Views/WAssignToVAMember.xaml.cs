@@ -108,10 +108,10 @@ namespace BrariTec.Client.Views
             {
                 try
                 {
-                    // Only members whose role permission is at or below RegularCommander are
+                    // Only members whose role permission is at or below Pilot are
                     // offered, sorted by airline code. The list is static, so every open instance
                     // shares the last loaded set.
-                    _members = GlobalData.Instance.SoapClient.VAGetMembers(GlobalData.Instance.CurrentVA.Id).Content.Where(m => m.VARole.Permission <= Api.VARolePermission.RegularCommander).OrderBy(m => m.Company.AirlineCode).ToList();
+                    _members = GlobalData.Instance.SoapClient.VAGetMembers(GlobalData.Instance.CurrentVA.Id).Content.Where(m => m.VARole.Permission <= Api.VAMemberPermission.Pilot).OrderBy(m => m.Company.AirlineCode).ToList();
                     UpdateMembers();
                 }
                 catch (Exception ex)
