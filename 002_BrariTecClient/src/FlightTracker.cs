@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Client.ViewModels;
 using BrariTec.Client.Views;
 using BrariTec.SharedBusiness;
 using Telerik.Windows.Controls;

@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.SharedBusiness.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Cookbook;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

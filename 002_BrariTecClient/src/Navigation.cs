@@ -1,17 +1,9 @@
 using LockheedMartin.Prepar3D.SimConnect;
 using Microsoft.FlightSimulator.SimConnect;
 using BrariTec.Api;
-using BrariTec.BusinessObjects;
 using BrariTec.Client.Business;
-using BrariTec.Client.Cache;
-using BrariTec.Client.Common;
-using BrariTec.Client.ViewModels;
 using BrariTec.Client.Views;
-using BrariTec.Client.Views.DispatchRoute;
-using BrariTec.Client.Windows;
-using BrariTec.Modules.InstantFlightConfigurator.Configurator.Window;
 using BrariTec.SharedBusiness;
-using BrariTec.Simulator;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using BrariTec.ViewModel;
 using System.Windows.Controls;
 
 namespace BrariTec.Client

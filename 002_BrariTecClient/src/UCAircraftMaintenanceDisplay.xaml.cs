@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Properties;
 using BrariTec.SharedBusiness;
 using System.Windows;
 using System.Windows.Controls;

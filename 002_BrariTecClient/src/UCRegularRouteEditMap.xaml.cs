@@ -1,6 +1,4 @@
 using BrariTec.Api;
-using BrariTec.SharedBusiness.Business;
-using BrariTec.SharedBusiness.Services;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

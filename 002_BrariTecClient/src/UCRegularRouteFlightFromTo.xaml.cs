@@ -1,4 +1,3 @@
-using BrariTec.SharedBusiness.Services;
 using System.Windows.Controls;
 
 namespace BrariTec.Client

@@ -1,6 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Environment.Common.Config;
-using BrariTec.Environment.Common.Interface;
 using System.Collections.Generic;
 using System.Windows;
 

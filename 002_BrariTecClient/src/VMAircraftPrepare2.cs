@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows;
 using Telerik.Windows.Controls;
-using BrariTec.Api.Identity;
 using System.ComponentModel;
 using System.Globalization;
 

@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Client.Core.ViewModels.Map;
 using BrariTec.SharedBusiness;
 using System;
 using System.Linq;

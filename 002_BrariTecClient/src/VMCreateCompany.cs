@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using NuGet.Versioning;
 using BrariTec.Api;
 using BrariTec.Environment;
 using System;

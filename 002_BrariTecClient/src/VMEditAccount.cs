@@ -1,4 +1,3 @@
-using BrariTec.Client.Authentication;
 using BrariTec.Api;
 using System;
 using System.Windows;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Telerik.Windows.Controls.Map;
-using static BrariTec.Api.Auth.AuthWebServiceClient;
 
 namespace BrariTec.Client
 {

@@ -1,7 +1,4 @@
-using BrariTec.Api.Exceptions;
-using BrariTec.Core;
 using BrariTec.SharedBusiness;
-using BrariTec.SharedBusiness.ExtendedModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,5 @@
 using BrariTec.Api;
-using BrariTec.Api.Exceptions;
-using BrariTec.Core;
 using BrariTec.SharedBusiness;
-using BrariTec.SharedBusiness.ExtendedModels;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Controls;

@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Api.Airport;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

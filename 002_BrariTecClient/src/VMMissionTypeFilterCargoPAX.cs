@@ -1,6 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Formulas;
-using BrariTec.Local.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Local.Data;
 using System.Collections.Generic;
 using System.Linq;
 

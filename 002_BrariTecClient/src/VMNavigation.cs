@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
 using BrariTec.Client;
-using BrariTec.Client.Windows;
 using BrariTec.Api;
-using BrariTec.Client.Share;
-using BrariTec.Client.Public;
 using BrariTec.Environment;
 
 namespace BrariTec.Client

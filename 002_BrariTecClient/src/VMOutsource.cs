@@ -1,6 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Client.Data;
-using BrariTec.Client.UI;
 using BrariTec.SharedBusiness;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using BrariTec.Api;
-using BrariTec.CommonClient;
 using BrariTec.Environment;
 using BrariTec.SharedBusiness;
-using BrariTec.Sim;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Client.SimpleSim;
 using BrariTec.SharedBusiness;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using BrariTec.Api;
 using Telerik.Windows.Controls;
-using static BrariTec.Api.WSBrariTec;
 
 namespace BrariTec.Client;
 

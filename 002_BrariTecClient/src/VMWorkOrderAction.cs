@@ -1,7 +1,6 @@
 namespace BrariTec.Client
 {
     using BrariTec.Api;
-    using BrariTec.Api.GeoCore;
     using BrariTec.SharedBusiness;
     using BrariTec.Client;
     using System;

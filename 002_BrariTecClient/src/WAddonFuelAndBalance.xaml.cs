@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Api.Services;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

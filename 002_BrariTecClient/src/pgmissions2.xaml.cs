@@ -1,4 +1,3 @@
-using BrariTec.Client.Model;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using BrariTec.Client.Properties;
 
 namespace BrariTec.Client
 {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using BrariTec.Environment;
-using BrariTec.SharedBusiness.BroadcastStructures;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
