@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using BrariTec.Api;
 using BrariTec.Api.Auth;
 using System;
 using System.Threading.Tasks;
