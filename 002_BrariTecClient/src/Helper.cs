@@ -161,6 +161,19 @@ namespace BrariTec.Client
         }
 
         /// <summary>
+        /// Keeps the mode last shown on an ArcGIS map as the default, so the next map set up opens
+        /// in it; it reaches the disk the next time LocalConf is saved.
+        /// </summary>
+        private static void Map_Unloaded(object sender, RoutedEventArgs e)
+        {
+            var provider = (sender as RadMap)?.Provider as ArcGisMapProvider;
+            if (provider != null)
+            {
+                LocalConf.Current.ArcGisDefaultMapMode = provider.Mode;
+            }
+        }
+
+        /// <summary>
         /// Returns false without touching the view when the map has no positive size or there are
         /// no locations, so callers can retry once layout has run.
         /// </summary>
@@ -528,6 +541,15 @@ namespace BrariTec.Client
                     mgr.Show(radDesktopAlert);
                 }
             }));
+        }
+
+        /// <summary>
+        /// Raised by the manager when it shows an alert again in its area. The alert is already in
+        /// view there and carries its own Open item, so nothing more is opened: the main window
+        /// is not activated, which would take the focus from the simulator during a flight.
+        /// </summary>
+        private static void OpenAlertArea(object sender, EventArgs e)
+        {
         }
 
         public static void PlayResourceSound(Stream soundStream)
