@@ -1,9 +1,5 @@
 using BrariTec.Api;
-using BrariTec.Client.Core.Services;
-using BrariTec.Client.Core.Services.Interfaces;
-using BrariTec.Client.ViewModels;
 using BrariTec.Client.Views;
-using BrariTec.Core.Services;
 using BrariTec.SharedBusiness;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
@@ -813,7 +809,7 @@ namespace BrariTec.Client
             this.PauseTracking(false, false);
             VMFlightTracking2.Instance.Reset();
 
-            VoicesBusiness.PlayTrackingSound("the_flight_is_finished", VMFlightTracking2.Instance.Voice, waitUntilFinished: false);
+            VoicesBusiness.PlayTrackingSound("the_flight_is_finished", VMFlightTracking2.Instance.Voice);
 
             Api.AircraftAddon fsAircraftAddon = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
             AircraftAddon addon = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, fsAircraftAddon, GlobalData.Instance.People.UserID.Value).Content;
@@ -1664,7 +1660,7 @@ namespace BrariTec.Client
                     string failureName = FlightEventPoint.GetFailureName(failure);
                     string msg = "Your " + failureName + " had a failure. It will need to be repaired before your next flight.";
                     SimConnector.WriteMessage(msg, MessageTypeEnum.Error, 2);
-                    Core.Services.TextToSpeech.SendToSpeech(msg);
+                    TextToSpeech.SendToSpeech(msg);
                 }
 
                 _lastFailuresCheck = CurrentSimAircraft.FSZuluTime;

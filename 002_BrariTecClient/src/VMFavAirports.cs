@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Controls;
-using static BrariTec.LocalConf;
 
 namespace BrariTec.Client
 {
@@ -190,8 +189,8 @@ namespace BrariTec.Client
                 {
                     // forceReset raises a single reset so bound controls pick up every item added
                     // while notifications were stopped.
-                    Airports.ResumeNotifications(forceReset: true); // Réactive le rendu d'airports
-                    MapAirports.ResumeNotifications(forceReset: true); // Idem
+                    Airports.ResumeNotifications(notify: true); // Réactive le rendu d'airports
+                    MapAirports.ResumeNotifications(notify: true); // Idem
 
                     var sourceFoldersStr = String.Join("\r", dirs);
                     System.Windows.MessageBox.Show(System.Windows.Application.Current.MainWindow, String.Format("{0} favorite airport(s) imported from:\r\n\r\n{1}.", importedCount, sourceFoldersStr));
