@@ -52,7 +52,7 @@ namespace BrariTec.Client
             }
         }
 
-        public System.Collections.Generic.List<BrariTec.Api.Airport> GetAirportsInRange(double latitude, double longitude, int minRangeNM, int maxRangeNM, int size, BrariTec.Api.AircraftType aircraftType = null)
+        public System.Collections.Generic.List<BrariTec.Api.Airport> GetAirportsInRange(double latitude, double longitude, int minRangeNM, int maxRangeNM, int size = 0, BrariTec.Api.AircraftType aircraftType = null)
         {
             // The grid is built lazily on first use and rebuilt by LoadAirports. Airports added to
             // AllAirports by other means stay invisible to the range search until the next

@@ -47,7 +47,7 @@ namespace BrariTec.Client
             Aircraft aircraft = constructionKit.CurrentAircraft;
 
             var closeAirports = LocalAirportsCache.Instance
-                                                  .GetAirportsInRange(aircraft.Latitude, aircraft.Longitude, 0, 3, 0)
+                                                  .GetAirportsInRange(aircraft.Latitude, aircraft.Longitude, 0, 3)
                                                   .Count;
             if (closeAirports == 0)
             {

@@ -586,7 +586,7 @@ namespace BrariTec.Client
             {
                 var res = ParentVM.GetValidPosition(new Size(1, 1)).Result;
                 var soapResult = SoapClient.UpdateContainerPosition(
-                    accessParams: AccessParams,
+                    access: AccessParams,
                     companyId: CurrentCompany.Id,
                     containerId: Container.Id,
                     posX: (int)res.X,
@@ -622,7 +622,7 @@ namespace BrariTec.Client
             Async.Run(() =>
             {
                 var soapResult = SoapClient.DeleteContainer(
-                    accessParams: AccessParams,
+                    access: AccessParams,
                     companyId: CurrentCompany.Id,
                     containerId: Container.Id);
 

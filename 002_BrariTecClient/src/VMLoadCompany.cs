@@ -202,7 +202,7 @@ namespace BrariTec.Client
                     if (_logAs == false)
                     {
 
-                        LoginResult result = await GlobalData.Instance.TCPWorld.Login(c.Id);
+                        SharedBusiness.LoginResult result = await GlobalData.Instance.TCPWorld.Login(c.Id);
 
                         if (_cancelled == true) return;
 

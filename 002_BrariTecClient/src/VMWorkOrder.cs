@@ -766,7 +766,7 @@ namespace BrariTec.Client
 
         private void ComputeStatus()
         {
-            var status = WorkOrdersBusiness.GetStatusDisplay(this.Model);
+            var status = WorkOrdersBusiness.GetStatusDisplay(this.Model, false);
             this.StatusDisplay = status.StatusDisplay;
             this.StatusColor = status.StatusColor;
             this.StatusForegroundColor = status.StatusForegroundColor;
