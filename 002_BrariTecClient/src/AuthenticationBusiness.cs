@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using BrariTec.Api;
 using BrariTec.Api.Auth;
 using System;
 using System.Threading.Tasks;
@@ -105,7 +106,7 @@ namespace BrariTec.Client
 					{
 						case ErrorCode.UnsupportedOAuth2Service:
 						case ErrorCode.ForbiddenOAuth2Service:
-						case ErrorCode.InvalidDirectory:
+						case ErrorCode.DirectoryDoesNotExist:
 							throw new AccessDeniedException();
 					}
 				}

@@ -98,11 +98,11 @@ public static class ExtraPackagesBusiness
         }
         if (package.Tag == PACKAGE_MSFS_3D_MODELS || package.Tag == PACKAGE_MSFS2024_3D_MODELS)
         {
-            return LocalConf.Current.SimConnector == SimConnectorType.MSFS2020 && LocalConf.Current.AutomaticallyInstallMSFSAssets;
+            return LocalConf.Current.SimConnector == (int)SimConnectorEnum.FS2020 && LocalConf.Current.AutomaticallyInstallMSFSAssets;
         }
         else if (package.Tag == PACKAGE_MSFS_INGAME_PANEL || package.Tag == PACKAGE_MSFS2024_INGAME_PANEL)
         {
-            return LocalConf.Current.SimConnector == SimConnectorType.MSFS2020;
+            return LocalConf.Current.SimConnector == (int)SimConnectorEnum.FS2020;
         }
         return false;
     }
@@ -234,10 +234,10 @@ public static class ExtraPackagesBusiness
     public static string GetMSFS_COMMUNITY_DIR()
     {
         // The boxed install location is tried first, then the store install location.
-        var configPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator\\UserCfg.opt";
+        var configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator\\UserCfg.opt";
         if (!File.Exists(configPath))
         {
-            configPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.FlightSimulator_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
+            configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.FlightSimulator_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
         }
         if (!File.Exists(configPath))
         {
@@ -267,10 +267,10 @@ public static class ExtraPackagesBusiness
 
     public static string GetMSFS2024_COMMUNITY_DIR()
     {
-        var configPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator 2024\\UserCfg.opt";
+        var configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Microsoft Flight Simulator 2024\\UserCfg.opt";
         if (!File.Exists(configPath))
         {
-            configPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.Limitless_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
+            configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Packages\\Microsoft.Limitless_8wekyb3d8bbwe\\LocalCache\\UserCfg.opt";
         }
         if (!File.Exists(configPath))
         {

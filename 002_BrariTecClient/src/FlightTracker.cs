@@ -1,9 +1,5 @@
 using BrariTec.Api;
-using BrariTec.Client.Core.Services;
-using BrariTec.Client.Core.Services.Interfaces;
-using BrariTec.Client.ViewModels;
 using BrariTec.Client.Views;
-using BrariTec.Core.Services;
 using BrariTec.SharedBusiness;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
@@ -537,7 +533,7 @@ namespace BrariTec.Client
 
             if (SimConnector is XPlaneConnector)
 			{
-                flightSimulator = FlightSimulator.XPlane12;
+                flightSimulator = FlightSimulator.XPlane;
 			}
             else if (SimConnector is P3DConnector)
 			{
@@ -813,7 +809,7 @@ namespace BrariTec.Client
             this.PauseTracking(false, false);
             VMFlightTracking2.Instance.Reset();
 
-            VoicesBusiness.PlayTrackingSound("the_flight_is_finished", VMFlightTracking2.Instance.Voice, waitUntilFinished: false);
+            VoicesBusiness.PlayTrackingSound("the_flight_is_finished", VMFlightTracking2.Instance.Voice);
 
             Api.AircraftAddon fsAircraftAddon = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
             AircraftAddon addon = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, fsAircraftAddon, GlobalData.Instance.People.UserID.Value).Content;
@@ -1033,7 +1029,7 @@ namespace BrariTec.Client
                 }
 
                 //ABORT THE FLIGHT
-                AbortFlight(FlightCancelReason.AircraftCrash);
+                AbortFlight(FlightCancelReason.Crash);
             }
         }
 
@@ -1664,7 +1660,7 @@ namespace BrariTec.Client
                     string failureName = FlightEventPoint.GetFailureName(failure);
                     string msg = "Your " + failureName + " had a failure. It will need to be repaired before your next flight.";
                     SimConnector.WriteMessage(msg, MessageTypeEnum.Error, 2);
-                    Core.Services.TextToSpeech.SendToSpeech(msg);
+                    TextToSpeech.SendToSpeech(msg);
                 }
 
                 _lastFailuresCheck = CurrentSimAircraft.FSZuluTime;
@@ -1770,16 +1766,16 @@ namespace BrariTec.Client
 
                         switch (reason)
                         {
-                            case FlightCancelReason.AircraftCrash:
+                            case FlightCancelReason.Crash:
                                 cancelReason = "Flight aborted by aircraft crash";
                                 break;
-                            case FlightCancelReason.User:
+                            case FlightCancelReason.ByUser:
                                 cancelReason = "Flight aborted by user";
                                 break;
-                            case FlightCancelReason.Idle:
+                            case FlightCancelReason.Cheat:
                                 cancelReason = "Flight aborted, too fast travel";
                                 break;
-                            case FlightCancelReason.TooFarFromAirport:
+                            case FlightCancelReason.TooFarFromAnyAirport:
                                 cancelReason = "Flight aborted, landed to far from an airport";
                                 break;
                         }
@@ -1842,7 +1838,7 @@ namespace BrariTec.Client
                                 icon = $"RESCUE_{cargo.Incident.IncidentType.ToString().ToUpper()}_WITH_SEARCH";
                             }
                         }
-                        else if (cargo.Incident.MissionType == IncidentMissionType.UnderCover)
+                        else if (cargo.Incident.MissionType == IncidentMissionType.Undercover)
                         {
                             if (cargo.Incident.IsExactLocationKnown)
                             {
@@ -1889,7 +1885,7 @@ namespace BrariTec.Client
                                 icon = $"RESCUE_{charter.Incident.IncidentType.ToString().ToUpper()}_WITH_SEARCH";
                             }
                         }
-                        else if (charter.Incident.MissionType == IncidentMissionType.UnderCover)
+                        else if (charter.Incident.MissionType == IncidentMissionType.Undercover)
                         {
                             if (charter.Incident.IsExactLocationKnown)
                             {

@@ -36,9 +36,9 @@ namespace BrariTec.Client
         {
             var constructionKit = SoapClient.GetOwnedMerchandises(AccessParams, CurrentCompany.Id)
                                             .Content
-                                            .FirstOrDefault(m => m.MerchandiseType.ShortId == MerchandiseTypeShortId.BASE_KIT
+                                            .FirstOrDefault(m => m.MerchandiseType.ShortId == MerchandiseTypeShortId.ConstructionKit
                                                                  && m.CurrentAircraft is not null
-                                                                 && m.CurrentAircraft.AircraftStatus != AircraftStatus.O);
+                                                                 && m.CurrentAircraft.AircraftStatus != AircraftStatus.InFlight);
             if (constructionKit is null)
             {
                 return false;
@@ -47,7 +47,7 @@ namespace BrariTec.Client
             Aircraft aircraft = constructionKit.CurrentAircraft;
 
             var closeAirports = LocalAirportsCache.Instance
-                                                  .GetAirportsInRange(aircraft.Latitude, aircraft.Longitude, 0, 3)
+                                                  .GetAirportsInRange(aircraft.Latitude, aircraft.Longitude, 0, 3, 0)
                                                   .Count;
             if (closeAirports == 0)
             {

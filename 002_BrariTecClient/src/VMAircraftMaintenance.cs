@@ -6,11 +6,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-using ConstPalette = Stars.Windows.ConstPalette;
 
 using BrariTec.SharedBusiness;
 
-using Stars.Windows;
 using BrariTec.Environment;
 
 namespace BrariTec.Client
@@ -352,7 +350,7 @@ namespace BrariTec.Client
                 {
                     if (result.IsOk)
                     {
-                        this.Navigation.NavigateToAircrafts();
+                        Navigation.NavigateToAircrafts();
                     }
                     else
                     {
@@ -465,7 +463,7 @@ namespace BrariTec.Client
             // airport. Otherwise Boost keeps its previous value.
             if (Aircraft.CurrentAirportId.HasValue)
             {
-                this.Boost = LocalAirportsCache.Instance.GetBoost(Aircraft.CurrentAirportId.Value, AirportBoostShortId.WorkshopQuality);
+                this.Boost = LocalAirportsCache.Instance.GetBoost(Aircraft.CurrentAirportId.Value, AirportBoostShortId.FBO);
             }
 
             // The annual checkup falls due one year after the last one. For example, a checkup 400

@@ -743,7 +743,7 @@ namespace BrariTec.Client
             {
                 // Scheduled aircraft are drawn only when zoomed in past 13. The selected aircraft
                 // is always kept so its marker does not vanish.
-                if (aircraftVM.Aircraft.AircraftStatus != AircraftStatus.Scheduled || ZoomLevel > 13)
+                if (aircraftVM.Aircraft.AircraftStatus != AircraftStatus.Idle || ZoomLevel > 13)
                 {
                     acVMs.Add(aircraftVM);
                 }
@@ -774,7 +774,7 @@ namespace BrariTec.Client
             // sort order must all be non-null before FilterAircrafts does anything.
             SelectedAircraftClassVM = all;
             AircraftStatusComboVMs.Clear();
-            var allStatus = new AircraftStatusComboVM();
+            var allStatus = new AircraftStatusComboVM(null);
             AircraftStatusComboVMs.Add(allStatus);
             AircraftStatusComboVMs.AddRange(simpleAircraftStatusses.Select(acS => new AircraftStatusComboVM(acS)));
             SelectedAircraftStatusVM = allStatus;

@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Client.Helper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -780,7 +779,7 @@ namespace BrariTec.Client
 
 			DepartureICAO = DepartureAirport.ICAO;
 			DepartureDescription = string.Format(
-				string.Format("{0} (size {1})", Helper.Helper.ToTitleCase(DepartureAirport.Name), DepartureAirport.Size));
+				string.Format("{0} (size {1})", Helper.ToTitleCase(DepartureAirport.Name), DepartureAirport.Size));
 
 			IsDelivered = false;
 
@@ -792,7 +791,7 @@ namespace BrariTec.Client
 			if (Charters.Count > 0 || humanOnlyPAXCount > 0)
 			{
 				int pax = humanOnlyPAXCount;
-				pax += Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.AnyConfig).Sum(c => c.PassengersNumber);
+				pax += Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Eco).Sum(c => c.PassengersNumber);
 
 				int pilot = Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.PilotSeat).Sum(c => c.PassengersNumber);
 				int coPilot = Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.CoPilotSeat).Sum(c => c.PassengersNumber);
@@ -819,7 +818,7 @@ namespace BrariTec.Client
 			{
 				if (CurrentAirport != null)
 				{
-					CurrentDescription = string.Format("{0} (Size {1})", Helper.Helper.ToTitleCase(CurrentAirport.Name), CurrentAirport.Size);
+					CurrentDescription = string.Format("{0} (Size {1})", Helper.ToTitleCase(CurrentAirport.Name), CurrentAirport.Size);
 					CurrentLocationDisplay = CurrentAirport.ICAO;
 				}
 				else if (CurrentAircraft != null)
@@ -827,7 +826,7 @@ namespace BrariTec.Client
 					CurrentDescription = CurrentAircraft.AircraftType.DisplayName;
 					CurrentLocationDisplay = CurrentAircraft.Identifier;
 
-					if (CurrentAircraft.AircraftStatus == AircraftStatus.UnderWarpToDestination)
+					if (CurrentAircraft.AircraftStatus == AircraftStatus.Warp)
 					{
 						ShowCurrentLocationInWarp = true;
 						var arrivalDate = CurrentAircraft.LastStatusChange.AddMinutes(CurrentAircraft.CurrentStatusDurationInMinutes);
@@ -858,7 +857,7 @@ namespace BrariTec.Client
 					// Size is read from the cargo's own destination airport, while the name comes
 					// from the leg's. The two are expected to be the same airport.
 					DestinationDescription = string.Format("{0}: Size {1}, {2:N0}NM / {3:N0}°",
-						Helper.Helper.ToTitleCase(DestinationAirport.Name),
+						Helper.ToTitleCase(DestinationAirport.Name),
 						cargo.DestinationAirport.Size, cargo.Distance, cargo.Heading);
 				}
 
@@ -878,7 +877,7 @@ namespace BrariTec.Client
 				{
 					DestinationICAO = DestinationAirport.ICAO;
 					DestinationDescription = string.Format("{0}: Size {1}, {2:N0}NM / {3:N0}°",
-						Helper.Helper.ToTitleCase(DestinationAirport.Name),
+						Helper.ToTitleCase(DestinationAirport.Name),
 						charter.DestinationAirport.Size, charter.Distance, charter.Heading);
 				}
 
@@ -887,7 +886,7 @@ namespace BrariTec.Client
 
 			if (AssignedWork != null)
 			{
-				if (AssignedWork.Status == BrariTec.Api.AssignedWorkStatus.Pending)
+				if (AssignedWork.Status == BrariTec.Api.AssignedWorkStatus.None)
 				{
 					AssignedWorkStatus = "Not accepted yet. Expiration date: " + AssignedWork.ExpirationDate.ToString();
 				}
@@ -916,7 +915,7 @@ namespace BrariTec.Client
 
 			ShowResumeFlightButton =
 				CurrentAircraft != null
-				&& CurrentAircraft.AircraftStatus == AircraftStatus.Flying
+				&& CurrentAircraft.AircraftStatus == AircraftStatus.InFlight
 				&& IsDelivered == false
 				&& _parent.IsMyMission;
 
@@ -934,9 +933,9 @@ namespace BrariTec.Client
 			if (_parent._mainViewModel != null && _parent._mainViewModel.CompanyWorkOrders != null)
 			{
 				var workOrders = _parent._mainViewModel.CompanyWorkOrders
-					.Where(o => o.Status == WorkOrderStatus.Active ||
-								o.Status == WorkOrderStatus.Pending ||
-								o.Status == WorkOrderStatus.Maintenance)
+					.Where(o => o.Status == WorkOrderStatus.InProgress ||
+								o.Status == WorkOrderStatus.Idle ||
+								o.Status == WorkOrderStatus.WaitingForPreviousToFinish)
 					.Where(o => o.Actions
 						.Any(a => a.Loads.Any(l => Charters.Any(c => c.Id == l.CharterId)))
 						|| o.Actions
@@ -1085,7 +1084,7 @@ namespace BrariTec.Client
 
 			var duration = availableDate.Value - DateTime.UtcNow;
 			// A time already past shows "Available" instead of a negative duration.
-			var durationStr = duration.TotalSeconds > 0 ? Client.Helper.Helper.ToReadableString(duration) : "Available";
+			var durationStr = duration.TotalSeconds > 0 ? Helper.ToReadableString(duration) : "Available";
 
 			return $"Available at: UTC {(availableDate.Value.ToLongDateString() + " " + availableDate.Value.ToShortTimeString())} ({durationStr})";
 		}
@@ -1207,7 +1206,7 @@ namespace BrariTec.Client
 			VMMissions2 vmMain = _parent._mainViewModel;
 			vmMain.SelectedTabIndex = 1;
 			vmMain.BaseAirport = LocalAirportsCache.Instance.GetAirport(currentAirportId);
-			vmMain.VMMission2MissionTypeFilters.PAXCargoFilter.Direction = VMMission2PAXCargoFilter.DirectionFilter.Towards;
+			vmMain.VMMission2MissionTypeFilters.PAXCargoFilter.Direction = (int)SearchFromToEnum2.Both;
 			vmMain.VMMission2MissionTypeFilters.PAXCargoFilter.SpecificAirport = DestinationAirport;
 			vmMain.SearchMissionsCommand.Execute(null);
 

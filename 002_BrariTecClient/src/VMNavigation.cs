@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
 using BrariTec.Client;
-using BrariTec.Client.Windows;
 using BrariTec.Api;
-using BrariTec.Client.Share;
-using BrariTec.Client.Public;
 using BrariTec.Environment;
 
 namespace BrariTec.Client
@@ -308,9 +305,9 @@ namespace BrariTec.Client
 
         public void NavigateToFirstPage()
         {
-            // VA companies open the last dashboard saved for this company, or home if none; other
-            // modes always open the freelance dashboard with the simple menu.
-            if (CurrentCompany.ManagementMode == ManagementMode.VA)
+            // Advanced-mode companies open the last dashboard saved for this company, or home if
+            // none; other modes always open the freelance dashboard with the simple menu.
+            if (CurrentCompany.ManagementMode == ManagementMode.Advanced)
             {
                 ShowAdvancedMenu = true;
 

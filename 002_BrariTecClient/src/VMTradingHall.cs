@@ -240,7 +240,7 @@ namespace BrariTec.Client
             this.SupplyBuyQuantity = 1;
             this.ContractQuantity = 1;
 
-            this.VMMapData = new VMMapData(refreshPerMinutes: true, refreshPerPosition: true, askPermissionToRefreshPosition: false, showOnlyGroundAircrafts: true);
+            this.VMMapData = new VMMapData(includeFactories: true, includeBasecamps: true);
             this.VMMapData.ShowAirports = false;
             this.VMMapData.ShowAircrafts = true;
             this.VMMapData.ShowFactories = true;
@@ -821,7 +821,7 @@ namespace BrariTec.Client
             {
                 return false;
             }
-            if ((simConnector == SimConnectorEnum.P3D || simConnector == SimConnectorEnum.P3DV5) && airport.IsNotInVanillaP3D)
+            if ((simConnector == SimConnectorEnum.P3Dx64 || simConnector == SimConnectorEnum.P3Dx64) && airport.IsNotInVanillaP3D)
             {
                 return false;
             }
@@ -829,7 +829,7 @@ namespace BrariTec.Client
             {
                 return false;
             }
-            if (simConnector == SimConnectorEnum.XPLANE && airport.IsNotInVanillaXPLANE)
+            if (simConnector == SimConnectorEnum.XPlane && airport.IsNotInVanillaXPLANE)
             {
                 return false;
             }

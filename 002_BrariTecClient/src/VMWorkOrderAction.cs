@@ -1,7 +1,6 @@
 namespace BrariTec.Client
 {
     using BrariTec.Api;
-    using BrariTec.Api.GeoCore;
     using BrariTec.SharedBusiness;
     using BrariTec.Client;
     using System;
@@ -298,7 +297,7 @@ namespace BrariTec.Client
                 CharterId = c.Id;
                 switch (c.MinPAXSeatConf)
                 {
-                    case PAXSeatConf.Economy:
+                    case PAXSeatConf.Eco:
                         _minSeatsDisplay = "Eco";
                         break;
                     case PAXSeatConf.Business:
@@ -458,7 +457,7 @@ namespace BrariTec.Client
 
                 if (Mission != null)
                 {
-                    if (Mission.Category == MissionCategory.Cargo_Maintenance)
+                    if (Mission.Category == MissionCategory.MainQuest)
                     {
                         RemainingTimeColor = Helper.RemaintingTimeColor(DateTime.UtcNow.AddYears(3));
                     }
@@ -492,7 +491,7 @@ namespace BrariTec.Client
                 if (CargoId.HasValue)
                 {
                     assignements = parentVM.AllWorkOrders.Where(o => o.Id != Parent.Parent.Model.Id && o.Aircraft != null
-                        && (o.Status == WorkOrderStatus.Planned || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
+                        && (o.Status == WorkOrderStatus.Idle || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
                         && o.Actions.Any(a => a.Loads.Any(l => l.CargoId == this.CargoId))).ToList();
 
                     if (assignements.Count > 0)
@@ -504,7 +503,7 @@ namespace BrariTec.Client
                 else if (CharterId.HasValue)
                 {
                     assignements = parentVM.AllWorkOrders.Where(o => o.Id != Parent.Parent.Model.Id && o.Aircraft != null
-                         && (o.Status == WorkOrderStatus.Planned || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
+                         && (o.Status == WorkOrderStatus.Idle || o.Status == WorkOrderStatus.InProgress || o.Status == WorkOrderStatus.OnPause)
                          && o.Actions.Any(a => a.Loads.Any(l => l.CharterId == this.CharterId))).ToList();
 
                     if (assignements.Count > 0)
@@ -1496,7 +1495,7 @@ namespace BrariTec.Client
                 AlternateAirport = LocalAirportsCache.Instance.GetAirportQuick(a.FlyAlternateAirportId.Value);
             }
 
-            AllEmployeesAsPassengers = GlobalData.Instance.Employees.Select(p => new VMWorkOrder.VMSelectablePeople(Parent, this, p, wo)).OrderBy(p => p.Pseudo).ToList();
+            AllEmployeesAsPassengers = GlobalData.Instance.Employees.Select(p => new VMWorkOrder.VMSelectablePeople(Parent, this, p, wo, false)).OrderBy(p => p.Pseudo).ToList();
 
 
             foreach (WorkOrderActionPassenger p in a.Passengers)
@@ -1525,7 +1524,7 @@ namespace BrariTec.Client
 
             switch (a.Status)
             {
-                case WorkOrderActionStatus.Pending:
+                case WorkOrderActionStatus.Idle:
                     StatusColor = "DarkGray";
                     StatusForegroundColor = "White";
                     StatusDisplay = "Pending";
@@ -1547,13 +1546,13 @@ namespace BrariTec.Client
                         case (WorkOrderActionStep.Start):
                             Progress = "Starting...";
                             break;
-                        case (WorkOrderActionStep.Boarding_and_Loading):
+                        case (WorkOrderActionStep.Loading):
                             Progress = "Boarding/Loading...";
                             break;
-                        case (WorkOrderActionStep.Flying):
+                        case (WorkOrderActionStep.FlightInProgress):
                             Progress = "Flying...";
                             break;
-                        case (WorkOrderActionStep.Ready):
+                        case (WorkOrderActionStep.WaitingForFlightToStart):
                             Progress = "Ready...";
                             break;
                     }
