@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using BrariTec.SharedBusiness;
+using BrariTec.Api;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -256,7 +257,7 @@ namespace BrariTec.Client
                                     EnsureXPlaneVars();
 
                                     // X-Plane wrongly send 0/0 value occasionally
-                                    if (Formulae.ComputeDistance(_currentAircraftLiveStruct.Latitude, _currentAircraftLiveStruct.Longitude, 0.0, 0.0) < 3)
+                                    if (Api.Formulae.ComputeDistance(_currentAircraftLiveStruct.Latitude, _currentAircraftLiveStruct.Longitude, 0.0, 0.0) < 3)
                                     {
                                         _currentAircraftLiveStruct.Latitude = prev.Latitude;
                                         _currentAircraftLiveStruct.Longitude = prev.Longitude;
