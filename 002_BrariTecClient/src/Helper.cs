@@ -14,7 +14,7 @@ using BrariTec.Api;
 namespace BrariTec.Client
 {
 
-    public partial class Helper
+    public static partial class Helper
     {
 
         public static RadDesktopAlertManager DesktopAlertManager = new RadDesktopAlertManager(AlertScreenPosition.TopLeft);
@@ -161,6 +161,19 @@ namespace BrariTec.Client
         }
 
         /// <summary>
+        /// Keeps the mode last shown on an ArcGIS map as the default, so the next map set up opens
+        /// in it; it reaches the disk the next time LocalConf is saved.
+        /// </summary>
+        private static void Map_Unloaded(object sender, RoutedEventArgs e)
+        {
+            var provider = (sender as RadMap)?.Provider as ArcGisMapProvider;
+            if (provider != null)
+            {
+                LocalConf.Current.ArcGisDefaultMapMode = provider.Mode;
+            }
+        }
+
+        /// <summary>
         /// Returns false without touching the view when the map has no positive size or there are
         /// no locations, so callers can retry once layout has run.
         /// </summary>
@@ -241,7 +254,7 @@ namespace BrariTec.Client
         /// Copies the simulator status field by field into the web service model. A new field must
         /// be added here by hand, or it won't be sent.
         /// </summary>
-        public static BrariTec.Api.SimAircraftStatus SimAircraftToWebServiceModel(BrariTec.SharedBusiness.SimAircraftStatus e)
+        public static BrariTec.Api.SimAircraftStatus SimAircraftToWebServiceModel(BrariTec.Api.SimAircraftStatus e)
         {
             return new BrariTec.Api.SimAircraftStatus()
             {
@@ -508,7 +521,7 @@ namespace BrariTec.Client
 
                 // When popups are turned off in settings, nothing is shown and the command is not
                 // offered.
-                if (LocalConf.Current.IsNotificationPopupEnabled)
+                if (LocalConf.Current.DisplayNotifications)
                 {
                     var mgr = Helper.DesktopAlertManager;
                     mgr.AlertReused += OpenAlertArea;
@@ -528,6 +541,15 @@ namespace BrariTec.Client
                     mgr.Show(radDesktopAlert);
                 }
             }));
+        }
+
+        /// <summary>
+        /// Raised by the manager when it shows an alert again in its area. The alert is already in
+        /// view there and carries its own Open item, so nothing more is opened: the main window
+        /// is not activated, which would take the focus from the simulator during a flight.
+        /// </summary>
+        private static void OpenAlertArea(object sender, EventArgs e)
+        {
         }
 
         public static void PlayResourceSound(Stream soundStream)
@@ -557,7 +579,7 @@ namespace BrariTec.Client
         }
 
 
-        public static String ToReadableString(TimeSpan span)
+        public static String ToReadableString(this TimeSpan span)
         {
             string formatted;
             // Spans over 24 hours show only days and hours, so minutes are dropped. For example, 1
@@ -590,7 +612,7 @@ namespace BrariTec.Client
             return d.ToShortDateString() + " " + d.ToShortTimeString();
         }
 
-        public static String ToTitleCase(string s)
+        public static String ToTitleCase(this string s)
         {
             // null gives an empty string instead of throwing.
             if (s == null) return string.Empty;

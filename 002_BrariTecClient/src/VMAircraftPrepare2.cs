@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows;
 using Telerik.Windows.Controls;
-using BrariTec.Api.Identity;
 using System.ComponentModel;
 using System.Globalization;
 
@@ -1278,7 +1277,7 @@ namespace BrariTec.Client
                     }
                 }
                 _isStartingFlight = false;
-            }, loadingMessage: "Starting flight...");
+            }, message: "Starting flight...");
         }
 
         private bool CheckEmptyCargosAndCharters()
@@ -1663,7 +1662,7 @@ namespace BrariTec.Client
                         Navigation.NavigateToAircraftPrepare(Aircraft.Id, true);
                     }
                 });
-            }, loadingMessage: "Gathering data, please wait...");
+            }, message: "Gathering data, please wait...");
         }
         private void SetupPeopleLists()
         {

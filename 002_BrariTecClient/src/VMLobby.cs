@@ -1,5 +1,4 @@
 using BrariTec.Api;
-using BrariTec.Api.Airport;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -92,7 +91,7 @@ namespace BrariTec.Client
         public void Load()
         {
             this.ShowLoader = true;            
-            App.UpdateTitle();
+            App.UpdateTitle(null, null);
             var th = new ThreadCatch(() =>
             {                          
                 this.LoadingMessage = "Checking connection with BrariTec World...";
@@ -216,7 +215,7 @@ namespace BrariTec.Client
 
         private void EnsureOSVersion()
         {
-            if (Environment.Is64BitOperatingSystem == false) {
+            if (System.Environment.Is64BitOperatingSystem == false) {
                 throw new Exception("64 bit OS required to start this version of BrariTec Client.");
             }
         }

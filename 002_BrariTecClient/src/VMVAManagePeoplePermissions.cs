@@ -47,7 +47,7 @@ namespace BrariTec.Client
                 var memberIds = GlobalData.Instance.SoapClient.VAGetPeoplePermissions(GlobalData.Instance.AccessParams, companyId, GlobalData.Instance.CurrentVAMember.CompanyId, _peopleId);
                 if (memberIds.IsOk)
                 {
-                    // Only members whose role permission is at or below Manage are listed, sorted
+                    // Only members whose role permission is at or below Manager are listed, sorted
                     // by airline code. Each one starts ticked if the server already lists its id
                     // for this employee.
                     _members = GlobalData.Instance.SoapClient.VAGetMembers(GlobalData.Instance.CurrentVA.Id).Content
