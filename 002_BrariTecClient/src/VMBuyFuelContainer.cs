@@ -4,6 +4,7 @@ using System.Windows.Controls;
 
 using BrariTec.Api;
 using BrariTec.SharedBusiness;
+using Telerik.Windows.Controls;
 
 namespace BrariTec.Client
 {

@@ -6,6 +6,7 @@ using System.Windows;
 using BrariTec.Api;
 using BrariTec.Api.Auth;
 using BrariTec.SharedBusiness;
+using Telerik.Windows.Controls;
 
 namespace BrariTec.Client
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using BrariTec.Api;
+using Telerik.Windows.Controls;
 
 namespace BrariTec.Client
 {

@@ -1,5 +1,6 @@
 using BrariTec.Api;
 using System.Windows;
+using Telerik.Windows.Controls;
 
 namespace BrariTec.Client
 {

@@ -299,7 +299,7 @@ namespace BrariTec.Client
                     // enables extending. At 7.0 days or more, the plain active text is shown.
                     var remainingDays = subStatus.EndDate.Value - DateTime.UtcNow;
                     var endDateStr = subStatus.EndDate.Value.ToShortDateString();
-                    if (subStatus.PaypalSubStatus != BrariTec.Api.Auth.PaypalSubStatus.Cancelled && remainingDays.TotalDays < 7)
+                    if (subStatus.PaypalSubStatus != BrariTec.Api.Auth.PaypalSubStatus.Canceled && remainingDays.TotalDays < 7)
                     {
                         FullSubscriptionStatus = "Full Subscription — Expires soon (" + endDateStr + "). Renew now to keep flying!";
                         FullSubscriptionStatusColor = "#fd7e14";

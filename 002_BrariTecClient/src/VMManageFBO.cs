@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media.Media3D;
+using Telerik.Windows.Controls;
 
 namespace BrariTec.Client
 {

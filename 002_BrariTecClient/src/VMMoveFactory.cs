@@ -4,6 +4,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
+using Telerik.Windows.Controls;
 
 namespace BrariTec.Client
 {

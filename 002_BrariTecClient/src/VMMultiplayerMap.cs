@@ -367,7 +367,7 @@ namespace BrariTec.Client
 				}
 			}
 			// Only staff with a known airport are shown, grouped by their current location.
-			var peopleGroups = _data.Peoples.Where((p) => p.CurrentAirportId.HasValue).Select((p) => new PeopleVM(p)).GroupBy((e) => VMFleet.GetPeopleCurrentLocationId(e), new LocationEqualityComparer()).ToList();
+			var peopleGroups = _data.Peoples.Where((p) => p.CurrentAirportId.HasValue).Select((p) => new PeopleVM(p, null)).GroupBy((e) => VMFleet.GetPeopleCurrentLocationId(e), new LocationEqualityComparer()).ToList();
 
 			// The comparer treats aircraft less than 5 apart as one location, so nearby aircraft
 			// fall into one group.

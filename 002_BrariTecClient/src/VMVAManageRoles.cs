@@ -2,6 +2,7 @@ using BrariTec.Api;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Telerik.Windows.Controls;
 
 namespace BrariTec.Client
 {

@@ -29,7 +29,7 @@ namespace BrariTec.Api
         public Guid? AssignedToCompanyId { get; set; }
         public DateTime EndDate { get; set; }
         public DateTime ExpirationDate { get; set; }
-        public Guid? Id { get; set; }
+        public Guid Id { get; set; }
         public AssignedWorkStatus Status { get; set; }
     }
 
@@ -160,7 +160,7 @@ namespace BrariTec.Api
     public class Factory
     {
         public Airport Airport { get; set; }
-        public Guid? AirportId { get; set; }
+        public Guid AirportId { get; set; }
         public Company Company { get; set; }
         public Guid CompanyId { get; set; }
         public List<Connector> Connectors { get; set; }
@@ -258,8 +258,8 @@ namespace BrariTec.Api
         public Guid Id { get; set; }
         public string IdleReason { get; set; }
         public List<Container> InputContainers { get; set; }
-        public int Latitude { get; set; }
-        public int Longitude { get; set; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
         public MachineType MachineType { get; set; }
         public List<Container> OutputContainers { get; set; }
         public int PosX { get; set; }
@@ -295,6 +295,7 @@ namespace BrariTec.Api
         public string Body { get; set; }
         public string Data { get; set; }
         public Company FromCompany { get; set; }
+        public DateTime CreationDate { get; set; }
         public Guid FromCompanyId { get; set; }
         public Guid Id { get; set; }
         public DateTime? ReadDate { get; set; }
@@ -397,7 +398,7 @@ namespace BrariTec.Api
 
     public class Race
     {
-        public Aircraft AllowedAircraft { get; set; }
+        public string AllowedAircraft { get; set; }
         public Guid DepartureAirportId { get; set; }
         public double DistanceNM { get; set; }
         public bool EnableLeaderboard { get; set; }
@@ -458,7 +459,7 @@ namespace BrariTec.Api
     public class ReportedClientError
     {
         public string Application { get; set; }
-        public Guid CompanyId { get; set; }
+        public Guid? CompanyId { get; set; }
         public string Context { get; set; }
         public string Message { get; set; }
         public string Stacktrace { get; set; }
@@ -548,7 +549,7 @@ namespace BrariTec.Api
         public bool IsHidden { get; set; }
         public string Name { get; set; }
         public decimal PayPerFlightHour { get; set; }
-        public int PayPercent { get; set; }
+        public double PayPercent { get; set; }
         public decimal PayWeekly { get; set; }
         public VAMemberPermission Permission { get; set; }
         public bool RestrictLoadingNonVAJobsIntoVAAircraft { get; set; }
@@ -744,6 +745,7 @@ namespace BrariTec.Api
     public class WorkOrderCrew
     {
         public Guid Id { get; set; }
+        public People People { get; set; }
         public Guid PeopleId { get; set; }
         public FlightCrewRole Role { get; set; }
     }
