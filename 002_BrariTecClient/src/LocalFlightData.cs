@@ -53,7 +53,8 @@ namespace BrariTec.Client
         public abstract void CheckStartFlight(Aircraft startDueAircraft, SimAircraftStatus resumeDueAircraft, SimAircraftStatus simAircraft);
         public abstract void EnsureStartFlight(Aircraft startDueAircraft, SimAircraftStatus resumeDueAircraft, SimAircraftStatus simAircraft);
         public abstract void EnsureDuringFlight(Aircraft startDueAircraft, SimAircraftStatus resumeDueAircraft, SimAircraftStatus simAircraft);
-        public abstract void AutoSet(ISimConnector simConnector, Aircraft aircraft, SimAircraftStatus resumeDueAircraft, SimAircraftStatus simAircraft);
+        // Called only when CanAutoSet is true; conditions that never allow it keep this empty body.
+        public virtual void AutoSet(ISimConnector simConnector, Aircraft aircraft, SimAircraftStatus resumeDueAircraft, SimAircraftStatus simAircraft) { }
 
         public bool Enabled
         {
