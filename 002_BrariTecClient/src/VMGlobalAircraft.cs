@@ -1848,7 +1848,7 @@ namespace BrariTec.Client
 					// If the local flight file recorded an engine-off event, the flight is
 					// finished, so the user is sent to register it instead of tracking it.
 					if (localData.StatPoints.Any(e => e.Event == FlightEventType.EngineOff)) {
-						Navigation.NavigateToRegisterFlight(aircraft, localData.SimAircraft, localData.Flight);
+						Navigation.NavigateToRegisterFlight(aircraft, localData.SimAircraft, localData.Flight, false);
 						return;
 					}
 				}

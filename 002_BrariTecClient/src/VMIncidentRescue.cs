@@ -393,13 +393,13 @@ namespace BrariTec.Client
                         // takes the offset.
                         if (rand.NextDouble() < 0.5d)
                         {
-                            id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model2, lat1, lon1, alt1, addedByBrariTec: true, isOnGround: true, headingDeg: 0d);
-                            id2 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat2, lon2, alt2, addedByBrariTec: true, isOnGround: true, headingDeg: 0d);
+                            id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model2, lat1, lon1, alt1, onGround: true, disableSim: false, heading: 0d);
+                            id2 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat2, lon2, alt2, onGround: true, disableSim: false, heading: 0d);
                         }
                         else
                         {
-                            id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat1, lon1, alt1, addedByBrariTec: true, isOnGround: true, headingDeg: 0d);
-                            id2 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model2, lat2, lon2, alt2, addedByBrariTec: true, isOnGround: true, headingDeg: 0d);
+                            id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat1, lon1, alt1, onGround: true, disableSim: false, heading: 0d);
+                            id2 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model2, lat2, lon2, alt2, onGround: true, disableSim: false, heading: 0d);
                         }
                         _model3DIds.Add(id1);
                         _model3DIds.Add(id2);
@@ -412,7 +412,7 @@ namespace BrariTec.Client
                         var lon1 = _exactLocation.Longitude;
                         var alt1 = 0;
 
-                        var id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat1, lon1, alt1, addedByBrariTec: true, isOnGround: true, headingDeg: 0d);
+                        var id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat1, lon1, alt1, onGround: true, disableSim: false, heading: 0d);
                         _model3DIds.Add(id1);
                     }
                     else if (Incident.IncidentType == IncidentType.Air)
@@ -423,7 +423,7 @@ namespace BrariTec.Client
                         var lon1 = _exactLocation.Longitude;
                         var alt1 = 0;
 
-                        var id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat1, lon1, alt1, addedByBrariTec: true, isOnGround: true, headingDeg: 0d);
+                        var id1 = VMFlightTracking2.Instance.Tracker.SimConnector.Add3DModel(model1, lat1, lon1, alt1, onGround: true, disableSim: false, heading: 0d);
                         _model3DIds.Add(id1);
                     }
 
