@@ -21,7 +21,8 @@ namespace BrariTec.SharedBusiness {
     RequestSimulatorData,
     SubmitSimulatorData,
     WorldRestarting,
-    WorldBack
+    WorldBack,
+    Ping
   }
 
   /// <summary>
@@ -142,7 +143,8 @@ namespace BrariTec.SharedBusiness {
     PhaseStarted,
     Message,
     EmergencyDeclared,
-    EmergencyResolved
+    EmergencyResolved,
+    NONE
   }
 
   public enum FuelTypeEnum { Fuel100LL, FuelJET }
