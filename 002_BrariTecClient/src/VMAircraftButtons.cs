@@ -446,7 +446,7 @@ namespace BrariTec.Client
                                 PassengersIds = new List<Guid>(),
                                 PilotID = GlobalData.Instance.People.Id,
                                 UTCOffsetHours = GlobalData.Instance.CurrentCompany.UTCOffsetinHours
-                        });
+                        }, null);
                     // On success the user goes straight to flight tracking for this aircraft.
                     if (result.IsOk == true)
                     {
