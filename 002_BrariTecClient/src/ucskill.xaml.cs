@@ -19,7 +19,7 @@ namespace BrariTec.Client
 
         private void UCSkill_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            Skill skill = this.DataContext as Skill;
+            VMSkill skill = this.DataContext as VMSkill;
         }
     }
 }
