@@ -86,7 +86,7 @@ namespace BrariTec.Client
                     var totalFlights = CurrentSchedule.Flights.Count;
                     // Counts flights whose state differs from the enum default, so the subtitle
                     // reads e.g. "Leg 3 / 8" once three flights have moved past that state.
-                    var currentFlights = CurrentSchedule.Flights.Count(f => f.Flight.State != default(BrariTec.Api.FlightState));
+                    var currentFlights = CurrentSchedule.Flights.Count(f => f.Flight.State != default(BrariTec.Api.FreelanceRouteFlightState));
 
 				    ViewModelBase.InvokeOnUIThread(() =>
 				    {
