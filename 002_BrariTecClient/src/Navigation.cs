@@ -1078,6 +1078,11 @@ namespace BrariTec.Client
             VMAircraftClassesMap vm = new VMAircraftClassesMap();
             NavigateToPageWithLoader(new PGAircraftClassesMap(vm), vm, "Loading Stats...");
         }
+        public static void NavigateToMultiplayerMap()
+        {
+            VMMultiplayerMap vm = new VMMultiplayerMap();
+            NavigateToPageWithLoader(new PGMultiplayerMap(vm), vm, "Loading Multiplayer Map...");
+        }
         public static void NavigateToAirportChangeRequest(Airport airport)
         {
             VMAirportChangeRequest vm = new VMAirportChangeRequest(airport);

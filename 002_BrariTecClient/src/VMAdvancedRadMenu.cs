@@ -142,6 +142,7 @@ namespace BrariTec.Client
             var flights = new VMMenuGroup("Flights", null);
             flights.Add(Item(37, "Flight logs", typeof(PGFlights), () => Navigation.NavigateToFlights(null, null, CurrentCompany, null, null, null)));
             flights.Add(Item(38, "Live map", typeof(PGFlights), () => Navigation.NavigateToFlights(null, null, null, null, null, null, true)));
+            flights.Add(Item(68, "Multiplayer map", typeof(PGMultiplayerMap), () => Navigation.NavigateToMultiplayerMap()));
             flights.Add(Item(39, "Regular routes", typeof(PGRegularRoutes), () => Navigation.NavigateToRegularRoutes()));
             flights.Add(Item(40, "Routes leaderboard", typeof(PGRoutesLeaderboard), () => Navigation.NavigateToRegularRoutesLeaderboard()));
             flights.Add(Item(41, "Freelance routes", null, () => Navigation.NavigateToFreelanceRoutes()));

@@ -86,6 +86,8 @@ namespace BrariTec.Api
 
     public class WSGetCompanyIncomes
     {
+        public List<AccountEntry> Expenses { get; set; }
+        public List<AccountEntry> Revenues { get; set; }
     }
 
     public class WSGetLoansProposalResult
