@@ -1613,6 +1613,9 @@ namespace BrariTec.Client
         }
         public static void NavigateToOutsourcedMissions()
         {
+            VMMissions2 vm = new VMMissions2();
+            vm.InitForOutsourcing();
+            NavigateToPageWithLoader(new PGMissions2(vm), vm, $"Loading outsourced Jobs.\nPlease wait...");
         }
         public static void NavigateToMyCompletedMissions()
         {

@@ -27,6 +27,7 @@ namespace BrariTec.Client
 
         public VMUCActivitiesTabTours VMUCActivitiesTabTours { get; set; }
         public VMUCActivitiesTabPending VMUCActivitiesTabPending { get; set; }
+        public VMUCActivitiesTabRaces VMUCActivitiesTabRaces { get; set; }
 
         public BaseCommand DownloadMSFSAssetsCommand { get; set; }
 
@@ -35,6 +36,7 @@ namespace BrariTec.Client
         {
             this.VMUCActivitiesTabTours = new VMUCActivitiesTabTours();
             this.VMUCActivitiesTabPending = new VMUCActivitiesTabPending();
+            this.VMUCActivitiesTabRaces = new VMUCActivitiesTabRaces();
 
             this.DownloadMSFSAssetsCommand = new BaseCommand(() => { Navigation.NavigateToExternalUrl("https://braritec.company/downloads", false); });
         }
@@ -50,9 +52,10 @@ namespace BrariTec.Client
 
             var missions = GlobalData.Instance.SoapClient.GetMissionsByCompanyID(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id);
 
-            // The tours tab gets only tours; the pending tab gets tours and races.
+            // The tours tab gets only tours; the pending tab gets tours and races; the races tab only races.
             this.VMUCActivitiesTabTours.Update(r.Content, missions);
             this.VMUCActivitiesTabPending.Update(r.Content, r.Content2, missions);
+            this.VMUCActivitiesTabRaces.Update(r.Content2);
         }
         #endregion
 

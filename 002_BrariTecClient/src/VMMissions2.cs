@@ -593,6 +593,13 @@ namespace BrariTec.Client
             _initFavorites = true;
         }
 
+        bool _initOutsourcing;
+
+        public void InitForOutsourcing()
+        {
+            _initOutsourcing = true;
+        }
+
         public void DisplayMissionsForce(MissionVM2 mission)
         {
             DisplayMissions(new List<MissionVM2>() { mission });
@@ -679,7 +686,7 @@ namespace BrariTec.Client
                 HasFBOs = fbos.Count > 0;
                 FBOs.AddRange(fbos.OrderBy(f => f.Name));
                 // An airport or aircraft start opens the search tab. Otherwise favourites come
-                // first, then FBO queries, then the pending jobs tab. Setting the index also loads
+                // first, then outsourcing, then FBO queries, then the pending jobs tab. Setting the index also loads
                 // that tab through OnPropertyChanged.
                 if (_initAirport || _initAircraft != null)
                 {
@@ -690,6 +697,10 @@ namespace BrariTec.Client
                     if (_initFavorites)
                     {
                         SelectedTabIndex = TAB_FAVORITED_INDEX;
+                    }
+                    else if (_initOutsourcing)
+                    {
+                        SelectedTabIndex = TAB_OUTSOURCING_INDEX;
                     }
                     else if (_initFBOId != null)
                     {
@@ -707,6 +718,7 @@ namespace BrariTec.Client
                 _initAirport = false;
                 _initAircraft = null;
                 _initFavorites = false;
+                _initOutsourcing = false;
                 _initFBOId = null;
 
                 var homeAirport = LocalAirportsCache.Instance.GetAirport(GlobalData.Instance.People.HomeAirportId);
