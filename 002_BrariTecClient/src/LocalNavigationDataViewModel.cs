@@ -166,6 +166,8 @@ namespace BrariTec.Client
 
             ImportCommand = new BaseCommand(() => ImportAsync());
             DisplayAirportDetailsExternalAirportDataCommand = new BaseCommand(() => DisplayAirportDetailsExternalAirportData());
+            DisplayAirportDetailsExternalSkyvectorCommand = new BaseCommand(() => DisplayAirportDetailsExternalSkyVector());
+            DisplayAirportDetailsExternalCommand = new BaseCommand(() => DisplayAirportDetails());
         }
 
         public void DisplayAirportDetails()

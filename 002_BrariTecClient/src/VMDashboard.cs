@@ -273,6 +273,7 @@ namespace BrariTec.Client
             GoToMyJobsCommand = new BaseCommand(() => Navigation.NavigateToMyMissions());
             GoToAircraftsCommand = new BaseCommand(() => Navigation.NavigateToAircrafts());
             GoToLiveMapCommand = new BaseCommand(() => Navigation.NavigateToFleet());
+            GoToFBOCommand = new BaseCommand(() => Navigation.NavigateToSearchFBOs());
             GoToMyFBOCommand = new BaseCommand(() => Navigation.NavigateToSearchFBOs(myFBOs: true));
             GoToMyEmployeesCommand = new BaseCommand(() => Navigation.NavigateToHumanRessources());
             GoToCompanyRatiosCommand = new BaseCommand(() => Navigation.NavigateToCompanyRatios());
