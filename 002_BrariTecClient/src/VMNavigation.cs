@@ -350,8 +350,9 @@ namespace BrariTec.Client
 
         public void UpdateCurrentWorldEventProgression()
         {
-            // Throttled to one server call per 10 minutes; the time is stamped before the call, so
-            // a failed call also waits the full interval.
+            // Throttled to one pass per 10 minutes; the time is stamped before the call, so
+            // a failed call also waits the full interval. An Advanced company needs the
+            // subscription, so it is re-checked here (CheckSub logs out when it has lapsed).
             if(DateTime.UtcNow - _worldEventLastUpdate >TimeSpan.FromMinutes(10))
             {
                 _worldEventLastUpdate = DateTime.UtcNow;
@@ -359,6 +360,7 @@ namespace BrariTec.Client
                 {
                     try
                     {
+                        if (GlobalData.Instance.CurrentCompany?.ManagementMode == ManagementMode.Advanced && !AuthenticationBusiness.CheckSub()) return;
                         var result = GlobalData.Instance.SoapClient.GetCurrentWorldEvent(
                         GlobalData.Instance.AccessParams,
                         GlobalData.Instance.CurrentCompany.Id,
