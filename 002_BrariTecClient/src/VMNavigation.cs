@@ -352,7 +352,8 @@ namespace BrariTec.Client
         {
             // Throttled to one pass per 10 minutes; the time is stamped before the call, so
             // a failed call also waits the full interval. An Advanced company needs the
-            // subscription, so it is re-checked here (CheckSub logs out when it has lapsed).
+            // subscription, so it is re-checked here (CheckSub logs out when it has lapsed); like
+            // AutoKill, not while a flight is tracked.
             if(DateTime.UtcNow - _worldEventLastUpdate >TimeSpan.FromMinutes(10))
             {
                 _worldEventLastUpdate = DateTime.UtcNow;
@@ -360,7 +361,6 @@ namespace BrariTec.Client
                 {
                     try
                     {
-                        if (GlobalData.Instance.CurrentCompany?.ManagementMode == ManagementMode.Advanced && !AuthenticationBusiness.CheckSub()) return;
                         var result = GlobalData.Instance.SoapClient.GetCurrentWorldEvent(
                         GlobalData.Instance.AccessParams,
                         GlobalData.Instance.CurrentCompany.Id,
@@ -377,6 +377,10 @@ namespace BrariTec.Client
                             {
                                 VMWorldEventHalloweenProgress.Instance.Reload();
                             }
+                        }
+                        if (GlobalData.Instance.CurrentCompany.ManagementMode == ManagementMode.Advanced && !VMFlightTracking2.Instance.TrackingStarted)
+                        {
+                            AuthenticationBusiness.CheckSub();
                         }
                     }
                     catch(Exception e)
