@@ -251,7 +251,8 @@ namespace BrariTec.Client
 
         public void ConfirmBuyAircraft()
         {
-            WSBuyAircraftResult result = null;
+            // With a simulator position and no airport found by ICAO, no base airport is sent.
+            WSBuyAircraftResult result = GlobalData.Instance.SoapClient.BuyAircraft(GlobalData.Instance.AccessParams, CurrentAircraft.Id, GlobalData.Instance.CurrentCompany.Id, GlobalData.Instance.People.Id, CurrentAircraft.AircraftTypeId, BaseAirport?.Id ?? Guid.Empty, false);
 
 
 

@@ -1158,7 +1158,11 @@ namespace BrariTec.Client
 
 		void AssignToAFriend()
 		{
-			Navigation.NavigateToOutsource();
+			// A leg holds at least one cargo or charter; the outsource page starts with this leg checked.
+			if (Cargos.Count > 0)
+				Navigation.NavigateToOutsourceWithCargo(Cargos.First().Id);
+			else
+				Navigation.NavigateToOutsourceWithCharter(Charters.First().Id);
 		}
 
 		void OpenCurrentAircraftOrAirportDetails()

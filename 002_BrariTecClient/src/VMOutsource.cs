@@ -221,6 +221,12 @@ namespace BrariTec.Client
                     var m = new MissionVM2(missionVM);
                     MissionVMs.Add(m);
                 }
+
+                // The leg holding the cargo or charter given by SelectCargo/SelectCharter starts checked.
+                foreach (var leg in MissionVMs.SelectMany(m => m.Legs).Where(l => l.Cargos.Any(c => c.Id == _defaultCargoId) || l.Charters.Any(c => c.Id == _defaultCharterId)))
+                {
+                    leg.IsChecked = true;
+                }
             });
         }
     }
