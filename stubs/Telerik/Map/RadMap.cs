@@ -13,8 +13,15 @@ namespace Telerik.Windows.Controls
     /// </summary>
     public class RadMap : ItemsControl, IDisposable
     {
-        private Location _center = new Location(0, 0);
-        private int _zoomLevel = 1;
+        public static readonly DependencyProperty CenterProperty = DependencyProperty.Register(
+            nameof(Center), typeof(Location), typeof(RadMap),
+            new PropertyMetadata(new Location(0, 0),
+                (d, e) => ((RadMap)d).CenterChanged?.Invoke(d, EventArgs.Empty)));
+
+        public static readonly DependencyProperty ZoomLevelProperty = DependencyProperty.Register(
+            nameof(ZoomLevel), typeof(int), typeof(RadMap),
+            new PropertyMetadata(1,
+                (d, e) => ((RadMap)d).ZoomChanged?.Invoke(d, EventArgs.Empty)));
 
         public event EventHandler CenterChanged;
 
@@ -22,24 +29,14 @@ namespace Telerik.Windows.Controls
 
         public Location Center
         {
-            get { return _center; }
-            set
-            {
-                if (_center == value) return;
-                _center = value;
-                CenterChanged?.Invoke(this, EventArgs.Empty);
-            }
+            get { return (Location)GetValue(CenterProperty); }
+            set { SetValue(CenterProperty, value); }
         }
 
         public int ZoomLevel
         {
-            get { return _zoomLevel; }
-            set
-            {
-                if (_zoomLevel == value) return;
-                _zoomLevel = value;
-                ZoomChanged?.Invoke(this, EventArgs.Empty);
-            }
+            get { return (int)GetValue(ZoomLevelProperty); }
+            set { SetValue(ZoomLevelProperty, value); }
         }
 
         public MapProviderBase Provider { get; set; }
