@@ -49,6 +49,7 @@ namespace BrariTec.Environment
         /// </summary>
         public const string WS_AUTH_ENDPOINT = (AUTH_SCHEME  + "://" + AUTH_HOSTNAME + (((AUTH_SCHEME == "https") ? "" : (":" + "1543")) + "/WS/BrariTecAuthenticationWS.svc"));
         public const string WS_SERVER_ENDPOINT = "NA";
+        public const int WEBSOCKET_LOCAL_PORT = 11003;
         public const string SERVER_CONNECTION_STRING = "NA";
         public const string WORLD_LOG_FILE_PATH = "NA";
         public const string SERVER_DATA_DIR = "NA";

@@ -528,6 +528,8 @@ namespace BrariTec.Client
 
                     RadDesktopAlert radDesktopAlert = new RadDesktopAlert();
                     radDesktopAlert.Width = 250;
+                    radDesktopAlert.Header = title;
+                    radDesktopAlert.Content = text;
 
                     AlertMenu alertMenu = new AlertMenu();
                     AlertMenuItem alertMenuItem = new AlertMenuItem();

@@ -1718,7 +1718,9 @@ namespace BrariTec.Client
         public static void NavigateToLogin()
         {
             PGAuthentication page = new PGAuthentication();
+            SetCurrentPage(page);
             GlobalData.Instance.MainWindow.Frame.Navigate(page);
+            ComputeShowNavigationMenu(page);
         }
         public static void NavigateToRegister()
         {

@@ -95,6 +95,7 @@ namespace BrariTec.Client
             account.Add(Item(7, "Edit shortcuts", null, () => Navigation.NavigateToEditShortcutsWindow()));
             account.Add(Item(8, "My account", null, () => Navigation.NavigateToEditAccount()));
             account.Add(Item(9, "Credits", typeof(PGCredits), () => Navigation.NavigateToCredits()));
+            account.Add(Item(69, "Back to lobby", null, () => VMNavigation.Instance.ChangeCompany()));
             company.AddGroup(account);
             var finance = new VMMenuGroup("Finance", null);
             finance.Add(Item(10, "Cash flow", typeof(PGAccountCashFlow), () => Navigation.NavigateToCashFlow()));

@@ -10,16 +10,11 @@ namespace Telerik.Windows.Controls
     public enum AlertScreenPosition
     {
         TopLeft,
-        TopCenter,
-        TopRight,
-        BottomLeft,
-        BottomCenter,
-        BottomRight,
     }
 
     public class RadDesktopAlert : HeaderedContentControl
     {
-        /// <summary>The alert's buttons (an AlertMenu); shown as its content when it has none.</summary>
+        /// <summary>The alert's buttons (an AlertMenu); shown below its content.</summary>
         public object AlertButtonsTemplate { get; set; }
     }
 
@@ -33,21 +28,22 @@ namespace Telerik.Windows.Controls
 
     public class RadDesktopAlertManager
     {
-        private readonly AlertScreenPosition _position;
         private readonly List<Window> _windows = new List<Window>();
 
         public RadDesktopAlertManager(AlertScreenPosition position)
         {
-            _position = position;
         }
 
         public event EventHandler AlertReused;
 
         public void Show(RadDesktopAlert alert)
         {
-            if (alert.Content == null)
+            if (alert.AlertButtonsTemplate != null)
             {
-                alert.Content = alert.AlertButtonsTemplate;
+                var panel = new StackPanel();
+                panel.Children.Add(new ContentControl { Content = alert.Content });
+                panel.Children.Add(new ContentControl { Content = alert.AlertButtonsTemplate });
+                alert.Content = panel;
             }
             var window = new Window
             {

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -45,6 +46,14 @@ namespace BrariTec.Client
             if (LocalConf.Current.EnableMSFSInGamePanel && !App.VA_EXE)
             {
                 IntegratedHttpServer.Instance.Start();
+                try
+                {
+                    WebSocketServer.Instance.Listen(BrariTec.Environment.Env.WEBSOCKET_LOCAL_PORT);
+                }
+                catch (Exception ex)
+                {
+                    App.LogException(ex, "WEBSOCKET-LISTEN");
+                }
             }
 
             if (AuthenticationBusiness.ShouldLogin())
