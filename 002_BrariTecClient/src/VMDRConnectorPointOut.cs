@@ -93,7 +93,7 @@ namespace BrariTec.Client
             // here.
             VMDRMachine pm = (VMDRMachine)this.Parent;
 
-            if(pm.Machine.Status == MachineStatus.Prod)
+            if(pm.Machine.Status == MachineStatus.Running)
             {
                 BackgroundColor = IndustryBusiness.MachineColorOutConnectorActive;
                 return;

@@ -91,7 +91,7 @@ namespace BrariTec.Client
         public void Load()
         {
             this.ShowLoader = true;            
-            App.UpdateTitle(null, null);
+            App.UpdateTitle();
             var th = new ThreadCatch(() =>
             {                          
                 this.LoadingMessage = "Checking connection with BrariTec World...";

@@ -437,7 +437,7 @@ namespace BrariTec.Api
             return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", (object)new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
         }
 
-        public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByCompanyIDAsync(System.Guid companyID, System.Guid askingCompanyId, bool onlyActives, System.DateTime minDate, System.DateTime maxDate, System.Nullable<System.Guid> aircraftId, int startIndex = 0, System.Nullable<int> limit = null)
+        public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByCompanyIDAsync(System.Guid companyID, System.Guid askingCompanyId, bool onlyActives, System.DateTime minDate, System.DateTime maxDate, System.Nullable<System.Guid> aircraftId, int startIndex, System.Nullable<int> limit)
         {
             return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", (object)new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
         }

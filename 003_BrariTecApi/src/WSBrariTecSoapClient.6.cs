@@ -58,7 +58,7 @@ namespace BrariTec.Api
         /// </summary>
         public WSBrariTecResult<System.Collections.Generic.List<Merchandise>> GetOwnedMerchandises(AccessParams access, System.Guid companyId, System.Nullable<System.Guid> airportId = null, System.Nullable<MerchandiseTypeShortId> shortId = null) => Call<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>>("GetOwnedMerchandises", new { access, companyId, airportId, shortId });
 
-        public Task<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>> GetOwnedMerchandisesAsync(AccessParams access, System.Guid companyId, System.Nullable<System.Guid> airportId = null, System.Nullable<MerchandiseTypeShortId> shortId = null) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>>("GetOwnedMerchandises", new { access, companyId, airportId, shortId });
+        public Task<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>> GetOwnedMerchandisesAsync(AccessParams access, System.Guid companyId, System.Nullable<System.Guid> airportId, System.Nullable<MerchandiseTypeShortId> shortId) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<Merchandise>>>("GetOwnedMerchandises", new { access, companyId, airportId, shortId });
 
         /// <summary>
         /// The result type carries two lists in one result, cargos first and charters second,
@@ -190,7 +190,7 @@ namespace BrariTec.Api
         /// </summary>
         public WSBrariTecResult<System.Collections.Generic.List<RegularRoute>> GetRegularRoutes(AccessParams access, System.Guid companyId, System.Nullable<RegularRouteFlightStatus> status = null) => Call<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>>("GetRegularRoutes", new { access, companyId, status });
 
-        public Task<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>> GetRegularRoutesAsync(AccessParams access, System.Guid companyId, System.Nullable<RegularRouteFlightStatus> status = null) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>>("GetRegularRoutes", new { access, companyId, status });
+        public Task<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>> GetRegularRoutesAsync(AccessParams access, System.Guid companyId, System.Nullable<RegularRouteFlightStatus> status) => CallAsync<WSBrariTecResult<System.Collections.Generic.List<RegularRoute>>>("GetRegularRoutes", new { access, companyId, status });
 
         /// <summary>
         /// peopleID and homeAirportID keep their uppercase ID spelling as member names, unlike the

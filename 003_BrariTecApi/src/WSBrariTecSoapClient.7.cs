@@ -203,7 +203,7 @@ namespace BrariTec.Api
             return Call<List<WorkOrder>>("GetWorkOrders", new { accessParams, companyId, aircraftId, peopleId });
         }
 
-        public Task<List<WorkOrder>> GetWorkOrdersAsync(AccessParams accessParams, Guid companyId, Guid? aircraftId = null, Guid? peopleId = null)
+        public Task<List<WorkOrder>> GetWorkOrdersAsync(AccessParams accessParams, Guid companyId, Guid? aircraftId, Guid? peopleId)
         {
             return CallAsync<List<WorkOrder>>("GetWorkOrders", new { accessParams, companyId, aircraftId, peopleId });
         }

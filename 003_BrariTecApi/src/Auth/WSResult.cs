@@ -9,7 +9,6 @@ namespace BrariTec.Api.Auth
     {
         public bool IsSuccess { get; set; }
         public Error Error { get; set; }
-        public OAuth2Service OAuth2Service { get; set; }
     }
 
     /// <summary>
