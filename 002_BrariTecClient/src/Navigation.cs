@@ -1409,9 +1409,9 @@ namespace BrariTec.Client
                 {
                     try
                     {
-                        // A window hosting a RadWindow must have CanClose set first, or closing it
-                        // can be refused.
-                        if (window.Content is RadWindow w) { w.CanClose = true; w.Close(); }
+                        // A RadWindow, or a window hosting one, must have CanClose set first, or
+                        // closing it is refused.
+                        if ((window as RadWindow ?? window.Content as RadWindow) is RadWindow w) { w.CanClose = true; w.Close(); }
                         else { window.Close(); }
                     }
                     catch (Exception) { }
