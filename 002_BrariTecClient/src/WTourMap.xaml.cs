@@ -15,7 +15,22 @@ namespace BrariTec.Client
         public WTourMap(Guid tourId)
         {
             InitializeComponent();
+            Helper.SetupMap(this.map);
             this.DataContext = new VMTourMap(tourId, this);
+        }
+
+        /// <summary>
+        /// The tour's missions view model arrives once its missions are loaded; it gets the map
+        /// (it reads the visible area when it loads the airports) and then shows the missions.
+        /// </summary>
+        private void map_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            VMMissions2 vm = this.map.DataContext as VMMissions2;
+            if (vm != null)
+            {
+                vm.SetupMap(this.map);
+                new ThreadCatch(vm.Init).Start();
+            }
         }
     }
 

@@ -12,6 +12,8 @@ namespace BrariTec.Client
             InitializeComponent();
             _vm = vm;
             this.DataContext = vm;
+            // The view model reads the visible area from the map when it loads airports and METARs.
+            vm.Map = this.map;
         }
 
         /// <summary>
