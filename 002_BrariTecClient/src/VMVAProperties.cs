@@ -143,6 +143,7 @@ namespace BrariTec.Client
             Website = _va.Website;
 
             SaveCommand = new BaseCommand(Save);
+            ManageMembersCommand = new BaseCommand(Navigation.NavigateToVAMembers);
             PickImageCommand = new BaseCommand(PickImage);
             DistributeDividendsCommand = new BaseCommand(DistributeDividends);
         }
