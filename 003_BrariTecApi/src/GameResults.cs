@@ -73,7 +73,9 @@ namespace BrariTec.Api
 
     public class WSGetCompanyBalanceSheet
     {
+        public List<AccountEntry> Assets { get; set; }
         public decimal DeltaBalance { get; set; }
+        public List<AccountEntry> Ownership { get; set; }
     }
 
     public class WSGetCompanyCashFlow
