@@ -16,12 +16,22 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty CenterProperty = DependencyProperty.Register(
             nameof(Center), typeof(Location), typeof(RadMap),
             new PropertyMetadata(new Location(0, 0),
-                (d, e) => ((RadMap)d).CenterChanged?.Invoke(d, EventArgs.Empty)));
+                (d, e) => { ((RadMap)d)._center = (Location)e.NewValue; ((RadMap)d).CenterChanged?.Invoke(d, EventArgs.Empty); }));
 
         public static readonly DependencyProperty ZoomLevelProperty = DependencyProperty.Register(
             nameof(ZoomLevel), typeof(int), typeof(RadMap),
             new PropertyMetadata(1,
-                (d, e) => ((RadMap)d).ZoomChanged?.Invoke(d, EventArgs.Empty)));
+                (d, e) => { ((RadMap)d)._zoomLevel = (int)e.NewValue; ((RadMap)d).ZoomChanged?.Invoke(d, EventArgs.Empty); }));
+
+        // The view as last set, so that the conversions below can be read off the UI thread too.
+        private Location _center = new Location(0, 0);
+        private int _zoomLevel = 1;
+        private Size _size;
+
+        public RadMap()
+        {
+            SizeChanged += (s, e) => _size = e.NewSize;
+        }
 
         public event EventHandler CenterChanged;
 
@@ -44,7 +54,7 @@ namespace Telerik.Windows.Controls
         /// <summary>The visible area.</summary>
         public LocationRect LocationRect
         {
-            get { return new LocationRect(GetLocation(new Point(0, 0)), GetLocation(new Point(ActualWidth, ActualHeight))); }
+            get { return new LocationRect(GetLocation(new Point(0, 0)), GetLocation(new Point(_size.Width, _size.Height))); }
         }
 
         /// <summary>The visible area: X is the west longitude, Y the south latitude.</summary>
@@ -57,7 +67,7 @@ namespace Telerik.Windows.Controls
             }
         }
 
-        private double DegreesPerPixel => 360.0 / (256 * Math.Pow(2, ZoomLevel));
+        private double DegreesPerPixel => 360.0 / (256 * Math.Pow(2, _zoomLevel));
 
         /// <summary>Size in degrees (Width: longitude, Height: latitude) of an area of the surface.</summary>
         public Size GetLatitudeLongitudeSize(Location location, double width, double height)
@@ -68,8 +78,8 @@ namespace Telerik.Windows.Controls
         internal Location GetLocation(Point point)
         {
             return new Location(
-                Center.Latitude - (point.Y - ActualHeight / 2) * DegreesPerPixel,
-                Center.Longitude + (point.X - ActualWidth / 2) * DegreesPerPixel);
+                _center.Latitude - (point.Y - _size.Height / 2) * DegreesPerPixel,
+                _center.Longitude + (point.X - _size.Width / 2) * DegreesPerPixel);
         }
 
         /// <summary>Centres on the box and takes the closest zoom level that shows all of it.</summary>
