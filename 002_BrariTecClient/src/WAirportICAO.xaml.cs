@@ -22,8 +22,8 @@ namespace BrariTec.Client
         {
             _main = main;
             InitializeComponent();
-            this.DataContext = this;
             Airports = new ObservableRangeCollection<Airport>();
+            this.DataContext = this;
             OKButton.IsEnabled = false;
         }
 
