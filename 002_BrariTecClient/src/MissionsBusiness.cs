@@ -144,12 +144,20 @@ namespace BrariTec.Client
             }
         }
 
-        private static bool MatchesFilters(Mission m, MissionFilterParameters f)
+        /// <summary>
+        /// The airport filters apply to the departure and destination airports of the job's legs:
+        /// an "exclude" flag drops the job when one of them has the trait, an "only" flag when one
+        /// of them lacks it.
+        /// </summary>
+        public static bool MatchesFilters(Mission m, MissionFilterParameters f)
         {
             int pax = m.Charters.Sum(c => c.PassengersNumber);
             double weight = m.Cargos.Sum(c => c.Weight);
             var airportIds = m.Cargos.SelectMany(c => new[] { c.DepartureAirportId, c.DestinationAirportId })
                 .Concat(m.Charters.SelectMany(c => new[] { c.DepartureAirportId, c.DestinationAirportId }));
+            var airports = m.Cargos.SelectMany(c => new[] { c.DepartureAirport, c.DestinationAirport })
+                .Concat(m.Charters.SelectMany(c => new[] { c.DepartureAirport, c.DestinationAirport }))
+                .Where(a => a != null).ToList();
 
             if (f.SpecificAirportId != null && !airportIds.Contains(f.SpecificAirportId))
                 return false;
@@ -162,6 +170,23 @@ namespace BrariTec.Client
             if (f.ExcludeHumanOnlyJobs && (m.Cargos.Any(c => c.HumanOnly) || m.Charters.Any(c => c.HumanOnly)))
                 return false;
             if (f.ExcludeTimeConstrainedJobs && m.ExpirationDate != null)
+                return false;
+            if (f.ExcludeMilitary && airports.Any(a => a.IsMilitary))
+                return false;
+            if (f.ExcludeNoLights && airports.Any(a => !a.HasLights))
+                return false;
+            if (f.OnlyIncludeHeliports && !airports.All(a => a.HasNoRunways && a.HasHelipad))
+                return false;
+            if (f.ExcludeHeliports && airports.Any(a => a.HasNoRunways && a.HasHelipad))
+                return false;
+            if (f.OnlyUseFavoriteAirports && !airports.All(a => LocalConf.Current.FavAirports?.Any(fav => fav.AirportId == a.Id) == true))
+                return false;
+            // As the search's own check on its airport: both P3D connectors share one flag.
+            if (f.OnlyUseVanillaAirports && airports.Any(a => (f.SelectedSim == SimConnectorEnum.FS2020 && a.IsNotInVanillaFS2020)
+                    || (f.SelectedSim == SimConnectorEnum.FSX && a.IsNotInVanillaFSX) || (f.SelectedSim == SimConnectorEnum.XPlane && a.IsNotInVanillaXPLANE)
+                    || ((f.SelectedSim == SimConnectorEnum.P3Dx32 || f.SelectedSim == SimConnectorEnum.P3Dx64) && a.IsNotInVanillaP3D)))
+                return false;
+            if (f.AircraftType != null && !airports.All(a => LocalAirportsCache.CanUse(a, f.AircraftType)))
                 return false;
             return true;
         }
