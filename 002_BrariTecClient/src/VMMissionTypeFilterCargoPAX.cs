@@ -363,7 +363,7 @@ namespace BrariTec.Client
                 PAXMax = MaxPax,
                 PAXMin = MinPax,
                 SelectedSim = (SimConnectorEnum)LocalConf.Current.SimConnector,
-                OnlyUseVanillaAirports = GlobalData.Instance.CurrentCompany.UseOnlyVanillaAirports,
+                OnlyUseVanillaAirports = GlobalData.Instance.CurrentCompany.UseOnlyVanillaAirports && !GlobalData.Instance.CurrentCompany.NoSimulator,
                 SpecificAirportId = specificAirportId,
                 ExcludeMilitary = ExcludeMilitary,
                 ExcludeNoLights = ExcludeNoLights,
