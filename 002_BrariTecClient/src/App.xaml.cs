@@ -111,7 +111,7 @@ namespace BrariTec.Client
                 Office2019Palette.Palette.HeaderBackgroundColor = (Color)ColorConverter.ConvertFromString("#FF1F2833");
                 Office2019Palette.Palette.AlternativeBackgroundColor = (Color)ColorConverter.ConvertFromString("#FF323F4B");
                 Office2019Palette.Palette.BaseBackgroundColor = (Color)ColorConverter.ConvertFromString("#FF1F2833");
-                Office2019Palette.Palette.MouseOverBackgroundColor = (Color)ColorConverter.ConvertFromString("Red");
+                Office2019Palette.Palette.MouseOverBackgroundColor = (Color)ColorConverter.ConvertFromString("#FF323F4B");
                 Office2019Palette.Palette.PressedBackgroundColor = (Color)ColorConverter.ConvertFromString("#FF161C24");
 
                 Office2019Palette.Palette.MainForegroundColor = (Color)ColorConverter.ConvertFromString("#FFC7C7C7");
