@@ -366,6 +366,7 @@ namespace BrariTec.SharedBusiness
             var task = SendCommandAsync(CommandType.Ping, es);
             if (Task.WhenAny(delay, task).Result == delay)
                 throw new Exception("Server not reachable.");
+            task.GetAwaiter().GetResult();
             return sw.ElapsedMilliseconds;
         }
 
