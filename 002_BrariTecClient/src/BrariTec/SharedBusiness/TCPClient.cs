@@ -59,7 +59,7 @@ namespace BrariTec.SharedBusiness
 			};
 			TcpClient.Connect(hostname, port);
 			if (listenAsync)
-				ListenAsync();
+				ListenAsync().ContinueWith(t => OnListenFaulted(t.Exception.GetBaseException()), TaskContinuationOptions.OnlyOnFaulted);
 		}
 
 		public async Task ConnectAsync(string hostname, int port)
@@ -70,7 +70,8 @@ namespace BrariTec.SharedBusiness
 				ReceiveTimeout = 420 * 1000
 			};
 			await TcpClient.ConnectAsync(hostname, port);
-			ListenAsync();
+			_listenAsync = true;
+			ListenAsync().ContinueWith(t => OnListenFaulted(t.Exception.GetBaseException()), TaskContinuationOptions.OnlyOnFaulted);
 		}
 
 		public void Disconnect()
@@ -210,6 +211,13 @@ namespace BrariTec.SharedBusiness
 					}
 				} //end while
 			} //end continue listen
+		}
+
+		private void OnListenFaulted(Exception e)
+		{
+			_continueListen = false;
+			FailPendingRequests("Connexion au World perdue : " + e.Message);
+			Disconnected?.Invoke(this, e);
 		}
 
 		// Un SendAsync en attente peut rester bloque pour toujours
