@@ -105,6 +105,8 @@ namespace BrariTec.Client
 				// is first reached, so a full 360 returns there.
 				_assignedHeading = Convert.ToInt32((e.Compass + 4) / 10) * 10;
 				_slowSpeedReached = true;
+				_turnHasStarted = false;
+				return;
 			}
 
 			// Speed too high, cerically retry
