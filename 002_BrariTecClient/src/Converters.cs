@@ -127,7 +127,7 @@ namespace BrariTec.Client
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             TimeSpan ts;
-            TimeSpan.TryParseExact(value.ToString(), "hhmm", System.Globalization.CultureInfo.InvariantCulture, out ts);
+            TimeSpan.TryParseExact(value.ToString(), new[] { @"hh\:mm", "hhmm" }, System.Globalization.CultureInfo.InvariantCulture, out ts);
             return ts;
         }
     }
