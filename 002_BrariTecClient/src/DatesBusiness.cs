@@ -12,11 +12,22 @@ namespace BrariTec.Client
         {
             var ret = string.Empty;
             var now = DateTime.UtcNow;
-            // At 31 days or more, the parts are calendar field differences and each may be
-            // negative. Negative parts are skipped by the > 0 tests below.
+            // At 31 days or more, the parts are calendar field differences, borrowing a month
+            // or a year where a field of now is smaller than that of the date.
             var years = now.Year - date.Year;
             var months = now.Month - date.Month;
             var days = now.Day - date.Day;
+            if (days < 0)
+            {
+                months--;
+                var prev = now.AddMonths(-1);
+                days += DateTime.DaysInMonth(prev.Year, prev.Month);
+            }
+            if (months < 0)
+            {
+                years--;
+                months += 12;
+            }
             var weeks = (days / 7);
             days = days % 7;
 
