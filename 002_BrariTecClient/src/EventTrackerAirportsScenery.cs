@@ -23,6 +23,7 @@ public class EventTrackerAirportsScenery
     private DateTime _lastCompute;
 
     private List<AirportSceneryTracker> _airportTrackers;
+    private readonly object _trackersLock = new object();
 
     private ThreadCatch _computeThread;
 
@@ -73,6 +74,7 @@ public class EventTrackerAirportsScenery
                 AIRPORT_CHECK_RADIUS_NM
                 );
             //Create tracker for new airports
+            lock (_trackersLock)
             foreach (var airport in newAirports)
             {
                 // Trackers are never removed, so every airport passed during the session stays in
@@ -84,6 +86,7 @@ public class EventTrackerAirportsScenery
                 }
             }
 
+            lock (_trackersLock)
             foreach (var tracker in _airportTrackers)
             {
                 // One failing airport is logged and does not stop the others.
@@ -113,6 +116,7 @@ public class EventTrackerAirportsScenery
 
         _removeThread = new ThreadCatch(() =>
         {
+            lock (_trackersLock)
             foreach (var tracker in _airportTrackers)
             {
                 tracker.RemoveScenery();
