@@ -120,6 +120,7 @@ namespace BrariTec.Client
                     {
                         // A failure on any earlier test skips straight to the final test, the
                         // return to the airport.
+                        _currentTestIndex = Tests.Count - 1;
                         CurrentTest = Tests.Last();
                     }
                 }
