@@ -363,7 +363,17 @@ namespace BrariTec.Client
                         meshalt = (e.Altitude - e.RadioAltitude) + Waypoint.ValidationRadarAltitudeFt;
 
                     if (LocalConf.Current.DisplayRace3DModel)
-                        _model3DId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel("oa-racemarker", Waypoint.Latitude, Waypoint.Longitude, meshalt, false, false);
+                    {
+                        lock (_model3DLock)
+                        {
+                            _model3DId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel("oa-racemarker", Waypoint.Latitude, Waypoint.Longitude, meshalt, false, false);
+                            if (!_model3DDisplayed)
+                            {
+                                GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(_model3DId);
+                                _model3DId = 0;
+                            }
+                        }
+                    }
                 });
                 th3DModel.Start();
             }
@@ -421,6 +431,7 @@ namespace BrariTec.Client
 
         private bool _model3DDisplayed;
         private uint _model3DId;
+        private readonly object _model3DLock = new object();
 
         private void Remove3DModel()
         {
@@ -429,8 +440,11 @@ namespace BrariTec.Client
             ThreadCatch thRemove3DModel = new ThreadCatch(() =>
             {
                 // Runs on its own thread; the id is cleared only after the remove call returns.
-                GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(_model3DId);
-                _model3DId = 0;
+                lock (_model3DLock)
+                {
+                    GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(_model3DId);
+                    _model3DId = 0;
+                }
             });
             thRemove3DModel.Start();
         }
