@@ -147,7 +147,7 @@ public static class ExtraPackagesBusiness
                 bytesDownloaded += bytesRead;
 
                 // ContentLength is -1 when the server does not send it, which makes the progress
-                // value and loop end condition meaningless.
+                // value meaningless.
                 var progress = (double)bytesDownloaded / (double)totalBytes;
                 DownloadProgressionChanged?.Invoke(null, new DownloadEventArgs()
                 {
@@ -157,7 +157,7 @@ public static class ExtraPackagesBusiness
                     DownloadedBytes = bytesDownloaded,
                 });
             }
-            while (bytesDownloaded < totalBytes);
+            while (bytesRead > 0);
             fileDownload.Close();
 
             File.Move(tmpDownload, tmpFile);
