@@ -2,6 +2,7 @@ using BrariTec.Api;
 using BrariTec.SharedBusiness;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -138,7 +139,7 @@ namespace BrariTec.Client
                         var spt = line.Split('=');
                         // The cruising altitude is parsed, so a malformed value still throws, but
                         // the value is then discarded.
-                        var cruisingAlt = double.Parse(spt[1]);
+                        var cruisingAlt = double.Parse(spt[1], CultureInfo.InvariantCulture);
                     }
 
                     if (line.StartsWith("waypoint"))
@@ -152,7 +153,7 @@ namespace BrariTec.Client
                         else if (name == "TIMEDSCNT") name = "TOD";
                         var lat = waypointSpt[5];
                         var lng = waypointSpt[6];
-                        var alt = double.Parse(waypointSpt[7]);
+                        var alt = double.Parse(waypointSpt[7], CultureInfo.InvariantCulture);
 
                         navlogs.Add(new NavLog()
                         {
