@@ -88,7 +88,7 @@ namespace BrariTec.Client
                     if (Flight.AirborneTime.HasValue)
                     {
                         double speed = Flight.Aircraft.AircraftType.designSpeedVC;
-                        double distance = SharedBusiness.SharedFormulae.ComputeDistance(Flight.Aircraft.Latitude, Flight.Aircraft.Longitude, Flight.ArrivalIntendedAirport.Latitude, Flight.ArrivalIntendedAirport.Longitude);
+                        double distance = SharedBusiness.SharedFormulae.ComputeDistance(Flight.DepartureAirport.Latitude, Flight.DepartureAirport.Longitude, Flight.ArrivalIntendedAirport.Latitude, Flight.ArrivalIntendedAirport.Longitude);
                         double flightTimeDouble = distance / speed * 1.1;
                         return Flight.AirborneTime.Value.AddHours(flightTimeDouble).ToString("t");
                     }
