@@ -154,7 +154,7 @@ namespace BrariTec.Client
                 var roundTripNeeded = flightsCount > 1;
                 selectedRoutes = SelectRoutes(hub, hub, 0, flightsCount, roundTripNeeded);
 
-                if (selectedRoutes != null)
+                if (selectedRoutes != null && selectedRoutes.Count > 0)
                 {
                     break;
                 }
@@ -163,7 +163,7 @@ namespace BrariTec.Client
             // Fallback : we try resolving without a roundtrip constraint
             var ferryDistanceConstraintsOn = false;
 
-            if (selectedRoutes == null || selectedRoutes.Count == 0)
+            if ((selectedRoutes == null || selectedRoutes.Count == 0) && flightsCount > 1)
             {
                 ferryDistanceConstraintsOn = true;
 
@@ -173,7 +173,7 @@ namespace BrariTec.Client
 
                     selectedRoutes = SelectRoutes(hub, hub, 0, flightsCount - 1, false);
 
-                    if (selectedRoutes != null)
+                    if (selectedRoutes != null && selectedRoutes.Count > 0)
                     {
                         break;
                     }
@@ -253,8 +253,8 @@ namespace BrariTec.Client
                 var firstRouteFlight = flights.First();
                 var lastRouteFlight = flights.Last();
 
-                // The ferry departs 2 hours after the last leg's departure time, not its arrival.
-                var arrivalTimeUTCHours = lastRouteFlight.DepartureTimeUTCHours + 2;
+                // The ferry departs 2 hours after the last leg's arrival time.
+                var arrivalTimeUTCHours = lastRouteFlight.ArrivalTimeUTCHours + 2;
 
                 if (arrivalTimeUTCHours > 24)
                 {
@@ -374,8 +374,7 @@ namespace BrariTec.Client
                 }
             }
 
-            // If the final-leg check finds nothing, this loop still recurses past maxCount until
-            // the failure cache or a later maxCount match stops it.
+            // The loop only recurses before the last leg, so the search stops at maxCount.
             foreach(var airportRoute in airportRoutes)
             {
                 var routes = SelectRoutes(startAirport, airportRoute.ArrivalAirport, currentCount + 1, maxCount, roundTripNeeded);
