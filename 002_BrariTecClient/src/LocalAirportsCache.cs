@@ -61,14 +61,16 @@ namespace BrariTec.Client
                 BuildGrid();
             System.Collections.Generic.List<BrariTec.Api.Airport> list = new System.Collections.Generic.List<BrariTec.Api.Airport>();
             // One degree of latitude is about 60 NM, so 120 NM gives 2 degrees plus 0.5 of buffer.
-            // Longitude degrees shrink toward the poles, so at high latitudes the box can be
-            // narrower than the true range.
+            // Longitude degrees shrink toward the poles, so the longitude span is widened using
+            // the latitude of the box edge nearest the pole.
             double degRange = (maxRangeNM / 60.0) + 0.5; // NM to degrees, plus buffer
+            double edgeLat = System.Math.Min(System.Math.Abs(latitude) + degRange, 90.0);
+            double lonRange = System.Math.Min(degRange / System.Math.Cos(edgeLat * System.Math.PI / 180.0), 360.0);
             // Cells are scanned with the same floor rule used in BuildGrid so the keys line up.
             int minLat = (int)System.Math.Floor(latitude - degRange);
             int maxLat = (int)System.Math.Floor(latitude + degRange);
-            int minLon = (int)System.Math.Floor(longitude - degRange);
-            int maxLon = (int)System.Math.Floor(longitude + degRange);
+            int minLon = (int)System.Math.Floor(longitude - lonRange);
+            int maxLon = (int)System.Math.Floor(longitude + lonRange);
             // Clamping stops the loop from visiting cells past the poles or the antimeridian.
             // Ranges that cross the 180 degree line do not wrap, so airports just across it are
             // not found.
