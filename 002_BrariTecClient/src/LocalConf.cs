@@ -471,7 +471,21 @@ public class LocalConf
                 EnableDebugOption = false,
                 FavAirports = new List<FavAirport>(),
                 MenuShortcutsByCompanyId = new Dictionary<Guid, List<MenuShortcut>>(),
-                ShowHeliports = true
+                ShowHeliports = true,
+                WriteTailNumberInSim = true,
+                FollowAircraft = true,
+                AircraftMarketOnlyShowAffordableAircraft = true,
+                AircraftMarketOnlyAirportsAvailableInMySim = true,
+                LastFreelanceRouteDistanceMinNM = 100,
+                LastFreelanceRouteDistanceMaxNM = 1000,
+                SimbriefAlias = SIMBRIEF_ALIAS_DEFAULT,
+                UseFreelanceRouteSchedule = true,
+                DefaultMapMode = MapMode.Aerial,
+                ArcGisDefaultMapMode = ArcGisMapMode.DarkGray,
+                PlaySoundOnSimRateChanged = true,
+                FreelanceMinAirportSize = 3,
+                AutoPlayLocalRadio = true,
+                RadioVolume = 15
             };
             // Written right away so the next start reads this file rather than building defaults
             // again.
