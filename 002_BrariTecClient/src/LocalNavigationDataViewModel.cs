@@ -229,6 +229,11 @@ namespace BrariTec.Client
                     });
 
                 }
+                else
+                {
+                    ShowLoader = Visibility.Collapsed;
+                    Status = string.Empty;
+                }
             }
             catch (Exception ec)
             {
