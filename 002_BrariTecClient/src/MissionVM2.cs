@@ -1767,7 +1767,10 @@ namespace BrariTec.Client
 
                         if (result == false)
                         {
-                            MessageBox.Show(Application.Current.MainWindow, "This job is not available anymore.");
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                MessageBox.Show(Application.Current.MainWindow, "This job is not available anymore.");
+                            });
                         }
                         else
                         {
