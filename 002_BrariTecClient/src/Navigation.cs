@@ -112,7 +112,6 @@ namespace BrariTec.Client
                     // Choosing OK starts a separate navigation to the Freelance Dashboard before
                     // this method returns.
                     NavigateToFreelanceDashboard();
-                    flag = true;
                 }
             }
             return flag;
@@ -688,6 +687,7 @@ namespace BrariTec.Client
         {
             Page curPage = CurrentPage;
             NavigateBack();
+            BackStack.Remove(curPage);
             DetachPage(curPage);
 
         }
