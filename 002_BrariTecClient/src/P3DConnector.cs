@@ -285,6 +285,7 @@ namespace BrariTec.Client
                                     }
                                     catch (Exception)
                                     {
+                                        _hwndSource.RemoveHook(WndProc);
                                         DisposeSimConnect();
                                     }
                                     // The loop sleeps even after a successful create. OnRecvOpen
@@ -631,12 +632,12 @@ namespace BrariTec.Client
                         WindGustKT = 0,
                         WindSpeedKT = result.AmbientWindVelocity,
                         ZeroFuelWeight = -1,
-                        EnginesCylinderHeadTemperatureAverage = result.RecipEngCylinderHeadTemperatureArray.Take(result.NumberOfEngines).Average(),
-                        EnginesOilPressurePsfAverage = result.GeneralEngOilPressureArray.Take(result.NumberOfEngines).Average(),
-                        EnginesOilTemperatureAverage = result.GeneralEngOilTemperatureArray.Take(result.NumberOfEngines).Average(),
-                        EnginesRPMAverage = result.PropRpmArray.Take(result.NumberOfEngines).Max(),
-                        EnginesThrottleAverage = result.GeneralEngThrottleLeverPositionArray.Take(result.NumberOfEngines).Average(),
-                        EnginesTorqueAverage = result.TurbEngMaxTorquePercentArray.Take(result.NumberOfEngines).Average(),
+                        EnginesCylinderHeadTemperatureAverage = result.RecipEngCylinderHeadTemperatureArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                        EnginesOilPressurePsfAverage = result.GeneralEngOilPressureArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                        EnginesOilTemperatureAverage = result.GeneralEngOilTemperatureArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                        EnginesRPMAverage = result.PropRpmArray.Take(result.NumberOfEngines).DefaultIfEmpty().Max(),
+                        EnginesThrottleAverage = result.GeneralEngThrottleLeverPositionArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                        EnginesTorqueAverage = result.TurbEngMaxTorquePercentArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
                         InCloud = (result.AmbientInCloud == 1),
                         VisibilityInMeters = result.AmbientVisibility,
                         TimeOfDay = tod,
@@ -1527,7 +1528,7 @@ namespace BrariTec.Client
         /// <summary>
         /// Calls are serialised by _semAdd3DModel because _modelId and _mreAdd3DModel are shared
         /// fields. The caller waits up to 2 s for the assigned id, plus a fixed 300 ms. It returns
-        /// 0 when SimConnect is missing or an exception occurs.
+        /// 0 when SimConnect is missing, no id arrives in time or an exception occurs.
         /// </summary>
         public uint Add3DModel(string name, double lat, double lng, double alt, bool onGround, bool disableSim, double heading = 0.0)
         {
@@ -1549,10 +1550,15 @@ namespace BrariTec.Client
                 position.OnGround = (uint)((onGround) ? 1 : 0);
                 position.Altitude = alt;
                 position.Heading = heading;
+                _mreAdd3DModel = new ManualResetEvent(false);
                 _simConnect.AICreateSimulatedObject(name, position, REQUEST.Add3DModel);
 
-                _mreAdd3DModel = new ManualResetEvent(false);
-                _mreAdd3DModel.WaitOne(2000);
+                if (!_mreAdd3DModel.WaitOne(2000))
+                {
+                    _semAdd3DModel.Release();
+                    isReleaseNecessary = false;
+                    return 0;
+                }
 
                 // Disabling the simulation on the object uses the id just assigned, so this must
                 // follow the wait.
@@ -1625,7 +1631,15 @@ namespace BrariTec.Client
             {
                 model = "TopSecret_Crate_sm";
             }
-            _simConnect.AICreateSimulatedObject(model, new SIMCONNECT_DATA_INITPOSITION() { Latitude = lat, Longitude = lng, OnGround = 1, Altitude = 0 }, REQUEST.GroundElevationAdd3DModel);
+            try
+            {
+                _simConnect.AICreateSimulatedObject(model, new SIMCONNECT_DATA_INITPOSITION() { Latitude = lat, Longitude = lng, OnGround = 1, Altitude = 0 }, REQUEST.GroundElevationAdd3DModel);
+            }
+            catch
+            {
+                _semGroundElevation.Release();
+                throw;
+            }
 
             _mreGroundElevation = new ManualResetEvent(false);
             _mreGroundElevation.WaitOne(2000);
