@@ -31,8 +31,9 @@ namespace BrariTec.Client
                 if(vm.VMFreelanceRouteSchedule != null)
                     this.VMFreelanceRouteScheduleAirports.SelectedItems.Remove(vm.VMFreelanceRouteSchedule.SelectedAirport);
                 var dataItem = e.AddedItems[0] as AirportMapVM;
-                // Runs even when the schedule is null, unlike the removal above.
-                vm.VMFreelanceRouteSchedule.SelectedAirport = dataItem;
+                // Only stored when a schedule exists, like the removal above.
+                if (vm.VMFreelanceRouteSchedule != null)
+                    vm.VMFreelanceRouteSchedule.SelectedAirport = dataItem;
             }
 
         }
