@@ -51,11 +51,20 @@ namespace BrariTec.Client
                 );
                 return null;
             }
-            // Runs only after a local read has succeeded. The service result's Content is used
-            // without a null check, so a failed call surfaces as an exception here.
+            // Runs only after a local read has succeeded. A failed call or a result without
+            // content is reported to the user and null is returned.
             WSBrariTecResult<AircraftAddon> r = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, simAddon, GlobalData.Instance.People.UserID.Value);
 
-            AircraftAddon addon = r.Content;
+            AircraftAddon addon = r != null ? r.Content : null;
+            if (addon == null)
+            {
+                (Application.Current.Dispatcher).Invoke(() =>
+                {
+                    MessageBox.Show(Application.Current.MainWindow, "The aircraft addon could not be retrieved from the server. Please try again later.");
+                }
+                );
+                return null;
+            }
             // Each check below returns null after telling the user, so the caller receives an
             // addon only when it has been test-flown by this user and neither the addon nor its
             // aircraft type is disabled.
