@@ -93,12 +93,13 @@ namespace BrariTec.Client
         {
             // A second call while a loop runs does nothing, so Login can call this repeatedly
             // without doubling the pings.
-            if (_pingThread == null)
+            if (_pingThread == null || !_continuePing)
             {
                 _continuePing = true;
-                _pingThread = new ThreadCatch(() =>
+                ThreadCatch pingLoop = null;
+                pingLoop = new ThreadCatch(() =>
                 {
-                    while (_continuePing)
+                    while (_continuePing && _pingThread == pingLoop)
                     {
                         try
                         {
@@ -112,12 +113,16 @@ namespace BrariTec.Client
                             App.LogException(ex);
                         }
                         // The flag is checked after the sleep, so a stop can take up to a minute
-                        // to take effect, and a StartPing in that minute is ignored because the
-                        // old loop still exists.
+                        // to take effect; a StartPing in that minute starts a new loop and this
+                        // one then ends.
                         Thread.Sleep(TimeSpan.FromMinutes(1));
                     }
-                    _pingThread = null;
+                    if (_pingThread == pingLoop)
+                    {
+                        _pingThread = null;
+                    }
                 });
+                _pingThread = pingLoop;
                 _pingThread.Start();
             }
         }
@@ -204,9 +209,9 @@ namespace BrariTec.Client
         /// </summary>
         private void TCPClient_BroadcastReceived(object sender, byte[] bytes)
         {
-            // Ping messages skip the queue and are handled on the receiving thread at once;
+            // Pong messages skip the queue and are handled on the receiving thread at once;
             // everything else waits its turn behind earlier messages.
-            if (bytes.Length >= 4 && BitConverter.ToInt32(bytes, 0) == (int)BroadcastType.Ping)
+            if (bytes.Length >= 4 && BitConverter.ToInt32(bytes, 0) == (int)BroadcastType.Pong)
             {
                 HandleBroadcast(bytes);
                 return;
