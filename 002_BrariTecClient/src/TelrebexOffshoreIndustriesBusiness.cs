@@ -1,6 +1,7 @@
 using BrariTec.Api;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -41,8 +42,8 @@ namespace BrariTec.Client
                 Ships.Add(new TelrebexShip()
                 {
                     Name = splitedLine[0],
-                    Latitude = Convert.ToDouble(splitedLine[1]),
-                    Longitude = Convert.ToDouble(splitedLine[2]),
+                    Latitude = Convert.ToDouble(splitedLine[1], CultureInfo.InvariantCulture),
+                    Longitude = Convert.ToDouble(splitedLine[2], CultureInfo.InvariantCulture),
                     CallSign = splitedLine[3],
                     Type = splitedLine[4]
                 });
@@ -64,14 +65,14 @@ namespace BrariTec.Client
                 double convertedNdbFreq = -1;
                 if (!string.IsNullOrWhiteSpace(ndbFreq))
                 {
-                    convertedNdbFreq = Convert.ToDouble(ndbFreq);
+                    convertedNdbFreq = Convert.ToDouble(ndbFreq, CultureInfo.InvariantCulture);
                 }
                 var platform = new TelrebexPlatform()
                 {
                     Name = splitedLine[0],
                     ICAO = splitedLine[1],
-                    Latitude = Convert.ToDouble(splitedLine[2]),
-                    Longitude = Convert.ToDouble(splitedLine[3]),
+                    Latitude = Convert.ToDouble(splitedLine[2], CultureInfo.InvariantCulture),
+                    Longitude = Convert.ToDouble(splitedLine[3], CultureInfo.InvariantCulture),
                     NDBFreq = convertedNdbFreq,
                     Id = splitedLine[5]
                 };
@@ -95,8 +96,8 @@ namespace BrariTec.Client
                 var platform = new TelrebexSubstation()
                 {
                     Name = splitedLine[0],
-                    Latitude = Convert.ToDouble(splitedLine[1]),
-                    Longitude = Convert.ToDouble(splitedLine[2])
+                    Latitude = Convert.ToDouble(splitedLine[1], CultureInfo.InvariantCulture),
+                    Longitude = Convert.ToDouble(splitedLine[2], CultureInfo.InvariantCulture)
                 };
                 Substations.Add(platform);
                 // substations aren't supported by ISX trafic system so it has been compiled a small structure data
