@@ -13,6 +13,7 @@ namespace BrariTec.Client
     public static class TextToSpeech
     {
         private static List<MessageToSay> _messagesToSay;
+        private static readonly object _queueLock = new object();
         public static System.DateTime LastMessageTime;
         public static SpeechSynthesizer Synthesiszer { get; set; }
 
@@ -78,7 +79,10 @@ namespace BrariTec.Client
 
         public static void SendToSpeech(String speechText, Int32 delay = -1)
         {
-            _messagesToSay.Add(new MessageToSay() { TextToSpeech = speechText, DelayInSeconds = delay });
+            lock (_queueLock)
+            {
+                _messagesToSay.Add(new MessageToSay() { TextToSpeech = speechText, DelayInSeconds = delay });
+            }
             // The message is queued first. If speech is in progress, it waits for SpeakCompleted
             // to pick it up.
             SpeechNextMessage();
@@ -112,15 +116,22 @@ namespace BrariTec.Client
         {
             Task.Run(async () =>
             {
-                MessageToSay message = _messagesToSay.FirstOrDefault();
+                MessageToSay message;
                 // A message is only taken when the synthesizer is idle; otherwise it stays queued
                 // for the next SpeakCompleted.
-                if (Synthesiszer.State != SynthesizerState.Speaking && message != null)
+                lock (_queueLock)
                 {
-                    _messagesToSay.Remove(message);
+                    message = _messagesToSay.FirstOrDefault();
+                    if (Synthesiszer.State == SynthesizerState.Speaking || message == null)
+                        message = null;
+                    else
+                        _messagesToSay.Remove(message);
+                }
+                if (message != null)
+                {
                     if (message.DelayInSeconds > 0)
                     {
-                        await Task.Delay(message.DelayInSeconds);
+                        await Task.Delay(TimeSpan.FromSeconds(message.DelayInSeconds));
                     }
                     try
                     {
