@@ -364,6 +364,8 @@ namespace BrariTec.Client
 
             Async.Run(() =>
             {
+                try
+                {
                 // The server decides whether the check ride may start. CanBuyFuel is only
                 // consulted when CanStartCheckRide is false.
                 WSCheckRideStartValidationResult startValidation = GlobalData.Instance.SoapClient.CheckRideStartValidation(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, aircraft.Id);
@@ -464,6 +466,12 @@ namespace BrariTec.Client
                     }
                     // Releases the guard after both success and failure of the create call.
                     _isStartingCheckride = false;
+                }
+                }
+                catch
+                {
+                    _isStartingCheckride = false;
+                    throw;
                 }
             }, "Gathering data, please wait...");
         }
@@ -671,6 +679,11 @@ namespace BrariTec.Client
             {
                 // The quotation is requested by aircraft type, not by this aircraft's id.
                 WSBrariTecResult<AircraftLeaseQuotation> leaseQuotationResult = GlobalData.Instance.SoapClient.GetAircraftLeaseQuotation(AccessParams, CurrentCompany.Id, Aircraft.AircraftTypeId);
+                if (leaseQuotationResult.IsOk == false)
+                {
+                    ViewModelBase.InvokeOnUIThread(() => { MessageBox.Show(Application.Current.MainWindow, leaseQuotationResult.Message); });
+                    return;
+                }
                 AircraftLeaseQuotation leaseQuotation = leaseQuotationResult.Content;
                 ViewModelBase.InvokeOnUIThread(() =>
                 {
