@@ -411,7 +411,11 @@ namespace BrariTec.Client
                         MessageBox.Show(Application.Current.MainWindow, result.Message);
                     });
                 }
-            });
+            }).ContinueWith(t => ViewModelBase.InvokeOnUIThread(() =>
+            {
+                this.ShowLoader = false;
+                MessageBox.Show(Application.Current.MainWindow, t.Exception.GetBaseException().Message);
+            }), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
@@ -426,7 +430,7 @@ namespace BrariTec.Client
             Aircraft = GlobalData.Instance.SoapClient.GetAircraftByID(this._aircraftId);
 
             this.BannerTitle = string.Format("Configure {0} ({1}) at {2}", Aircraft.AircraftType.DisplayName, Aircraft.Identifier,
-                                        Aircraft.CurrentAirport.ICAO);
+                                        Aircraft.CurrentAirport != null ? Aircraft.CurrentAirport.ICAO : string.Empty);
 
             this.CurrentSeats = Aircraft.ConfigFirstSeats + Aircraft.ConfigEcoSeats + Aircraft.ConfigBusSeats;
             // Each seat setter recomputes totals and colours, so the layout passes through partial
