@@ -176,13 +176,17 @@ namespace BrariTec.Client
 				else
 				{
 					this.SelectedAircraftVM = null;
-					var selectedVM = new VMAircraft(this.SelectedAircraft.Aircraft);
+					var selected = this.SelectedAircraft;
+					var selectedVM = new VMAircraft(selected.Aircraft);
 					var thread = new ThreadCatch(() =>
 					{
 						try
 						{
 							selectedVM.Init();
-							this.SelectedAircraftVM = selectedVM;
+							if (ReferenceEquals(this.SelectedAircraft, selected))
+							{
+								this.SelectedAircraftVM = selectedVM;
+							}
 						}
 						catch (Exception e)
 						{
