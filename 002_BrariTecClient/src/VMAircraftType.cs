@@ -121,6 +121,8 @@ public class VMAircraftType : BaseViewModel
 
             Task.Run(() =>
             {
+                try
+                {
                 // Resized to 420 and re-encoded as JPEG regardless of the picked format, so PNG
                 // input is sent as JPEG.
                 Bitmap resized = Helper.ResizeImage(Image.FromFile(filePath), 420);
@@ -142,8 +144,15 @@ public class VMAircraftType : BaseViewModel
                 // Reloads documents after upload so the new image appears; the loader is hidden
                 // only after this returns.
                 this.Init();
-
-                VMNavigation.Instance.SetHideLoader();
+                }
+                catch (System.Exception ex)
+                {
+                    ViewModelBase.InvokeOnUIThread(() => MessageBox.Show(Application.Current.MainWindow, ex.Message));
+                }
+                finally
+                {
+                    VMNavigation.Instance.SetHideLoader();
+                }
             });
         }
     }
