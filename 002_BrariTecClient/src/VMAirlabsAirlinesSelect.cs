@@ -83,6 +83,7 @@ namespace BrariTec.Client
 
         private List<VMAirlabsAirline> _allAirlines;
         private List<VMFreelanceRouteRank> _ranks;
+        private VMAirlabsAirline _requestedAirline;
 
         public VMAirlabsAirlinesSelect() : base()
         {
@@ -179,6 +180,8 @@ namespace BrariTec.Client
             // The previous airline is unmarked before the null check so clearing the selection
             // also clears its highlight.
             if (SelectedAirline != null) SelectedAirline.IsSelected = false;
+            if (_requestedAirline != null) _requestedAirline.IsSelected = false;
+            _requestedAirline = airline;
             if (airline == null)
             {
                 Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(() =>
@@ -223,6 +226,7 @@ namespace BrariTec.Client
 
                     Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(() =>
                     {
+                        if (_requestedAirline != airline) return;
                         this.Routes.Clear();
                         this.Routes.AddRange(vmRoutes);
                         SelectedAirlineHubs.Clear();
