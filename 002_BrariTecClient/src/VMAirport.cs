@@ -1492,9 +1492,11 @@ namespace BrariTec.Client
                 }
                 catch(Exception ex)
                 {
-                    // This runs on the worker thread, unlike the result messages shown above,
-                    // which are dispatched to the UI thread.
-                    MessageBox.Show(Application.Current.MainWindow, ex.Message);
+                    // Like the result messages shown above, this is dispatched to the UI thread.
+                    ViewModelBase.InvokeOnUIThread(() =>
+                    {
+                        MessageBox.Show(Application.Current.MainWindow, ex.Message);
+                    });
                 }
             }, "Gathering data, please wait...");
         }
