@@ -131,6 +131,8 @@ namespace BrariTec.Client
 
                 var checkOwnershipsThreadCatch = new ThreadCatch(() =>
                 {
+                    try
+                    {
                     // The boost is identified by its type's ShortId, not its Id.
                     WSBrariTecResult<bool> soapResult = SoapClient.CancelAirportBoost(AccessParams, CurrentCompany.Id, _airport.Id, BoostType.ShortId);
                     if (soapResult.IsOk)
@@ -147,8 +149,12 @@ namespace BrariTec.Client
                         });
                     }
 
+                    }
+                    finally
+                    {
                     // This runs after success and after failure, so the entry never stays locked.
                     ShowLoader = false;
+                    }
                 });
                 checkOwnershipsThreadCatch.Start();
             }
