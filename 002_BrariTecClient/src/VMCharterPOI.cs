@@ -28,6 +28,8 @@ namespace BrariTec.Client
         private double _lastLongitude;
         private bool _model3DDisplayed;
         private uint _model3DId;
+        private readonly object _model3DLock = new object();
+        private int _model3DVersion;
         
         private BrariTec.Api.Charter _charter;
         private Cargo _cargo;
@@ -242,6 +244,11 @@ namespace BrariTec.Client
             if (num <= 10.0 && !_model3DDisplayed && !IsValidated)
             {
                 _model3DDisplayed = true;
+                int version;
+                lock (_model3DLock)
+                {
+                    version = ++_model3DVersion;
+                }
                 ThreadCatch threadCatch = new ThreadCatch((Action)delegate
                 {
                     ComputeElevationForTracking(tracker.SimConnector);
@@ -255,7 +262,20 @@ namespace BrariTec.Client
                     }
                     if (LocalConf.Current.DisplaySightSeeing3DModel)
                     {
-                        _model3DId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel("oa-marker", poi.Latitude, poi.Longitude, num3, false, false, 0.0);
+                        uint addedId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel("oa-marker", poi.Latitude, poi.Longitude, num3, false, false, 0.0);
+                        bool current;
+                        lock (_model3DLock)
+                        {
+                            current = version == _model3DVersion;
+                            if (current)
+                            {
+                                _model3DId = addedId;
+                            }
+                        }
+                        if (!current)
+                        {
+                            GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(addedId);
+                        }
                     }
                 });
                 threadCatch.Start();
@@ -373,16 +393,22 @@ namespace BrariTec.Client
         }
 
         /// <summary>
-        /// The id is sent to the sim and cleared on a background thread; the flag is cleared at
-        /// once so a marker can be placed again.
+        /// The id is taken and cleared at once and sent to the sim on a background thread; the
+        /// flag is cleared at once so a marker can be placed again.
         /// </summary>
         private void Remove3DModel()
         {
             _model3DDisplayed = false;
+            uint id;
+            lock (_model3DLock)
+            {
+                _model3DVersion++;
+                id = _model3DId;
+                _model3DId = 0u;
+            }
             ThreadCatch threadCatch = new ThreadCatch((Action)delegate
             {
-                GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(_model3DId);
-                _model3DId = 0u;
+                GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(id);
             });
             threadCatch.Start();
         }
