@@ -94,6 +94,7 @@ namespace BrariTec.Client
         }
 
         private List<VMChatChannel> _allChannels;
+        private readonly object _allChannelsLock = new object();
 
         public VMChat()
         {
@@ -120,11 +121,14 @@ namespace BrariTec.Client
             ViewModelBase.InvokeOnUIThread(() =>
             {
                 Channels.Clear();
-                foreach (var channel in _allChannels)
+                lock (_allChannelsLock)
                 {
-                    channel.Clean();
+                    foreach (var channel in _allChannels)
+                    {
+                        channel.Clean();
+                    }
+                    _allChannels.Clear();
                 }
-                _allChannels.Clear();
             });
         }
 
@@ -140,7 +144,11 @@ namespace BrariTec.Client
                 // Looks up the channel from the pre-lowered shortname so the match ignores case;
                 // the lookup in CreateChannelIfNeeded is case-sensitive, so a definition differing
                 // only in case still creates a separate channel.
-                var destinationChannel = _allChannels.FirstOrDefault(c => c.Model.Shortname.ToLower() == message.ChannelShortname.ToLower());
+                VMChatChannel destinationChannel;
+                lock (_allChannelsLock)
+                {
+                    destinationChannel = _allChannels.FirstOrDefault(c => c.Model.Shortname.ToLower() == message.ChannelShortname.ToLower());
+                }
                 if (destinationChannel != null)
                 {
                     var chatRow = destinationChannel.AddMessage(message);
@@ -191,10 +199,17 @@ namespace BrariTec.Client
                 // Redefining a known shortname replaces the old channel view model, so messages
                 // already held by the old instance are dropped and only the reloaded history
                 // remains.
-                var existingChannel = _allChannels.FirstOrDefault(c => c.Model.Shortname == channelDef.Shortname);
+                VMChatChannel existingChannel;
+                lock (_allChannelsLock)
+                {
+                    existingChannel = _allChannels.FirstOrDefault(c => c.Model.Shortname == channelDef.Shortname);
+                }
                 if (existingChannel != null)
                 {
-                    _allChannels.Remove(existingChannel);
+                    lock (_allChannelsLock)
+                    {
+                        _allChannels.Remove(existingChannel);
+                    }
                     if (Channels.Contains(existingChannel))
                     {
                         ViewModelBase.InvokeOnUIThread(() =>
@@ -205,7 +220,10 @@ namespace BrariTec.Client
                 }
 
                 var channel = new VMChatChannel { Model = channelDef, Name = channelDef.Name };
-                _allChannels.Add(channel);
+                lock (_allChannelsLock)
+                {
+                    _allChannels.Add(channel);
+                }
 
 
                 if (!channelDef.IsHidden)
