@@ -267,11 +267,12 @@ namespace BrariTec.Client
         }
 
         /// <summary>
-        /// Company must already be loaded; unlike Chat and Mail, this has no null check.
+        /// Does nothing until a company is loaded, like Chat and Mail.
         /// </summary>
         private void ShowRanks()
         {
-            Navigation.NavigateToRanks(Company.Id);
+            if (Company != null)
+                Navigation.NavigateToRanks(Company.Id);
         }
 
         private void SendCredits()
