@@ -188,6 +188,8 @@ namespace BrariTec.Client
                 VMNavigation.Instance.SetShowLoader();
                 Task.Run(() =>
                 {
+                    try
+                    {
                     var photo = Image.FromFile(filePath);
                     // Scaled through Helper.ResizeImage with 420 and always re-encoded as JPEG,
                     // whatever the original format.
@@ -210,7 +212,15 @@ namespace BrariTec.Client
 
                     // Reloaded after the upload so the new picture appears in the list.
                     LoadImagesAsync();
-                    VMNavigation.Instance.SetHideLoader();
+                    }
+                    catch (Exception ex)
+                    {
+                        ViewModelBase.InvokeOnUIThread(() => MessageBox.Show(Application.Current.MainWindow, ex.Message));
+                    }
+                    finally
+                    {
+                        VMNavigation.Instance.SetHideLoader();
+                    }
                 });
 
             }
@@ -223,11 +233,9 @@ namespace BrariTec.Client
             Task.Run(() =>
             {
                 var docs = GlobalData.Instance.SoapClient.GetDocumentsByAircraftTypeId(CurrentAircraft.AircraftTypeId);
-                // Clear runs on the pool thread while AddRange is marshalled to the UI thread, so
-                // any control bound to the collection sees these two changes from different
-                // threads.
-                Documents.Clear();
-                ViewModelBase.InvokeOnUIThread(() => Documents.AddRange(docs));
+                // Clear and AddRange are both marshalled to the UI thread, so any control bound to
+                // the collection sees these two changes from the same thread.
+                ViewModelBase.InvokeOnUIThread(() => { Documents.Clear(); Documents.AddRange(docs); });
             });
         }
 
