@@ -222,7 +222,7 @@ namespace BrariTec.Client
                     Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(new Action(() =>
                     {
                         AirlineCodeOptions.Clear();
-                        AirlineCodeOptions.AddRange(options);
+                        if (options != null) AirlineCodeOptions.AddRange(options);
                     }));
                 }
                 ShowAirlineCodeLoader = false;
