@@ -293,7 +293,17 @@ namespace BrariTec.Client
                 {
                     // This runs off the UI thread; the texts are set through change-notifying
                     // properties so the bindings pick them up.
-                    AutomaticRelieveQuotation = SoapClient.GetAutomaticRelieveQuotation(AccessParams, CurrentCompany.Id, Machine.Id, WorkGroupDefinition.Id).Content;
+                    var quotationResult = SoapClient.GetAutomaticRelieveQuotation(AccessParams, CurrentCompany.Id, Machine.Id, WorkGroupDefinition.Id);
+                    if (!quotationResult.IsOk || quotationResult.Content == null)
+                    {
+                        ShowLoader = false;
+                        InvokeOnUIThread(delegate ()
+                        {
+                            MessageBox.Show(quotationResult.Message);
+                        });
+                        return;
+                    }
+                    AutomaticRelieveQuotation = quotationResult.Content;
 
                     // The contract cost shown is the sum of outbound transport, return transport
                     // and contracts; for example 100 + 40 + 0 is shown as 140.00 Cr.
