@@ -130,6 +130,10 @@ namespace BrariTec.Client
             // The id is captured before the list is rebuilt, because filtering creates a new list
             // that may no longer hold the old instance.
             var selectedMachineTypeId = SelectedMachineType?.MachineType?.Id;
+            if (_allMachineTypes == null)
+            {
+                return;
+            }
             var displayedMachineTypes = _allMachineTypes;
             if (!string.IsNullOrWhiteSpace(TextFilter))
             {
