@@ -150,6 +150,7 @@ namespace BrariTec.Client
 
             if (propertyName == nameof(SelectedMerchandiseType))
             {
+                ComputeAmountPerWeek();
                 DrawProductionLine();
                 return;
             }
