@@ -429,8 +429,8 @@ public class VMFBOLogisticQuery : BaseViewModel
     {
         base.OnPropertyChanged(propertyName);
         
-        // This flag stops the PAX pair from adjusting each other in a loop. The cargo and
-        // airport-size pairs do not set it, and they stop only because their conditions become
+        // This flag stops the PAX and cargo pairs from adjusting each other in a loop. The
+        // airport-size pair does not set it, and it stops only because its conditions become
         // false.
         if (_skipPropChanged) return;
 
@@ -478,7 +478,9 @@ public class VMFBOLogisticQuery : BaseViewModel
             
             if (MaxCargoWeight < maxValue)
             {
+                _skipPropChanged = true;
                 MaxCargoWeight = maxValue;
+                _skipPropChanged = false;
             }
         }
 
