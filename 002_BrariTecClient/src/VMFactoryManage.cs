@@ -971,6 +971,7 @@ namespace BrariTec.Client
                 }
                 else
                 {
+                    DrawFactory();
                     InvokeOnUIThread(() => MessageBox.Show(Application.Current.MainWindow, soapResult.Message));
                 }
             });
