@@ -587,11 +587,10 @@ namespace BrariTec.Client
                 });
             });
             AirportIsSelectedVisibility = Visibility.Collapsed;
-            // Runs before Init loads the saved zoom, and its setter also writes 10 to local
-            // config.
-            ZoomLevel = 10;
-            // These subscriptions are never removed in this class, so the view model stays
-            // reachable from GlobalData after the page closes.
+            // Runs before Init loads the saved zoom; the field is set directly so local config
+            // keeps the saved value.
+            _zoomLevel = 10;
+            // These subscriptions are removed in Dispose.
             GlobalData.Instance.TCPWorld.UpdateAircraftReceived += TCPWorld_UpdateAircraftReceived;
             GlobalData.Instance.TCPWorld.UpdateCargosChartersReceived += TCPWorld_UpdateCargosChartersReceived;
             GlobalData.Instance.Employees.CollectionChanged += Employees_CollectionChanged;
@@ -1140,10 +1139,9 @@ namespace BrariTec.Client
             var missions = GlobalData.Instance.SoapClient.GetMissionsByCompanyID(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id);
             foreach (var mission in missions)
             {
-                // Items already at their destination are dropped. The second line repeats the
-                // filter on the same Cargos list, so charters are not filtered here.
+                // Items already at their destination are dropped, for both cargo and charters.
                 mission.Cargos.RemoveAll(cargo => cargo.DestinationAirportId == cargo.CurrentAirportId);
-                mission.Cargos.RemoveAll(charter => charter.DestinationAirportId == charter.CurrentAirportId);
+                mission.Charters.RemoveAll(charter => charter.DestinationAirportId == charter.CurrentAirportId);
             }
             var cargos = missions.SelectMany(m => m.Cargos).ToList();
             var charters = missions.SelectMany(m => m.Charters).ToList();
@@ -1215,6 +1213,9 @@ namespace BrariTec.Client
             base.Dispose(disposing);
             if (disposing)
             {
+                GlobalData.Instance.TCPWorld.UpdateAircraftReceived -= TCPWorld_UpdateAircraftReceived;
+                GlobalData.Instance.TCPWorld.UpdateCargosChartersReceived -= TCPWorld_UpdateCargosChartersReceived;
+                GlobalData.Instance.Employees.CollectionChanged -= Employees_CollectionChanged;
                 if (Map != null)
                 {
                     Map.Dispose();
