@@ -377,7 +377,10 @@ namespace BrariTec.Client
                 MapCenter = new Location(DepartureAirport.Latitude, DepartureAirport.Longitude);
             }
             else
+            {
                 Description = "Corrupted flight data.";
+                return;
+            }
 
             var data = GlobalData.Instance.SoapClient.GetFlightData(GlobalData.Instance.AccessParams, _flightId);
             if (data.IsOk)
@@ -543,7 +546,7 @@ namespace BrariTec.Client
             string engineOn = null;
             // Gliders (class GLD) show blank engine times.
             if (Flight.EngineOnTime != null && (AircraftType == null || AircraftType.AircraftClass.ShortName != "GLD"))
-                engineOn = Flight.EngineOnTime.Value.ToString("hh:mm");
+                engineOn = Flight.EngineOnTime.Value.ToString("HH:mm");
             else
                 engineOn = "";
 
@@ -551,7 +554,7 @@ namespace BrariTec.Client
 
             string engineOff = null;
             if (Flight.EngineOffTime != null && (AircraftType == null || AircraftType.AircraftClass.ShortName != "GLD"))
-                engineOff = Flight.EngineOffTime.Value.ToString("hh:mm");
+                engineOff = Flight.EngineOffTime.Value.ToString("HH:mm");
             else
                 engineOff = "";
 
@@ -571,7 +574,7 @@ namespace BrariTec.Client
 
             string airborneTime = null;
             if (Flight.AirborneTime != null)
-                airborneTime = Flight.AirborneTime.Value.ToString("hh:mm");
+                airborneTime = Flight.AirborneTime.Value.ToString("HH:mm");
             else
                 airborneTime = "";
 
@@ -579,7 +582,7 @@ namespace BrariTec.Client
 
             string landedTime = null;
             if (Flight.LandedTime != null)
-                landedTime = Flight.LandedTime.Value.ToString("hh:mm");
+                landedTime = Flight.LandedTime.Value.ToString("HH:mm");
             else
                 landedTime = "";
 
@@ -630,10 +633,10 @@ namespace BrariTec.Client
         {
             // With a null event list, these values are null and the formatted stats come out
             // empty.
-            var maxGForce = _events?.Max(e => e.Aircraft.GForce);
-            var minGForce = _events?.Min(e => e.Aircraft.GForce);
-            var maxBank = _events?.Max(e => Math.Abs(e.Aircraft.Bank));
-            var maxPitch = _events?.Max(e => Math.Abs(e.Aircraft.Pitch));
+            var maxGForce = _events?.Max(e => (double?)e.Aircraft.GForce);
+            var minGForce = _events?.Min(e => (double?)e.Aircraft.GForce);
+            var maxBank = _events?.Max(e => (double?)Math.Abs(e.Aircraft.Bank));
+            var maxPitch = _events?.Max(e => (double?)Math.Abs(e.Aircraft.Pitch));
 
             string maxG = $"{maxGForce:N2}";
             // Negative G is appended only when it occurred, for example "2.10/-0.50".
