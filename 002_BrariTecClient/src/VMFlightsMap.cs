@@ -306,6 +306,10 @@ namespace BrariTec.Client
                 // current position and a dashed straight line on to the arrival airport.
                 if (flightEvents == null || flightEvents.Count == 0)
                 {
+                    if (flight.DepartureAirport == null || (flight.ArrivalActualAirport == null && flight.ArrivalIntendedAirport == null))
+                    {
+                        return;
+                    }
                     var datasss = new List<PathData>();
                     var data = new PathData();
                     var pathGeometryData = new PathGeometryData();
