@@ -91,9 +91,11 @@ namespace BrariTec.Client
                         }
                         catch (Exception ex)
                         {
-                            // On failure only the message is shown; ShowLoader stays true and
-                            // ShowOKButton stays false.
+                            // On failure the message is shown, the loader is hidden and the
+                            // OK button is shown.
                             Status = ex.Message;
+                            ShowLoader = false;
+                            ShowOKButton = true;
                         }
                     });
                     t.Start();
