@@ -758,6 +758,7 @@ public class VMFreelanceCharterMissions : BaseViewModel
 
         var ex = new ThreadCatch(delegate
 		{
+			bool resolved = false;
 			try
 			{
 				var aircraftAddon = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
@@ -776,9 +777,15 @@ public class VMFreelanceCharterMissions : BaseViewModel
 					return;
 				}
 				this.InSimAircraftType = findedAircraftAddon.AircraftType;
+				resolved = true;
 			}
 			finally
 			{
+				// An unresolved aircraft clears the detected type so a later update tries again.
+				if (!resolved)
+				{
+					this.InSimAircraftType = null;
+				}
 				// The flag is cleared on every exit path, including the early returns and
 				// exceptions, so later updates are not blocked for good.
 				_isLoadingAircraftType = false;
