@@ -455,14 +455,14 @@ namespace BrariTec.Client
 
             public bool CanIncludeCargo(Cargo c)
             {
-                // Null departure or destination compares as null, so items lacking the same
+                // Null current or destination airport compares as null, so items lacking the same
                 // airport can still group together.
-                return c.CurrentAirportId == DepartureAirport?.Id && c.DestinationAirportId == DestinationAirport?.Id && c.MissionId == Mission.Id;
+                return c.CurrentAirportId == CurrentAirport?.Id && c.DestinationAirportId == DestinationAirport?.Id && c.MissionId == Mission.Id;
             }
 
             public bool CanIncludeCharter(Charter c)
             {
-                return c.CurrentAirportId == DepartureAirport?.Id && c.DestinationAirportId == DestinationAirport?.Id && c.MissionId == Mission.Id;
+                return c.CurrentAirportId == CurrentAirport?.Id && c.DestinationAirportId == DestinationAirport?.Id && c.MissionId == Mission.Id;
             }
         }
     }
