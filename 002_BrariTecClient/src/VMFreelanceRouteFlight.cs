@@ -129,7 +129,7 @@ namespace BrariTec.Client
                 aircraft = GlobalData.Instance.FindGlobalAircraft((Guid)Flight.AircraftId)?.Aircraft;
 
             // Skip, start and resume are only offered for the flight currently in progress.
-            if (Flight.State != FreelanceRouteFlightState.InProgress)
+            if (Flight.State != FreelanceRouteFlightState.InProgress || aircraft == null)
                 return;
 
             // Skip and start share the same rule: the aircraft must be neither in warp nor flying.
