@@ -157,10 +157,10 @@ namespace BrariTec.Client
             SetInstruction(e, $"Fly to the incident location {distanceNM:N1} NM, heading {headingDEG:N0}");
 
             // Leaving this state depends only on engine state, not on position; the chrono starts
-            // at the sim zulu time of that update.
+            // at the sim zulu time of that update, unless a resume already set it.
             if (e.EnginesAreOff == false)
             { // Engine(s) started
-                SetChronoStart(e.FSZuluTime);
+                if (_chronoEndDate == null) SetChronoStart(e.FSZuluTime);
                 SetStatus(RescueStatus.FlyToLocation);
             }
         }
