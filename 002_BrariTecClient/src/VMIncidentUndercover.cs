@@ -365,6 +365,7 @@ namespace BrariTec.Client
                 // not kept.
                 if (e.GroundSpeed > 10 || e.RadioAltitude > 10)
                 {
+                    _aircraftStoppedStartDate = null;
                     SetStatus(UndercoverStatus.WaitingAircraftStopped);
                 }
                 else
