@@ -76,8 +76,8 @@ namespace BrariTec.Client
         }
 
         /// <summary>
-        /// Runs on the caller's thread with three server calls in sequence. When called from a
-        /// background task, it updates the collections off the UI thread. The counts are taken from
+        /// Runs on the caller's thread with three server calls in sequence. It updates the bound
+        /// collections, so background tasks run it on the UI thread. The counts are taken from
         /// the fetched lists, not from the view models.
         /// </summary>
         public void GetLoans()
@@ -139,7 +139,7 @@ namespace BrariTec.Client
                     GlobalData.Instance.SoapClient.RepayLoan(GlobalData.Instance.AccessParams, Loan.Id);
                     // Reload the list after repaying so the loan disappears, then refresh the
                     // company data so the new balance shows.
-                    _mainVM.GetLoans();
+                    ViewModelBase.InvokeOnUIThread(() => { _mainVM.GetLoans(); });
                     GlobalData.Instance.RefreshCompanyDataAsync();
                 }, "Repaying Loan...");
             }
@@ -169,7 +169,7 @@ namespace BrariTec.Client
             Async.Run(() =>
             {
                 GlobalData.Instance.SoapClient.TakeLoan(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, LoanProposal.DurationInWeeks, LoanProposal.Principal);
-                _mainVM.GetLoans();
+                ViewModelBase.InvokeOnUIThread(() => { _mainVM.GetLoans(); });
                 GlobalData.Instance.RefreshCompanyDataAsync();
             }, "Registering Loan...");
         }
