@@ -43,8 +43,8 @@ namespace BrariTec.Client
             BackgroundImageSource = IndustryBusiness.GetMachineTypeEncyclopediaImageSource(machineType, machineType.IsDisabled);
             SelectCommand = new BaseCommand(Select);
             Recipes = machineType.Recipes.Select(r => new VMRecipe(machineType, merchandiseTypeFoodRations, r)).ToList();
-            // Setting this raises the change handler, which reads SelectedRecipe.Recipe and so
-            // needs the type to have at least one recipe.
+            // Setting this raises the change handler, which reads SelectedRecipe.Recipe when a
+            // recipe is selected.
             SelectedRecipe = Recipes.FirstOrDefault();
         }
 
@@ -58,7 +58,7 @@ namespace BrariTec.Client
             base.OnPropertyChanged(propertyName);
             if (propertyName == "SelectedRecipe")
             {
-                IndustryPointsCostIsPositive = SelectedRecipe.Recipe.ProductionCycleIndustryPoints >= 0;
+                IndustryPointsCostIsPositive = SelectedRecipe?.Recipe.ProductionCycleIndustryPoints >= 0;
             }
         }
     }
