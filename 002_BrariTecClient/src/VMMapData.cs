@@ -220,7 +220,8 @@ namespace BrariTec.Client
             if (propertyName == "MapCenter"
                 || propertyName == "MapBounds"
                 || propertyName == "ShowAirports" || propertyName == "ShowHeliports" || propertyName == "ShowFactories"
-                || propertyName == "ShowOtherBasecamps" || propertyName == "ShowOwnedBasecamps")
+                || propertyName == "ShowOtherBasecamps" || propertyName == "ShowOwnedBasecamps"
+                || propertyName == "ZoomLevel" || propertyName == "ShowGoodsInventory")
             {
                 LoadAirportsForMap();
             }
