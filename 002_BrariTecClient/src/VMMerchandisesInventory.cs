@@ -302,7 +302,7 @@ namespace BrariTec.Client
             base.OnPropertyChanged(propertyName);
             if (propertyName == "SelectedMerchandise")
             {
-                if (SelectedMerchandise != null)
+                if (SelectedMerchandise != null && SelectedMerchandise.Airport != null)
                 {
                     this.VMMapData.MapCenter = new Telerik.Windows.Controls.Map.Location(SelectedMerchandise.Airport.Latitude, SelectedMerchandise.Airport.Longitude);
                 }
@@ -313,7 +313,7 @@ namespace BrariTec.Client
                 {
                     // Picks the first grid row at that airport; if none, the current selection
                     // stays.
-                    VMMerchandise vm = Merchandises.FirstOrDefault(m => m.Airport.Id == SelectedAirport.Airport.Id);
+                    VMMerchandise vm = Merchandises.FirstOrDefault(m => m.Airport != null && m.Airport.Id == SelectedAirport.Airport.Id);
                     if (vm != null)
                     {
                         SelectedMerchandise = vm;
@@ -326,8 +326,8 @@ namespace BrariTec.Client
                 if (SelectedMerchandisesMapGroup != null)
                 {
                     // Selects the first grid row whose Id the group holds; transport rows carry no
-                    // Id of their own, so this can be null.
-                    SelectedMerchandise = Merchandises.FirstOrDefault(m => SelectedMerchandisesMapGroup.MerchandiseIds.Contains(m.Merchandise.Id));
+                    // Id of their own, so they must also belong to the group.
+                    SelectedMerchandise = Merchandises.FirstOrDefault(m => SelectedMerchandisesMapGroup.MerchandiseIds.Contains(m.Merchandise.Id) && (m.Merchandise.Id != Guid.Empty || SelectedMerchandisesMapGroup.ShoudIncludeMerchandiseInGroup(m)));
                 }
             }
             else if (propertyName == "SelectedFilterAirport")
