@@ -412,10 +412,10 @@ namespace BrariTec.Client
                         int bus  = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.Business).Sum(c => c.PassengersNumber);
                         int fc   = mission.Charters.Where(c => c.MinPAXSeatConf == PAXSeatConf.First).Sum(c => c.PassengersNumber);
 
-                        // Each class demand is checked against its cumulative limit, e.g. 2 first,
-                        // 4 business, 10 economy seats allow up to 6 business passengers and 16
-                        // economy.
-                        return eco <= maxEco && bus <= maxBus && fc <= maxFc;
+                        // Each class demand plus all higher-class demand is checked against its
+                        // cumulative limit, e.g. 2 first, 4 business, 10 economy seats allow up to
+                        // 6 business and first passengers and 16 in total.
+                        return fc + bus + eco <= maxEco && fc + bus <= maxBus && fc <= maxFc;
                     }).ToList();
             }
 
