@@ -185,8 +185,8 @@ namespace BrariTec.Client
         private void ComputeMission()
         {
             // No job can be built without a glider located at an airport; the previous Mission is
-            // kept in that case.
-            if (SelectedGlider == null || SelectedGlider.CurrentAirport == null) { return; }
+            // cleared in that case.
+            if (SelectedGlider == null || SelectedGlider.CurrentAirport == null) { Mission = null; return; }
 
             Mission = MissionsBusiness.GenerateGliderFreeFlightMission(new MissionsBusiness.GliderMissionParameters() { Aircraft = SelectedGlider, Airport = SelectedGlider.CurrentAirport, DepartureMaxAltitudeInFt = AltitudeInFt, MinFlightTimeInMinutes = MinFlightTimeInMinutes, PAXCount = PAXCount });
         }
