@@ -1142,9 +1142,16 @@ namespace BrariTec.Client
             Task.Run(delegate
             {
                 ShowLoader = true;
-                List<BrariTec.Api.Mission> missions = GlobalData.Instance.SoapClient.FavoritesGetMissions(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id);
-                _missionsFavorited = missions.Select(m => new MissionVM2(this, m, true, false)).ToList();
-                DisplayMissions(_missionsFavorited);
+                try
+                {
+                    List<BrariTec.Api.Mission> missions = GlobalData.Instance.SoapClient.FavoritesGetMissions(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id);
+                    _missionsFavorited = missions.Select(m => new MissionVM2(this, m, true, false)).ToList();
+                    DisplayMissions(_missionsFavorited);
+                }
+                catch (Exception e)
+                {
+                    App.HandleException(e);
+                }
                 ShowLoader = false;
             });
         }
@@ -1175,15 +1182,14 @@ namespace BrariTec.Client
             }
             else
             {
-                // An outsourced job is kept if any one of these holds: more passengers than
-                // OutsourceMaxPax, cargo weight over OutsourceMaxWeight, "show only mine" turned
-                // off, or the job was outsourced by the current company. With "show only mine"
-                // off, every job passes.
+                // An outsourced job is kept only if it has no more passengers than
+                // OutsourceMaxPax, cargo weight within OutsourceMaxWeight, and, when "show only
+                // mine" is on, it was outsourced by the current company.
                 List<MissionVM2> vms = _missionsSearchOutsource.Where(m =>
-                    (m.PassengersCharter > OutsourceMaxPax)
-                    || !(m.WeightCargos <= OutsourceMaxWeight)
-                    || !OutsourceShowOnlyMine
-                    || (m.Mission.AssignedWork.AssignedFromCompanyId == GlobalData.Instance.CurrentCompany.Id)
+                    (m.PassengersCharter <= OutsourceMaxPax)
+                    && (m.WeightCargos <= OutsourceMaxWeight)
+                    && (!OutsourceShowOnlyMine
+                    || (m.Mission.AssignedWork.AssignedFromCompanyId == GlobalData.Instance.CurrentCompany.Id))
                 ).ToList();
 
                 ComputeBannerTitle();
@@ -1484,14 +1490,19 @@ namespace BrariTec.Client
         ThreadCatch _airportLoadingThread;
         bool _waitForLoadingAirports;
         bool _isAirportsLoading;
+        bool _reloadAirportsRequested;
 
         private void LoadAirports(bool reload)
         {
             // Only one airport load runs at a time. A call that arrives while one is running only
-            // raises _waitForLoadingAirports, and the running thread picks the change up in its
-            // debounce loop instead of a second thread starting.
+            // raises _waitForLoadingAirports (and records a reload request), and the running thread
+            // picks the change up in its debounce loop instead of a second thread starting.
             if (_isAirportsLoading)
             {
+                if (reload)
+                {
+                    _reloadAirportsRequested = true;
+                }
                 _waitForLoadingAirports = true;
                 return;
             }
@@ -1520,6 +1531,12 @@ namespace BrariTec.Client
                     {
                         _waitForLoadingAirports = false;
                         Thread.Sleep(150);
+                    }
+
+                    if (_reloadAirportsRequested)
+                    {
+                        _reloadAirportsRequested = false;
+                        reload = true;
                     }
 
                     List<AirportMapVM> airports = new List<AirportMapVM>();
@@ -1617,14 +1634,15 @@ namespace BrariTec.Client
                         SelectedMissionAirports.AddRange(airports);
                         // The busy flag is only cleared on the UI thread after the collection is
                         // swapped, so a new load cannot start while the old result is still being
-                        // applied. If an exception is thrown before this point, only the log runs
-                        // and the flag stays set.
+                        // applied. If an exception is thrown before this point, the flag is
+                        // cleared after logging.
                         _isAirportsLoading = false;
                     });
                 }
                 catch (Exception ex)
                 {
                     App.LogException(ex);
+                    _isAirportsLoading = false;
                 }
             });
             _airportLoadingThread.Start();
