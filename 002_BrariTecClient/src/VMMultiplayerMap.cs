@@ -310,8 +310,10 @@ namespace BrariTec.Client
 			var res = GlobalData.Instance.SoapClient.GetMultiplayerMapData(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, OnlyShowPartners);
 			if (res == null)
 			{
-				// When the service returns null, the loading flag and the disabled filter are
-				// never reset, so later loads and timer refreshes stay blocked.
+				// When the service returns null, the loading flag and the filter are reset so
+				// later loads and timer refreshes can run.
+				this._isLoading = false;
+				this.EnableOnlyShowPartners = true;
 				return;
 			}
 
