@@ -287,12 +287,14 @@ namespace BrariTec.Client
                     {
                         SelectedCopilot = null;
                     }
+                    ComputeAircraftWeights();
                     break;
                 case "SelectedCopilot":
                     if (SelectedPilot != null && SelectedCopilot != null && SelectedCopilot.People.Id == SelectedPilot.People.Id)
                     {
                         SelectedPilot = null;
                     }
+                    ComputeAircraftWeights();
                     break;
             }
         }
@@ -407,6 +409,7 @@ namespace BrariTec.Client
             int passengerCount = Route.EcoSeats + Route.BusSeats + Route.FCSeats;
             NeededAttendants = SharedFlightBusiness.GetNeededCrew(passengerCount);
             ShowAttendants = NeededAttendants > 0;
+            ComputeAircraftWeights();
             int count = Attendants.Count(p => p.IsSelected);
             // Nothing is shown when no attendant is selected. The color stays as it was, since it
             // is only updated when the text is shown.
