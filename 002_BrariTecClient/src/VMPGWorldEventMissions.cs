@@ -95,9 +95,9 @@ namespace BrariTec.Client
                 {
                     if (_initTag != null)
                     {
-                        // If no type has this ShortName the selection stays null, and
-                        // LoadMissionsSync then fails on SelectedMissionType.MissionType.
-                        SelectedMissionType = missionTypes.FirstOrDefault(t => t.MissionType.ShortName == _initTag);
+                        // If no type has this ShortName the first type is selected instead.
+                        SelectedMissionType = missionTypes.FirstOrDefault(t => t.MissionType.ShortName == _initTag)
+                            ?? missionTypes.FirstOrDefault();
                         _initTag = null;
                     }
                     else
@@ -114,7 +114,11 @@ namespace BrariTec.Client
                     MissionTypes.AddRange(missionTypes);
                 }));
             }
-            LoadMissionsSync();
+            _ignoreFirst = false;
+            if (SelectedMissionType != null)
+            {
+                LoadMissionsSync();
+            }
         }
 
         /// <summary>
