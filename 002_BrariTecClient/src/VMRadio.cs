@@ -71,7 +71,11 @@ namespace BrariTec.Client
                 _selectedStation = value;
                 OnPropertyChanged("SelectedStation");
                 if (_isPlaying)
+                {
+                    bool autoAdvance = _autoAdvance;
                     Stop();
+                    _autoAdvance = autoAdvance;
+                }
                 InvokeOnUIThread(Play);
             }
         }
