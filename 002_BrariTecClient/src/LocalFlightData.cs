@@ -569,9 +569,9 @@ namespace BrariTec.Client
             var isFuelOk = CheckStartFlightFuelValid(simAircraft, _lastFuelTotalGallons);
             var fuelDiffGallons = simAircraft.FuelTotalGallons - _lastFuelTotalGallons;
 
-            // When the refuel feature is enabled, a fuel mismatch is handed to VMRefuel rather
-            // than treated as an error.
-            if (!isFuelOk && this.VMRefuel.IsEnabled)
+            // When the refuel feature is enabled, added fuel is handed to VMRefuel rather than
+            // treated as an error.
+            if (!isFuelOk && this.VMRefuel.IsEnabled && fuelDiffGallons > 0)
             {
                 // For Prepar3d only autorefuel can add
                 this.VMRefuel.UseFuel(fuelDiffGallons);

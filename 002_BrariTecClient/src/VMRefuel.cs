@@ -156,7 +156,7 @@ namespace BrariTec.Client
             // Lightest containers first, so UseFuel empties the smallest ones before the larger
             // ones.
             _cargos = _cargos.OrderBy(c => c.Weight).ToList();
-            IsEnabled = false;
+            IsEnabled = _cargos.Count > 0;
             if (IsEnabled)
             {
                 // Load refuel events and update container weight
