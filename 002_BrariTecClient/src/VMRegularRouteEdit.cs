@@ -328,7 +328,7 @@ namespace BrariTec.Client
                 pilots.Add(GlobalData.Instance.Employees.First(e => e.People.UserID.HasValue));
             }
 
-            List<BrariTec.Api.RegularRoute> otherRoutes = SoapClient.GetRegularRoutes(AccessParams, CurrentCompany.Id).Content.Where(r => r.Id != Route.Id).OrderBy(r => r.FlightNumber).ToList();
+            List<BrariTec.Api.RegularRoute> otherRoutes = SoapClient.GetRegularRoutes(AccessParams, CurrentCompany.Id).Content.Where(r => r.Id != Route?.Id).OrderBy(r => r.FlightNumber).ToList();
 
             Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(delegate ()
             {
@@ -1123,6 +1123,7 @@ namespace BrariTec.Client
                 }
                 catch (Exception e)
                 {
+                    ForecastIsLoading = false;
                     App.HandleException(e);
                 }
             });
