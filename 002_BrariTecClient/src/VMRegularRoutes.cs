@@ -417,6 +417,11 @@ namespace BrariTec.Client
       Async.Run(() =>
       {
         var ret = SoapClient.RegularRouteSave(AccessParams, CurrentCompany.Id, route);
+        if (!ret.IsOk)
+        {
+          ViewModelBase.InvokeOnUIThread(() => MessageBox.Show(Application.Current.MainWindow, ret.Message));
+          return;
+        }
         // The saved route's id from the server is used to open the edit page.
         var savedRouteId = ret.Content;
 
