@@ -259,8 +259,8 @@ namespace BrariTec.Client {
 		public BaseCommand ResetToLevelCommand { get; set; }
 		private WSGetSkillTreeResult _skillsTree;
 		/// <summary>
-		/// Filled by LoadSkills and only ever appended to, so every Load adds another full set of
-		/// skill entries alongside the earlier ones.
+		/// Filled by LoadSkills, which clears it first, so every Load replaces the full set of
+		/// skill entries.
 		/// </summary>
 		private List<VMSkill> _allSkills;
 
@@ -449,6 +449,7 @@ namespace BrariTec.Client {
 			SkillAI_TransportSpeed_422 = new VMSkill(CompanySkillEnum.AI_TransportSpeed_422, this);
 			SkillAI_MoreExp_430 = new VMSkill(CompanySkillEnum.AI_MoreExp_430, this);
 
+			_allSkills.Clear();
 			_allSkills.Add(SkillFINANCE_Main_100);
 			_allSkills.Add(SkillFINANCE_Loans_110);
 			_allSkills.Add(SkillFINANCE_ParkingFee_111);
