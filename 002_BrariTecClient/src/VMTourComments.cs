@@ -149,6 +149,11 @@ namespace BrariTec.Client
             /// </summary>
             private void ShowCompanyDetails()
             {
+                if (Rating.Company == null)
+                {
+                    return;
+                }
+
                 if (Rating.Company.WorldId == CurrentCompany.WorldId)
                 {
                     Navigation.NavigateToCompanyDetail(Rating.CompanyId);
