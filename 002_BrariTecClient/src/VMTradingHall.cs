@@ -799,7 +799,12 @@ namespace BrariTec.Client
             // Profit per lb is divided by the nautical-mile distance and then scaled by 1000 for
             // display. For example, 0.5 CR per lb over 250 NM gives 0.002 CR per lb per NM, shown
             // as 2.00 per 1000 lbs. When both airports are the same, the distance is zero and the
-            // double division gives Infinity or NaN, which Convert.ToDecimal rejects.
+            // calculator details are hidden.
+            if (this.Distance == 0)
+            {
+                this.ShowCalculatorDetails = false;
+                return;
+            }
             var profitForDistance = Convert.ToDouble(profitWeighted) / Distance;
             this.ProfitPerNM = Convert.ToDecimal(profitForDistance * 1000);
             this.ProfitPerNMTooltip = string.Format("{0:N2} CR per 1000 lbs per NM. Depends on Price and distance.", this.ProfitPerNM);
