@@ -354,6 +354,10 @@ namespace BrariTec.Client
                             if (r.Content!=null)
                             {
                                 Aircraft ac = r.Content;
+                                _aircraftId = ac.Id;
+                                IsInFlight = false;
+                                FlyButtonText = "Start Flight";
+                                OnPropertyChanged("FlyButtonText");
                                 // The aircraft is registered globally before navigating to it.
                                 GlobalData.Instance.AddGlobalAircraft(ac);
                                 
