@@ -235,11 +235,12 @@ namespace BrariTec.Client
                 {
                     MessageBox.Show(Application.Current.MainWindow, "Please configure a Main Trip in your Tour to transport one of your aircraft and your avatar to its departure.");
                     // Window is normally still null while the constructor runs, and
-                    // TravelTokenAirport stays null for the next line.
-                    Window.Close();
+                    // TravelTokenAirport stays null, so no destination is shown.
+                    Window?.Close();
                 }
 
-                DestinationDisplay = string.Format("Destination: " + TravelTokenAirport.ICAO + " (" + Tour.Name + " Departure)");
+                if (TravelTokenAirport != null)
+                    DestinationDisplay = string.Format("Destination: " + TravelTokenAirport.ICAO + " (" + Tour.Name + " Departure)");
             }
 
             // Picks the first aircraft, sorted by identifier, so a usable choice is ready without
