@@ -25,10 +25,9 @@ namespace BrariTec.Client
 
         private Guid _aircraftId;
         /// <summary>
-        /// Static and shared across instances, like the employee version. It is overwritten by
-        /// whichever dialog loads last, and it stays null until a load succeeds.
+        /// Held by each dialog, like the employee version. It stays null until its load succeeds.
         /// </summary>
-        public static List<VMSelectVAMember> _members = null;
+        public List<VMSelectVAMember> _members = null;
 
         public BaseCommand SaveCommand { get; set; }
 
@@ -132,6 +131,9 @@ namespace BrariTec.Client
             InvokeOnUIThread(() =>
             {
                 Members.Clear();
+
+                if (_members == null)
+                    return;
 
                 if (string.IsNullOrWhiteSpace(SearchStr))
                 {
