@@ -23,10 +23,9 @@ namespace BrariTec.Client
         public ObservableRangeCollection<VMSelectVAMember> Members { get; set; }
 
         /// <summary>
-        /// Static, so it is shared by every open instance of this view model and is replaced each
-        /// time one finishes loading. It stays null until the load succeeds.
+        /// Held by each instance of this view model. It stays null until its load succeeds.
         /// </summary>
-        public static List<VMSelectVAMember> _members = null;
+        public List<VMSelectVAMember> _members = null;
 
         public BaseCommand SaveCommand { get; set; }
 
@@ -133,6 +132,9 @@ namespace BrariTec.Client
             InvokeOnUIThread(() =>
             {
                 Members.Clear();
+
+                if (_members == null)
+                    return;
 
                 if (string.IsNullOrWhiteSpace(SearchStr))
                 {
