@@ -166,8 +166,15 @@ namespace BrariTec.Client
                         {
                             Async.Run(() =>
                             {
-                                // The result of the distribution is not shown to the user.
+                                // A failed distribution is reported to the user.
                                 var rDividends = GlobalData.Instance.SoapClient.VADistributeDividends(GlobalData.Instance.AccessParams, ((Company)_va).Id, GlobalData.Instance.People.CompanyId.Value);
+                                if (rDividends.IsOk == false)
+                                {
+                                    ViewModelBase.InvokeOnUIThread(() =>
+                                    {
+                                        System.Windows.MessageBox.Show(Application.Current.MainWindow, rDividends.Message);
+                                    });
+                                }
                               
                             }, "Gathering data, please wait...");
                         }
