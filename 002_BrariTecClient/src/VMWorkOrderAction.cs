@@ -1509,10 +1509,14 @@ namespace BrariTec.Client
 
             Name = a.Name;
             ForceCrewToRestAtEnd = a.ForceCrewToRestAtEnd;
-            // A stored value of 0 with fuel loading on means "fill to max"; at this point
-            // FuelToLoadGallonsMax is only set once OnSelectedAircraftChanged below has run.
+            // A stored value of 0 with fuel loading on means "fill to max"; the tank capacity is
+            // taken from the aircraft here, before OnSelectedAircraftChanged below has run.
             if (a.FuelToLoadGallons == 0 && !a.DontLoadFuel)
             {
+                if (_wo.Aircraft != null)
+                {
+                    FuelToLoadGallonsMax = _wo.Aircraft.AircraftType.FuelTotalCapacityInGallons;
+                }
                 FuelToLoadGallons = FuelToLoadGallonsMax;
             }
             else
@@ -1947,12 +1951,15 @@ namespace BrariTec.Client
                 {
                     departureAirport = prev.DestinationAirport;
                 }
-                dep = prev.ETA;
-                // A forced crew rest at the end of the previous leg pushes this departure back by
-                // 8 hours.
-                if (prev.ForceCrewToRestAtEnd)
+                if (!_workOrderAction.StartedTime.HasValue)
                 {
-                    dep = dep.AddHours(8);
+                    dep = prev.ETA;
+                    // A forced crew rest at the end of the previous leg pushes this departure back by
+                    // 8 hours.
+                    if (prev.ForceCrewToRestAtEnd)
+                    {
+                        dep = dep.AddHours(8);
+                    }
                 }
             }
             ETD = dep;
