@@ -558,9 +558,9 @@ public class VMWorldEventXmas : BaseViewModel{
                 CanRestartEvent = false;
             }
             // This overrides every CanRestartEvent set in the branches above: restart is offered
-            // only once the vial has moved past the first airport. On an active mission still at
-            // BIIS, IndexOf gives 0, so restart stays off.
-            CanRestartEvent = currentIndex > 0;
+            // once the vial has moved past the first airport or is broken. On an active mission
+            // still at BIIS with an intact vial, IndexOf gives 0, so restart stays off.
+            CanRestartEvent = currentIndex > 0 || (ShowVialCurrentCondition && VialCurrentCondition == 0);
             // IndexOf returns -1 for an airport not in the list, so a missing ICAO makes its flag
             // true for every currentIndex of 0 or more.
             VialMissionBIISCompleted = currentIndex >= xmasAirports.IndexOf("BIIS");
@@ -816,25 +816,19 @@ public class VMWorldEventXmas : BaseViewModel{
 
             _isLoadingAircraftType = true;
             ThreadCatch threadGetHub = new ThreadCatch(() => {
-                AircraftAddon aircraftSim = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
-                // Every early exit clears the flag; if it stayed set, no later update would ever
-                // reload the type.
-                if(aircraftSim == null) {
+                // The flag is cleared however the lookup ends, even when it throws; if it stayed
+                // set, no later update would ever reload the type.
+                try {
+                    AircraftAddon aircraftSim = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
+                    if(aircraftSim == null) return;
+                    AircraftAddon aircraft = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, aircraftSim, GlobalData.Instance.People.UserID).Content;
+                    if(aircraft == null) return;
+                    SimAircraftStatus simAircraftStatusLast = GlobalData.Instance.SimLinkManager.SimConnector.GetLastAircraftStatus();
+                    if(simAircraftStatusLast == null) return;
+                    InSimAircraftType = aircraft.AircraftType;
+                } finally {
                     _isLoadingAircraftType = false;
-                    return;
                 }
-                AircraftAddon aircraft = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, aircraftSim, GlobalData.Instance.People.UserID).Content;
-                if(aircraft == null) {
-                    _isLoadingAircraftType = false;
-                    return;
-                }
-                SimAircraftStatus simAircraftStatusLast = GlobalData.Instance.SimLinkManager.SimConnector.GetLastAircraftStatus();
-                if(simAircraftStatusLast == null) {
-                    _isLoadingAircraftType = false;
-                    return;
-                }
-                InSimAircraftType = aircraft.AircraftType;
-                _isLoadingAircraftType = false;
             });
             threadGetHub.Start();
         }
