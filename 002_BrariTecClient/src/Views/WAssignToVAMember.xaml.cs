@@ -221,6 +221,8 @@ namespace BrariTec.Client.Views
                 // The first row is always the "Unassign" entry, even when the search matches
                 // nothing.
                 Members.Add(new Api.VAMember() { Id = default(Guid), Company = new Api.Company() { AirlineCode = "Unassign", Name = null } });
+                if (_members == null)
+                    return;
                 if (string.IsNullOrWhiteSpace(SearchStr))
                 {
                     Members.AddRange(_members);
