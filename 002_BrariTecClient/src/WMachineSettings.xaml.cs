@@ -55,8 +55,8 @@ namespace BrariTec.Client
 
         private void SceneryObjectLayer_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            // A mouse-up is expected only after a mouse-down on the same layer has set the object.
-            _sceneryObject.OnMouseUp();
+            // A mouse-up can arrive without a mouse-down on the same layer, so the object may be unset.
+            _sceneryObject?.OnMouseUp();
             _sceneryObject = null;
             e.Handled = true;
         }
