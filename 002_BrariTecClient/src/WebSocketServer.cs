@@ -35,6 +35,7 @@ namespace BrariTec.Client
         /// </summary>
         public readonly List<WebSocketSession> Clients = new List<WebSocketSession>();
         private bool _listening = false;
+        private volatile System.Net.Sockets.TcpListener _server = null;
         private DateTime? _lastSendAircraftPosition = null;
         private DateTime? _lastSendFlightStatusInstructions = null;
 
@@ -44,6 +45,9 @@ namespace BrariTec.Client
         public void Close()
         {
             _listening = false;
+            var server = _server;
+            _server = null;
+            server?.Stop();
         }
 
         public void Listen(int port)
@@ -65,6 +69,7 @@ namespace BrariTec.Client
             // connect.
             var server = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse("127.0.0.1"), port);
             server.Start();
+            _server = server;
 
             // The blocking accept loop runs on a pool thread so Listen returns at once.
             ThreadPool.QueueUserWorkItem(_ =>
@@ -72,7 +77,7 @@ namespace BrariTec.Client
                 int retryCount = 0;
                 int maxRetry = 3;
 
-                while (_listening)
+                while (_listening && _server == server)
                 {
                     try
                     {
@@ -81,13 +86,19 @@ namespace BrariTec.Client
                         // also pushes the current tracking state.
                         session.HandshakeCompleted += (__, ___) =>
                         {
-                            Clients.Add(session);
+                            lock (Clients)
+                            {
+                                Clients.Add(session);
+                            }
                             InitAfterConnected();
                         };
                         // Removes the session and disposes it after subscribers are notified.
                         session.Disconnected += (__, ___) =>
                         {
-                            Clients.Remove(session);
+                            lock (Clients)
+                            {
+                                Clients.Remove(session);
+                            }
 
                             ClientDisconnected?.Invoke(this, session);
                             session.Dispose();
@@ -103,7 +114,7 @@ namespace BrariTec.Client
                     {
                         // Close() clears _listening, so a failure after closing ends the loop
                         // without being counted.
-                        if (!_listening)
+                        if (!_listening || _server != server)
                         {
                             break;
                         }
@@ -122,9 +133,12 @@ namespace BrariTec.Client
                     }
                 }
 
-                // Whatever ends the loop, the flag is cleared and the listener stopped, so Listen
-                // can be called again.
-                _listening = false;
+                // Whatever ends the loop, the listener is stopped and, unless Close already ran,
+                // the flag is cleared, so Listen can be called again.
+                if (_server == server)
+                {
+                    _listening = false;
+                }
                 try
                 {
                     server.Stop();
@@ -397,7 +411,12 @@ namespace BrariTec.Client
                 });
 
                 // One client failing stops sending to the rest for this message.
-                foreach (var c in Clients)
+                List<WebSocketSession> clients;
+                lock (Clients)
+                {
+                    clients = Clients.ToList();
+                }
+                foreach (var c in clients)
                 {
                     c.SendMessage(json);
                 }
