@@ -208,10 +208,13 @@ namespace BrariTec.Client
                     catch (Exception)
                     {
                         // When Accept fails, _client is null and the receive loop is skipped, so
-                        // the outer loop retries at once. SimConnected still fires on that path.
+                        // the outer loop waits before it retries. SimConnected does not fire on that path.
                         _client = null;
+                        if (_listenTcp)
+                            Thread.Sleep(3000);
                     }
-                    SimConnected?.Invoke(this, new EventArgs());
+                    if (_client != null)
+                        SimConnected?.Invoke(this, new EventArgs());
                     _lastValidFrame = DateTime.UtcNow;
 
 
@@ -233,13 +236,20 @@ namespace BrariTec.Client
                             {
                                 if (_client.Client.Available > 0)
                                 {
-                                    // The whole frame is assumed to arrive in one Receive of up to
-                                    // 4096 bytes: the live struct followed directly by the type
-                                    // struct. A partial read leaves the remaining bytes zero,
-                                    // which normally makes EnsureXPlaneVars reject the frame.
-                                    _client.Client.Receive(buff);
+                                    // Exactly one frame is read, across as many Receive calls as
+                                    // needed: the live struct followed directly by the type
+                                    // struct. Bytes of a following frame stay in the socket.
                                     byte[] frameBuff = new byte[Marshal.SizeOf(typeof(XPlaneLiveAircraftStruct))];
                                     byte[] typeBuff = new byte[Marshal.SizeOf(typeof(XPlaneAircraftTypeStruct))];
+                                    int frameSize = frameBuff.Length + typeBuff.Length;
+                                    int received = 0;
+                                    while (received < frameSize)
+                                    {
+                                        int read = _client.Client.Receive(buff, received, frameSize - received, SocketFlags.None);
+                                        if (read == 0)
+                                            throw new IOException("Connection closed during frame");
+                                        received += read;
+                                    }
                                     Array.Copy(buff, frameBuff, frameBuff.Length);
                                     // The type struct starts right after the live struct, so the
                                     // sizes of the two marshalled structs must match the plugin's
