@@ -160,6 +160,11 @@ public class VMMyDemands : BaseViewModel
     private void Load()
     {
         var wsResult = SoapClient.GetDemandsByCompany(AccessParams, CurrentCompany.Id);
+        if (!wsResult.IsOk)
+        {
+            ViewModelBase.InvokeOnUIThread(() => { MessageBox.Show(Application.Current.MainWindow, wsResult.Message); });
+            return;
+        }
         var demands = wsResult.Content;
         List<VMDemand> demandsVMs = demands.Select(d => new VMDemand(this, d)).ToList();
         var merchandiseTypes = IndustryBusiness.AllMerchandiseTypes;
