@@ -100,6 +100,7 @@ namespace BrariTec.Client
             }));
         }
         int _selectedDocumentIndex = 0;
+        int _loadCounter = 0;
         /// <summary>
         /// The index is stored even when out of range, so an empty list leaves it at the requested
         /// value and nothing loads.
@@ -111,28 +112,45 @@ namespace BrariTec.Client
             if (0 <= documentIndex && documentIndex < Documents.Count)
             {
                 LoaderVisibility = Visibility.Visible;
+                int load = ++_loadCounter;
 
-                WSDocument selectedDoc = Documents[_selectedDocumentIndex];
-
-
-                byte[] content = null;
-                // The service call runs off the UI thread; the rest of the method resumes on the
-                // captured UI context, where the image and visibility are set.
-                await Task.Run(() => { content = GlobalData.Instance.SoapClient.GetDocumentBytes(selectedDoc.Id); });
-                using (var stream = new MemoryStream(content))
+                try
                 {
-                    BitmapImage img = new BitmapImage();
-                    img.BeginInit();
-                    // OnLoad decodes the whole stream during EndInit, which lets the stream be
-                    // disposed right after.
-                    img.CacheOption = BitmapCacheOption.OnLoad;
-                    img.StreamSource = stream;
-                    img.EndInit();
-                    SelectedDocument = img;
+                    WSDocument selectedDoc = Documents[_selectedDocumentIndex];
 
+
+                    byte[] content = null;
+                    // The service call runs off the UI thread; the rest of the method resumes on the
+                    // captured UI context, where the image and visibility are set.
+                    await Task.Run(() => { content = GlobalData.Instance.SoapClient.GetDocumentBytes(selectedDoc.Id); });
+                    if (load != _loadCounter)
+                    {
+                        return;
+                    }
+                    using (var stream = new MemoryStream(content))
+                    {
+                        BitmapImage img = new BitmapImage();
+                        img.BeginInit();
+                        // OnLoad decodes the whole stream during EndInit, which lets the stream be
+                        // disposed right after.
+                        img.CacheOption = BitmapCacheOption.OnLoad;
+                        img.StreamSource = stream;
+                        img.EndInit();
+                        SelectedDocument = img;
+
+                    }
                 }
-
-                LoaderVisibility = Visibility.Collapsed;
+                catch (Exception ex)
+                {
+                    App.HandleException(ex);
+                }
+                finally
+                {
+                    if (load == _loadCounter)
+                    {
+                        LoaderVisibility = Visibility.Collapsed;
+                    }
+                }
 
             }
         }
