@@ -11,6 +11,7 @@ namespace BrariTec.Client
     {
         private bool _model3DDisplayed;
         private uint _model3DId;
+        private readonly object _model3DLock = new object();
 
         public Sim3DModel Sim3DModel { get; set; }
 
@@ -31,9 +32,17 @@ namespace BrariTec.Client
                 _model3DDisplayed = true;
                 ThreadCatch th = new ThreadCatch(() =>
                 {
-                    _model3DId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel(Sim3DModel.Name,
-                        Sim3DModel.Latitude, Sim3DModel.Longitude, Sim3DModel.Altitude, Sim3DModel.OnGround, Sim3DModel.DisableSim,
-                        Sim3DModel.Heading);
+                    lock (_model3DLock)
+                    {
+                        _model3DId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel(Sim3DModel.Name,
+                            Sim3DModel.Latitude, Sim3DModel.Longitude, Sim3DModel.Altitude, Sim3DModel.OnGround, Sim3DModel.DisableSim,
+                            Sim3DModel.Heading);
+                        if (!_model3DDisplayed)
+                        {
+                            GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(_model3DId);
+                            _model3DId = 0;
+                        }
+                    }
                 });
                 th.Start();
             }
@@ -51,8 +60,11 @@ namespace BrariTec.Client
                 _model3DDisplayed = false;
                 ThreadCatch th = new ThreadCatch(() =>
                 {
-                    GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(_model3DId);
-                    _model3DId = 0;
+                    lock (_model3DLock)
+                    {
+                        GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(_model3DId);
+                        _model3DId = 0;
+                    }
                 });
                 th.Start();
             }
