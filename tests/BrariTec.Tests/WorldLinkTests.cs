@@ -134,6 +134,34 @@ namespace BrariTec.Tests
         }
 
         [Fact]
+        public async Task Ping_AnsweredWithNack_Throws()
+        {
+            Task<long> ping = Task.Run(() => _client.Ping());
+            var request = ReadRequest();
+            byte[] nack = Frame(request.Id, Encoding.UTF8.GetBytes("NACKNot logged"));
+            _server.GetStream().Write(nack, 0, nack.Length);
+
+            Exception refused = await Assert.ThrowsAnyAsync<Exception>(() => ping);
+            Assert.Equal("Not logged", refused.Message);
+        }
+
+        [Fact]
+        public async Task BroadcastHandlerThrows_FailsPendingAndDisconnects()
+        {
+            var disconnected = new TaskCompletionSource<Exception>();
+            _client.Disconnected += (s, e) => disconnected.TrySetResult(e);
+            _client.BroadcastReceived += (s, bytes) => throw new InvalidOperationException("handler");
+            Task<byte[]> ping = _client.SendCommandAsync(CommandType.Ping, TCPParams.ACK);
+            ReadRequest();
+            byte[] push = Frame(TCPParams.BROADCAST_ID, Encoding.UTF8.GetBytes("{\"Type\":\"Push\"}"));
+            _server.GetStream().Write(push, 0, push.Length);
+
+            Assert.Same(disconnected.Task, await Task.WhenAny(disconnected.Task, Task.Delay(5000)));
+            Assert.Equal("handler", (await disconnected.Task).Message);
+            await Assert.ThrowsAnyAsync<Exception>(() => ping);
+        }
+
+        [Fact]
         public void CheckSum_SumsIdBytes3_4_5_7And12()
         {
             byte[] bytes = new byte[16];
