@@ -298,6 +298,7 @@ namespace BrariTec.Client
                         }
                         catch (Exception)
                         {
+                            _hwndSource.RemoveHook(WndProc);
                             DisposeSimConnect();
                         }
                         Thread.Sleep(TimeSpan.FromSeconds(10));
@@ -591,12 +592,12 @@ namespace BrariTec.Client
                     WindGustKT = 0,
                     WindSpeedKT = result.AmbientWindVelocity,
                     ZeroFuelWeight = -1,
-                    EnginesCylinderHeadTemperatureAverage = result.RecipEngCylinderHeadTemperatureArray.Take(result.NumberOfEngines).Average(),
-                    EnginesOilPressurePsfAverage = result.GeneralEngOilPressureArray.Take(result.NumberOfEngines).Average(),
-                    EnginesOilTemperatureAverage = result.GeneralEngOilTemperatureArray.Take(result.NumberOfEngines).Average(),
-                    EnginesRPMAverage = result.PropRpmArray.Take(result.NumberOfEngines).Max(),
-                    EnginesThrottleAverage = result.GeneralEngThrottleLeverPositionArray.Take(result.NumberOfEngines).Average(),
-                    EnginesTorqueAverage = result.TurbEngMaxTorquePercentArray.Take(result.NumberOfEngines).Average(),
+                    EnginesCylinderHeadTemperatureAverage = result.RecipEngCylinderHeadTemperatureArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                    EnginesOilPressurePsfAverage = result.GeneralEngOilPressureArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                    EnginesOilTemperatureAverage = result.GeneralEngOilTemperatureArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                    EnginesRPMAverage = result.PropRpmArray.Take(result.NumberOfEngines).DefaultIfEmpty().Max(),
+                    EnginesThrottleAverage = result.GeneralEngThrottleLeverPositionArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
+                    EnginesTorqueAverage = result.TurbEngMaxTorquePercentArray.Take(result.NumberOfEngines).DefaultIfEmpty().Average(),
                     InCloud = result.AmbientInCloud == 1,
                     VisibilityInMeters = result.AmbientVisibility,
                     TimeOfDay = timeOfDay,
@@ -1423,8 +1424,7 @@ namespace BrariTec.Client
 
         /// <summary>
         /// Spawns a scenery object and waits up to 2 s for the sim to assign its id. It returns 0
-        /// on any failure. If the wait times out, _modelId still holds the id of an earlier object,
-        /// or uint.MaxValue, and that value is returned and also used by the disable-sim call.
+        /// on any failure, including a wait that times out.
         /// </summary>
         public uint Add3DModel(string name, double lat, double lng, double alt, bool onGround, bool disableSim, double heading = 0)
         {
@@ -1465,11 +1465,14 @@ namespace BrariTec.Client
                 position.OnGround = (uint)(onGround ? 1 : 0);
                 position.Altitude = alt;
                 position.Heading = heading;
-                _simConnect.AICreateSimulatedObject(name, position, REQUEST.Add3DModel);
-                // The event is created after the request is sent. A reply that arrives before this
-                // line sets the previous event, and the wait then runs the full 2 s.
                 _mreAdd3DModel = new ManualResetEvent(false);
-                _mreAdd3DModel.WaitOne(2000);
+                _simConnect.AICreateSimulatedObject(name, position, REQUEST.Add3DModel);
+                if (!_mreAdd3DModel.WaitOne(2000))
+                {
+                    _semAdd3DModel.Release();
+                    taken = false;
+                    return 0;
+                }
 
                 if (disableSim)
                 {
@@ -1545,7 +1548,15 @@ namespace BrariTec.Client
             position.Longitude = lng;
             position.OnGround = 1;
             position.Altitude = 0;
-            _simConnect.AICreateSimulatedObject(model, position, REQUEST.GroundElevationAdd3DModel);
+            try
+            {
+                _simConnect.AICreateSimulatedObject(model, position, REQUEST.GroundElevationAdd3DModel);
+            }
+            catch
+            {
+                _semGroundElevation.Release();
+                throw;
+            }
             _mreGroundElevation = new ManualResetEvent(false);
             _mreGroundElevation.WaitOne(2000);
             // After the wait, an extra 500 ms pause runs while the semaphore is still held, before
