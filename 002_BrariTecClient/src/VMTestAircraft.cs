@@ -149,7 +149,9 @@ namespace BrariTec.Client
 
                     // Only an aircraft not yet tested by this user gets a test flight; otherwise
                     // the reason is reported.
-                    if (test.TestedByUser == false)
+                    if (test == null)
+                        errorMessage = "The aircraft addon could not be retrieved from the server. Please try again later.";
+                    else if (test.TestedByUser == false)
                     {
                         //Let's test it baby!
                         var airport = LocalAirportsCache.Instance.NearestAirport(_simAircraft.Latitude, _simAircraft.Longitude);
