@@ -1194,6 +1194,8 @@ namespace BrariTec.Client
             }
             Async.Run(() =>
             {
+                try
+                {
                 var selectedPilotID = SelectedPilot?.Id;
                 var selectedCopilotID = SelectedCopilot?.Id;
                 var selectedAttendantsIds = new List<System.Guid>();
@@ -1276,7 +1278,11 @@ namespace BrariTec.Client
                         });
                     }
                 }
-                _isStartingFlight = false;
+                }
+                finally
+                {
+                    _isStartingFlight = false;
+                }
             }, message: "Starting flight...");
         }
 
