@@ -66,5 +66,16 @@ namespace BrariTec.Tests
                 LocalConf.Current.RemoveFavAirport(plain.Id);
             }
         }
+
+        [Fact]
+        public void LogisticQuery_MinCargoWeightIsKeptWhenItRaisesTheMax()
+        {
+            var query = new VMFBOLogisticQuery(Guid.NewGuid(), 0, null, true, new List<FBO>());
+
+            query.MinCargoWeight = 1001;
+
+            Assert.Equal(1001, query.MinCargoWeight);
+            Assert.Equal(1201, query.MaxCargoWeight);
+        }
     }
 }
