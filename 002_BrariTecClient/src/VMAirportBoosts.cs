@@ -219,6 +219,8 @@ namespace BrariTec.Client
 
                 var checkOwnershipsThreadCatch = new ThreadCatch(() =>
                 {
+                    try
+                    {
                     WSBrariTecResult<AirportBoost> soapResult = SoapClient.BoostAirport(AccessParams, CurrentCompany.Id, _airport.Id, BoostType.ShortId, Level);
                     // Success also needs a non-null boost, because its AutoRenew and cache entry
                     // are read from it.
@@ -237,7 +239,11 @@ namespace BrariTec.Client
                             MessageBox.Show(Application.Current.MainWindow, soapResult.Message);
                         });
                     }
+                    }
+                    finally
+                    {
                     ShowLoader = false;
+                    }
                 });
                 checkOwnershipsThreadCatch.Start();
             }
