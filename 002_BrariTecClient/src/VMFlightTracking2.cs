@@ -1240,114 +1240,122 @@ namespace BrariTec.Client
             this._waitForLoadingAirports = true;
             new ThreadCatch(() =>
             {
-                // Debounce loop: each new request during the wait sets the flag again, so loading
-                // starts only after 150 ms pass without a further MapBounds, MapCenter or filter
-                // change.
-                while (this._waitForLoadingAirports)
+                try
                 {
-                    this._waitForLoadingAirports = false;
-                    Thread.Sleep(150);
-                }
-
-                LocationRect bounds = this.Map.LocationRect;
-
-                // The map reports empty or NaN bounds before it has been laid out; the busy flag
-                // must be cleared here or later calls would return at the check above forever.
-                if (bounds.IsEmpty || double.IsNaN(bounds.Height))
-                {
-                    this._isLoadingAirports = false;
-                    return;
-                }
-
-                List<AirportMapVM> airportVMs = new List<AirportMapVM>();
-
-                if (this.ShowAirports)
-                {
-                    int minSize;
-                    int minSizeAirstrips = 0;
-
-                    if (!this.ShowAirstrips)
+                    // Debounce loop: each new request during the wait sets the flag again, so loading
+                    // starts only after 150 ms pass without a further MapBounds, MapCenter or filter
+                    // change.
+                    while (this._waitForLoadingAirports)
                     {
-                        minSizeAirstrips = 1;
+                        this._waitForLoadingAirports = false;
+                        Thread.Sleep(150);
                     }
 
-                    // Zoom thresholds pick the smallest airport size to query: 5 to below 6 gives
-                    // size 5 only, 6 to 8 gives size 4 and up, 9 and above gives all sizes, with
-                    // size 0 airstrips only when ShowAirstrips is set. At zoom 4 or less no
-                    // airports are queried.
-                    if (this._zoom > 4)
-                    {
-                        this.ShowAirportsSize5 = true;
+                    LocationRect bounds = this.Map.LocationRect;
 
-                        if (this._zoom < 6)
+                    // The map reports empty or NaN bounds before it has been laid out; the busy flag
+                    // must be cleared here or later calls would return at the check above forever.
+                    if (bounds.IsEmpty || double.IsNaN(bounds.Height))
+                    {
+                        this._isLoadingAirports = false;
+                        return;
+                    }
+
+                    List<AirportMapVM> airportVMs = new List<AirportMapVM>();
+
+                    if (this.ShowAirports)
+                    {
+                        int minSize;
+                        int minSizeAirstrips = 0;
+
+                        if (!this.ShowAirstrips)
                         {
-                            minSize = 5;
+                            minSizeAirstrips = 1;
+                        }
+
+                        // Zoom thresholds pick the smallest airport size to query: 5 to below 6 gives
+                        // size 5 only, 6 to 8 gives size 4 and up, 9 and above gives all sizes, with
+                        // size 0 airstrips only when ShowAirstrips is set. At zoom 4 or less no
+                        // airports are queried.
+                        if (this._zoom > 4)
+                        {
+                            this.ShowAirportsSize5 = true;
+
+                            if (this._zoom < 6)
+                            {
+                                minSize = 5;
+                                this.ShowAirportsSize4 = false;
+                                this.ShowAirportsSize321 = false;
+                                this.ShowAirportsSize0 = false;
+                            }
+                            else if (this._zoom < 9)
+                            {
+                                minSize = 4;
+                                this.ShowAirportsSize4 = true;
+                                this.ShowAirportsSize321 = false;
+                                this.ShowAirportsSize0 = false;
+                            }
+                            else
+                            {
+                                minSize = minSizeAirstrips;
+                                this.ShowAirportsSize4 = true;
+                                this.ShowAirportsSize321 = true;
+                                this.ShowAirportsSize0 = this.ShowAirstrips;
+                            }
+
+                            var airports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, minSize, true);
+                            List<AirportMapVM> airportVMsAirports = airports.Select(a => new AirportMapVM(a)).ToList();
+
+                            airportVMs.AddRange(airportVMsAirports);
+                        }
+                        else
+                        {
+                            this.ShowAirportsSize5 = false;
                             this.ShowAirportsSize4 = false;
                             this.ShowAirportsSize321 = false;
                             this.ShowAirportsSize0 = false;
                         }
-                        else if (this._zoom < 9)
-                        {
-                            minSize = 4;
-                            this.ShowAirportsSize4 = true;
-                            this.ShowAirportsSize321 = false;
-                            this.ShowAirportsSize0 = false;
-                        }
-                        else
-                        {
-                            minSize = minSizeAirstrips;
-                            this.ShowAirportsSize4 = true;
-                            this.ShowAirportsSize321 = true;
-                            this.ShowAirportsSize0 = this.ShowAirstrips;
-                        }
-
-                        var airports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, minSize, true);
-                        List<AirportMapVM> airportVMsAirports = airports.Select(a => new AirportMapVM(a)).ToList();
-
-                        airportVMs.AddRange(airportVMsAirports);
                     }
-                    else
+
+                    if (this.ShowAllBasecamps)
                     {
-                        this.ShowAirportsSize5 = false;
-                        this.ShowAirportsSize4 = false;
-                        this.ShowAirportsSize321 = false;
-                        this.ShowAirportsSize0 = false;
+                        var basecamps = LocalAirportsCache.Instance.GetOtherBasecampsInBounds(bounds);
+                        List<AirportMapVM> airportVMsBasecamps = basecamps.Select(a => new AirportMapVM(a)).ToList();
+
+                        airportVMs.AddRange(airportVMsBasecamps);
                     }
+
+                    if (this.ShowMyBasecamps)
+                    {
+                        var basecamps = LocalAirportsCache.Instance.GetOwnedBasecampsInBounds(bounds);
+                        List<AirportMapVM> airportVMsBasecamps = basecamps.Select(a => new AirportMapVM(a)).ToList();
+
+                        airportVMs.AddRange(airportVMsBasecamps);
+                    }
+
+                    // The selection is matched again by ICAO against the new list, so it becomes null
+                    // when the selected airport is no longer inside the loaded bounds.
+                    if (this.SelectedAirport != null)
+                    {
+                        this.SelectedAirport = airportVMs.FirstOrDefault(a => a.ICAO == this.SelectedAirport.ICAO);
+                    }
+
+                    ViewModelBase.InvokeOnUIThread(() =>
+                    {
+                        this.AllAirports.Clear();
+                        this.AllAirports.AddRange(airportVMs);
+
+                        // The busy flag is cleared on the UI thread only after the list has been
+                        // swapped, so a new load cannot start while AllAirports is still being filled.
+                        this._isLoadingAirports = false;
+                        this._lastAirportsLoading = DateTime.UtcNow;
+                    });
                 }
-
-                if (this.ShowAllBasecamps)
+                catch
                 {
-                    var basecamps = LocalAirportsCache.Instance.GetOtherBasecampsInBounds(bounds);
-                    List<AirportMapVM> airportVMsBasecamps = basecamps.Select(a => new AirportMapVM(a)).ToList();
-
-                    airportVMs.AddRange(airportVMsBasecamps);
-                }
-
-                if (this.ShowMyBasecamps)
-                {
-                    var basecamps = LocalAirportsCache.Instance.GetOwnedBasecampsInBounds(bounds);
-                    List<AirportMapVM> airportVMsBasecamps = basecamps.Select(a => new AirportMapVM(a)).ToList();
-
-                    airportVMs.AddRange(airportVMsBasecamps);
-                }
-
-                // The selection is matched again by ICAO against the new list, so it becomes null
-                // when the selected airport is no longer inside the loaded bounds.
-                if (this.SelectedAirport != null)
-                {
-                    this.SelectedAirport = airportVMs.FirstOrDefault(a => a.ICAO == this.SelectedAirport.ICAO);
-                }
-
-                ViewModelBase.InvokeOnUIThread(() =>
-                {
-                    this.AllAirports.Clear();
-                    this.AllAirports.AddRange(airportVMs);
-
-                    // The busy flag is cleared on the UI thread only after the list has been
-                    // swapped, so a new load cannot start while AllAirports is still being filled.
                     this._isLoadingAirports = false;
-                    this._lastAirportsLoading = DateTime.UtcNow;
-                });
+                    throw;
+                }
             })
             { Thread = { Priority = ThreadPriority.BelowNormal } }.Start();
         }

@@ -252,100 +252,108 @@ namespace BrariTec.Client
             _waitForLoadingAirports = true;
             _airportsForMapLoadingThread = new ThreadCatch(() =>
             {
-                // Debounce: loops until a full 150 ms pause passes with no new request, so fast
-                // panning produces one query.
-                while (_waitForLoadingAirports)
+                try
                 {
-                    _waitForLoadingAirports = false;
-                    System.Threading.Thread.Sleep(MAP_REFRESH_SEC);
-                }
-
-                Telerik.Windows.Controls.Map.LocationRect bounds = Map.LocationRect;
-                // The map may not yet be laid out; the busy flag is cleared so a later request can
-                // retry.
-                if (bounds.IsEmpty || double.IsNaN(bounds.Height))
-                {
-                    _isLoadingAirports = false;
-                    return;
-                }
-
-                var allAirports = new List<AirportMapVM>();
-
-                if (ShowAirports)
-                {
-                    // Zoom bands: 4 or less shows no system airports, 5 only type 5, 6 to 8 type 4
-                    // and above, 9 and up all types.
-                    if (ZoomLevel > 4)
+                    // Debounce: loops until a full 150 ms pause passes with no new request, so fast
+                    // panning produces one query.
+                    while (_waitForLoadingAirports)
                     {
-                        ShowAirportsSize5 = true;
-                        int typeMin;
-                        if (ZoomLevel < 6)
+                        _waitForLoadingAirports = false;
+                        System.Threading.Thread.Sleep(MAP_REFRESH_SEC);
+                    }
+
+                    Telerik.Windows.Controls.Map.LocationRect bounds = Map.LocationRect;
+                    // The map may not yet be laid out; the busy flag is cleared so a later request can
+                    // retry.
+                    if (bounds.IsEmpty || double.IsNaN(bounds.Height))
+                    {
+                        _isLoadingAirports = false;
+                        return;
+                    }
+
+                    var allAirports = new List<AirportMapVM>();
+
+                    if (ShowAirports)
+                    {
+                        // Zoom bands: 4 or less shows no system airports, 5 only type 5, 6 to 8 type 4
+                        // and above, 9 and up all types.
+                        if (ZoomLevel > 4)
                         {
-                            typeMin = 5;
+                            ShowAirportsSize5 = true;
+                            int typeMin;
+                            if (ZoomLevel < 6)
+                            {
+                                typeMin = 5;
+                                ShowAirportsSize4 = false;
+                                ShowAirportsSize321 = false;
+                                ShowAirportsSize0 = false;
+                            }
+                            else if (ZoomLevel < 9)
+                            {
+                                typeMin = 4;
+                                ShowAirportsSize4 = true;
+                                ShowAirportsSize321 = false;
+                                ShowAirportsSize0 = false;
+                            }
+                            else
+                            {
+                                typeMin = 0;
+                                ShowAirportsSize4 = true;
+                                ShowAirportsSize321 = true;
+                                ShowAirportsSize0 = true;
+                            }
+                            var systemAirports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, typeMin, ShowHeliports).Select(a => new AirportMapVM(a)).ToList();
+                            allAirports.AddRange(systemAirports);
+                        }
+                        else
+                        {
+                            ShowAirportsSize5 = false;
                             ShowAirportsSize4 = false;
                             ShowAirportsSize321 = false;
                             ShowAirportsSize0 = false;
                         }
-                        else if (ZoomLevel < 9)
-                        {
-                            typeMin = 4;
-                            ShowAirportsSize4 = true;
-                            ShowAirportsSize321 = false;
-                            ShowAirportsSize0 = false;
-                        }
-                        else
-                        {
-                            typeMin = 0;
-                            ShowAirportsSize4 = true;
-                            ShowAirportsSize321 = true;
-                            ShowAirportsSize0 = true;
-                        }
-                        var systemAirports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, typeMin, ShowHeliports).Select(a => new AirportMapVM(a)).ToList();
-                        allAirports.AddRange(systemAirports);
                     }
-                    else
+
+                    if (ShowFactories)
                     {
-                        ShowAirportsSize5 = false;
-                        ShowAirportsSize4 = false;
-                        ShowAirportsSize321 = false;
-                        ShowAirportsSize0 = false;
+                        // These lists are set only when the matching include option ran in Init;
+                        // otherwise they are null, and AddRange throws on null.
+                        allAirports.AddRange(_factoriesAirports);
                     }
+
+                    if (ShowOtherBasecamps)
+                    {
+                        allAirports.AddRange(_otherBasecamps);
+                    }
+
+                    if (ShowOwnedBasecamps)
+                    {
+                        allAirports.AddRange(_ownedBasecamps);
+                    }
+
+                    if (ShowGoodsInventory)
+                    {
+                        allAirports.AddRange(_goodsInventoryAirports);
+                    }
+
+                    // Distinct by airport id removes duplicates when an airport is both a factory, a
+                    // basecamp or a stock location.
+                    allAirports = allAirports.Distinct(new IdEqualityComparer<AirportMapVM>(a => a.Airport.Id)).ToList();
+
+                    Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(() =>
+                    {
+                        Airports.Clear();
+                        Airports.AddRange(allAirports);
+                    });
+
+                    // Cleared after the UI update is queued, not after it completes.
+                    _isLoadingAirports = false;
                 }
-
-                if (ShowFactories)
+                catch
                 {
-                    // These lists are set only when the matching include option ran in Init;
-                    // otherwise they are null, and AddRange throws on null.
-                    allAirports.AddRange(_factoriesAirports);
+                    _isLoadingAirports = false;
+                    throw;
                 }
-
-                if (ShowOtherBasecamps)
-                {
-                    allAirports.AddRange(_otherBasecamps);
-                }
-
-                if (ShowOwnedBasecamps)
-                {
-                    allAirports.AddRange(_ownedBasecamps);
-                }
-
-                if (ShowGoodsInventory)
-                {
-                    allAirports.AddRange(_goodsInventoryAirports);
-                }
-
-                // Distinct by airport id removes duplicates when an airport is both a factory, a
-                // basecamp or a stock location.
-                allAirports = allAirports.Distinct(new IdEqualityComparer<AirportMapVM>(a => a.Airport.Id)).ToList();
-
-                Telerik.Windows.Controls.ViewModelBase.InvokeOnUIThread(() =>
-                {
-                    Airports.Clear();
-                    Airports.AddRange(allAirports);
-                });
-
-                // Cleared after the UI update is queued, not after it completes.
-                _isLoadingAirports = false;
             });
             _airportsForMapLoadingThread.Thread.Priority = System.Threading.ThreadPriority.BelowNormal;
             _airportsForMapLoadingThread.Start();

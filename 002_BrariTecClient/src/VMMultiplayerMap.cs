@@ -497,107 +497,115 @@ namespace BrariTec.Client
 			// exec this method async and not using Task because Task is using pooled threads.
 			var thread = new ThreadCatch(() =>
 			{
-				while (_waitForLoadingAirports)
+				try
 				{
-					_waitForLoadingAirports = false;
-					// this sleep will allow the thread to allow it to treat other command comming.
-					Thread.Sleep(150);
-				}
-				LocationRect rect = this.Map.LocationRect;
-				// Before the map has a valid view there are no bounds to query, so the load ends
-				// here and clears its flag.
-				if (rect.IsEmpty || double.IsNaN(rect.Height))
-				{
-					_isLoadingAirports = false;
-					return;
-				}
-				var airportVMs = new List<AirportMapVM>();
-				if (ShowAirports)
-				{
-					int minSize;
-					var size0 = 0;
-					// Airstrips use size 0, so hiding them raises the lowest size to 1.
-					if (!ShowAirstrips) size0 = 1;
-
-					// Zoom 5 or less shows no airports; 6 shows size 5 only, 7 and 8 add size 4,
-					// and 9 or more show all sizes down to the airstrip limit.
-					if (this.ZoomLevel > 5)
+					while (_waitForLoadingAirports)
 					{
-						this.ShowAirportsSize5 = true;
-						if (this.ZoomLevel < 7)
+						_waitForLoadingAirports = false;
+						// this sleep will allow the thread to allow it to treat other command comming.
+						Thread.Sleep(150);
+					}
+					LocationRect rect = this.Map.LocationRect;
+					// Before the map has a valid view there are no bounds to query, so the load ends
+					// here and clears its flag.
+					if (rect.IsEmpty || double.IsNaN(rect.Height))
+					{
+						_isLoadingAirports = false;
+						return;
+					}
+					var airportVMs = new List<AirportMapVM>();
+					if (ShowAirports)
+					{
+						int minSize;
+						var size0 = 0;
+						// Airstrips use size 0, so hiding them raises the lowest size to 1.
+						if (!ShowAirstrips) size0 = 1;
+
+						// Zoom 5 or less shows no airports; 6 shows size 5 only, 7 and 8 add size 4,
+						// and 9 or more show all sizes down to the airstrip limit.
+						if (this.ZoomLevel > 5)
 						{
-							minSize = 5;
+							this.ShowAirportsSize5 = true;
+							if (this.ZoomLevel < 7)
+							{
+								minSize = 5;
+								this.ShowAirportsSize4 = false;
+								this.ShowAirportsSize321 = false;
+								this.ShowAirportsSize0 = false;
+							}
+							else if (this.ZoomLevel < 9)
+							{
+								minSize = 4;
+								this.ShowAirportsSize4 = true;
+								this.ShowAirportsSize321 = false;
+								this.ShowAirportsSize0 = false;
+							}
+							else
+							{
+								minSize = size0;
+								this.ShowAirportsSize4 = true;
+								this.ShowAirportsSize321 = true;
+								this.ShowAirportsSize0 = ShowAirstrips;
+							}
+							var airports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(rect, minSize, true).Select((a) => new AirportMapVM(a)).ToList();
+							airportVMs.AddRange(airports);
+							if (this.ShowMetars)
+							{
+								VMMetars.Instance.SetMinSizeAndBounds(minSize, rect, false);
+							}
+						}
+						else
+						{
+							this.ShowAirportsSize5 = false;
 							this.ShowAirportsSize4 = false;
 							this.ShowAirportsSize321 = false;
 							this.ShowAirportsSize0 = false;
 						}
-						else if (this.ZoomLevel < 9)
-						{
-							minSize = 4;
-							this.ShowAirportsSize4 = true;
-							this.ShowAirportsSize321 = false;
-							this.ShowAirportsSize0 = false;
-						}
-						else
-						{
-							minSize = size0;
-							this.ShowAirportsSize4 = true;
-							this.ShowAirportsSize321 = true;
-							this.ShowAirportsSize0 = ShowAirstrips;
-						}
-						var airports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(rect, minSize, true).Select((a) => new AirportMapVM(a)).ToList();
-						airportVMs.AddRange(airports);
-						if (this.ShowMetars)
-						{
-							VMMetars.Instance.SetMinSizeAndBounds(minSize, rect, false);
-						}
 					}
-					else
+					// The departure and destination airports of flying aircraft are always added, even
+					// when zoom or filters would hide them.
+					if (this._data != null)
 					{
-						this.ShowAirportsSize5 = false;
-						this.ShowAirportsSize4 = false;
-						this.ShowAirportsSize321 = false;
-						this.ShowAirportsSize0 = false;
-					}
-				}
-				// The departure and destination airports of flying aircraft are always added, even
-				// when zoom or filters would hide them.
-				if (this._data != null)
-				{
-					foreach (var aircraft in this._data.Aircrafts)
-					{
-						if (aircraft.WorldAircraft != null)
+						foreach (var aircraft in this._data.Aircrafts)
 						{
-							if (airportVMs.All((a) => a.Airport.Id != aircraft.WorldAircraft.DepartureAirportId))
+							if (aircraft.WorldAircraft != null)
 							{
-								var departure = LocalAirportsCache.Instance.GetAirport(aircraft.WorldAircraft.DepartureAirportId);
-								if (departure != null)
-									airportVMs.Add(new AirportMapVM(departure));
-							}
-							if (airportVMs.All((a) => a.Airport.Id != aircraft.WorldAircraft.DestinationAirportId))
-							{
-								var destination = LocalAirportsCache.Instance.GetAirport(aircraft.WorldAircraft.DestinationAirportId);
-								if (destination != null)
-									airportVMs.Add(new AirportMapVM(destination));
+								if (airportVMs.All((a) => a.Airport.Id != aircraft.WorldAircraft.DepartureAirportId))
+								{
+									var departure = LocalAirportsCache.Instance.GetAirport(aircraft.WorldAircraft.DepartureAirportId);
+									if (departure != null)
+										airportVMs.Add(new AirportMapVM(departure));
+								}
+								if (airportVMs.All((a) => a.Airport.Id != aircraft.WorldAircraft.DestinationAirportId))
+								{
+									var destination = LocalAirportsCache.Instance.GetAirport(aircraft.WorldAircraft.DestinationAirportId);
+									if (destination != null)
+										airportVMs.Add(new AirportMapVM(destination));
+								}
 							}
 						}
 					}
-				}
 
-				// The selection is swapped for the reloaded airport with the same code, or cleared
-				// if it is no longer shown.
-				if (this.SelectedAirport != null)
-				{
-					this.SelectedAirport = airportVMs.FirstOrDefault((a) => a.ICAO == this.SelectedAirport.ICAO);
-				}
+					// The selection is swapped for the reloaded airport with the same code, or cleared
+					// if it is no longer shown.
+					if (this.SelectedAirport != null)
+					{
+						this.SelectedAirport = airportVMs.FirstOrDefault((a) => a.ICAO == this.SelectedAirport.ICAO);
+					}
 
-				ViewModelBase.InvokeOnUIThread(() =>
+					ViewModelBase.InvokeOnUIThread(() =>
+					{
+						this.Airports.Clear();
+						this.Airports.AddRange(airportVMs);
+						_isLoadingAirports = false;
+						_lastAirportsLoading = DateTime.UtcNow;
+					});
+				}
+				catch
 				{
-					this.Airports.Clear();
-					this.Airports.AddRange(airportVMs);
 					_isLoadingAirports = false;
-					_lastAirportsLoading = DateTime.UtcNow;
-				});
+					throw;
+				}
 			});
 
 			thread.Thread.Priority = ThreadPriority.BelowNormal;
