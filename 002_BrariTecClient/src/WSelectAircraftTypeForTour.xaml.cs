@@ -211,20 +211,24 @@ namespace BrariTec.Client
             _isLoadingAircraftType = true;
             ThreadCatch tc = new ThreadCatch(() =>
             {
-                AircraftAddon simAddon = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
-                if (simAddon == null)
+                try
+                {
+                    AircraftAddon simAddon = GlobalData.Instance.SimLinkManager.GetAircraftAddonFromSim(false);
+                    if (simAddon == null)
+                    {
+                        return;
+                    }
+                    AircraftAddon aa = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, simAddon, GlobalData.Instance.People.UserID.Value).Content;
+                    if (aa == null)
+                    {
+                        return;
+                    }
+                    InSimAircraftType = aa.AircraftType;
+                }
+                finally
                 {
                     _isLoadingAircraftType = false;
-                    return;
                 }
-                AircraftAddon aa = GlobalData.Instance.SoapClient.GetAircraftAddon(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, simAddon, GlobalData.Instance.People.UserID.Value).Content;
-                if (aa == null)
-                {
-                    _isLoadingAircraftType = false;
-                    return;
-                }
-                InSimAircraftType = aa.AircraftType;
-                _isLoadingAircraftType = false;
             });
             tc.Start();
         }
