@@ -183,6 +183,27 @@ namespace BrariTec.Tests
             }
         }
 
+        [Fact]
+        public void WebSocketServer_CloseFreesThePort_SoListenWorksAgain()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            WebSocketServer.Instance.Listen(port);
+            Thread.Sleep(200);
+            WebSocketServer.Instance.Close();
+            try
+            {
+                WebSocketServer.Instance.Listen(port);
+            }
+            finally
+            {
+                WebSocketServer.Instance.Close();
+            }
+        }
+
         private static string ReadUntil(NetworkStream stream, string end)
         {
             StringBuilder sb = new StringBuilder();
