@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using BrariTec.Api;
 using BrariTec.Client;
 using BrariTec.SharedBusiness;
@@ -115,6 +117,26 @@ namespace BrariTec.Tests
             Assert.Equal(24000, plan.NavLogs[1].AltitudeFt);
             Assert.Same(Zurich, plan.DepartureAirport);
             Assert.Same(Basel, plan.DestinationAirport);
+        }
+
+        [Fact]
+        public void SimSaveFlt_DotDecimalsReadTheSameUnderACommaCulture()
+        {
+            const string flt = "[Main]\r\n[ATC_RequestedFlightPlan.0]\r\ncruising_altitude=+024000.000000\r\n"
+                + "waypoint.0=, LSZH, , LSZH, A, N47° 27.88', E8° 32.95', +001416.50,\r\n"
+                + "waypoint.1=, LFSB, , LFSB, A, N47° 35.38', E7° 31.80', +000885.00,\r\n\r\n";
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ImportedFlightPlan plan = FlightPlanImportBusiness.ParseFile(flt, Jet());
+
+                Assert.Equal(new[] { 1416.5, 885.0 }, plan.NavLogs.Select(n => n.AltitudeFt));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
