@@ -140,6 +140,19 @@ namespace BrariTec.Tests
         }
 
         [Fact]
+        public void RangeSearch_FarNorth_FindsAirportsEastAndWest()
+        {
+            // At 69.68° N, 5 degrees of longitude are about 104 NM.
+            LocalAirportsCache.Instance.AllAirports = new List<Airport>
+            {
+                NewAirport("ENTC", 69.68, 18.92, false), NewAirport("ENEA", 69.68, 23.92, false), NewAirport("ENWE", 69.68, 13.92, false)
+            };
+            LocalAirportsCache.Instance.BuildGrid();
+
+            Assert.Equal(new[] { "ENEA", "ENTC", "ENWE" }, LocalAirportsCache.Instance.GetAirportsInRange(69.68, 18.92, 0, 150).Select(a => a.ICAO));
+        }
+
+        [Fact]
         public void UnknownContent_GivesNoPlan()
         {
             Assert.Null(FlightPlanImportBusiness.ParseFile("{\"route\":\"LSZH DCT LSGG\"}", Jet()));
