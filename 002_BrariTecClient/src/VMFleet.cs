@@ -961,144 +961,152 @@ namespace BrariTec.Client
             _waitForLoadingAirports = true;
             _airportsLoadingThread = new ThreadCatch(() =>
             {
-                // Coalesces bursts of map moves: each call while a load runs sets this flag again,
-                // so the loop keeps sleeping until a full MAP_REFRESH_SEC passes with no new
-                // request. Only then are the bounds read, so the airports match where the map came
-                // to rest.
-                while(_waitForLoadingAirports)
-                { 
-                    _waitForLoadingAirports = false;
-                    // MAP_REFRESH_SEC is passed to Thread.Sleep, so 150 means 150 milliseconds,
-                    // not seconds.
-                    Thread.Sleep(MAP_REFRESH_SEC);
-                }
-                var bounds = Map.LocationRect;
-                // Before the map has been laid out the bounds can be empty or NaN. The busy flag
-                // is cleared here because the UI-thread callback that normally clears it is never
-                // reached on this path.
-                if (bounds.IsEmpty || double.IsNaN(bounds.Height))
+                try
                 {
-                    _isLoadingAirports = false;
-                    return;
-                }
-                var airportVMs = new List<AirportMapVM>();
-                if (ShowAirports)
-                {
-                    // minSize is the smallest airport size the cache returns. Airstrips seem to be
-                    // size 0, so hiding them raises the floor to 1.
-                    var minSize = 0;
-                    if (ShowAirstrips == false)
-                        minSize = 1;
-                    // Zoom thresholds, for example: 4 or lower shows no system airports; 5 shows
-                    // size 5 only (minSize 5); 6 to 8 shows sizes 4 and up (minSize 4); 9 and up
-                    // shows every size, with size 0 only when airstrips are on.
-                    if (ZoomLevel > 4)
+                    // Coalesces bursts of map moves: each call while a load runs sets this flag again,
+                    // so the loop keeps sleeping until a full MAP_REFRESH_SEC passes with no new
+                    // request. Only then are the bounds read, so the airports match where the map came
+                    // to rest.
+                    while(_waitForLoadingAirports)
+                    { 
+                        _waitForLoadingAirports = false;
+                        // MAP_REFRESH_SEC is passed to Thread.Sleep, so 150 means 150 milliseconds,
+                        // not seconds.
+                        Thread.Sleep(MAP_REFRESH_SEC);
+                    }
+                    var bounds = Map.LocationRect;
+                    // Before the map has been laid out the bounds can be empty or NaN. The busy flag
+                    // is cleared here because the UI-thread callback that normally clears it is never
+                    // reached on this path.
+                    if (bounds.IsEmpty || double.IsNaN(bounds.Height))
                     {
-                        ShowAirportsSize5 = true;
-                        if (ZoomLevel < 6)
+                        _isLoadingAirports = false;
+                        return;
+                    }
+                    var airportVMs = new List<AirportMapVM>();
+                    if (ShowAirports)
+                    {
+                        // minSize is the smallest airport size the cache returns. Airstrips seem to be
+                        // size 0, so hiding them raises the floor to 1.
+                        var minSize = 0;
+                        if (ShowAirstrips == false)
+                            minSize = 1;
+                        // Zoom thresholds, for example: 4 or lower shows no system airports; 5 shows
+                        // size 5 only (minSize 5); 6 to 8 shows sizes 4 and up (minSize 4); 9 and up
+                        // shows every size, with size 0 only when airstrips are on.
+                        if (ZoomLevel > 4)
                         {
-                            minSize = 5;
+                            ShowAirportsSize5 = true;
+                            if (ZoomLevel < 6)
+                            {
+                                minSize = 5;
+                                ShowAirportsSize4 = false;
+                                ShowAirportsSize321 = false;
+                                ShowAirportsSize0 = false;
+                            }
+                            else if (ZoomLevel < 9)
+                            {
+                                minSize = 4;
+                                ShowAirportsSize4 = true;
+                                ShowAirportsSize321 = false;
+                                ShowAirportsSize0 = false;
+                            }
+                            else
+                            {
+                                ShowAirportsSize4 = true;
+                                ShowAirportsSize321 = true;
+                                ShowAirportsSize0 = ShowAirstrips;
+                            }
+                            var airStripsVMs = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, minSize, ShowHeliports)
+                                .Select(a => new AirportMapVM(a))
+                                .ToList();
+                            airportVMs.AddRange(airStripsVMs);
+                            if (ShowMetars)
+                            {
+                                VMMetars.Instance.SetMinSizeAndBounds(minSize, bounds);
+                            }
+                        }
+                        else
+                        {
+                            ShowAirportsSize5 = false;
                             ShowAirportsSize4 = false;
                             ShowAirportsSize321 = false;
                             ShowAirportsSize0 = false;
                         }
-                        else if (ZoomLevel < 9)
-                        {
-                            minSize = 4;
-                            ShowAirportsSize4 = true;
-                            ShowAirportsSize321 = false;
-                            ShowAirportsSize0 = false;
-                        }
-                        else
-                        {
-                            ShowAirportsSize4 = true;
-                            ShowAirportsSize321 = true;
-                            ShowAirportsSize0 = ShowAirstrips;
-                        }
-                        var airStripsVMs = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, minSize, ShowHeliports)
-                            .Select(a => new AirportMapVM(a))
-                            .ToList();
-                        airportVMs.AddRange(airStripsVMs);
-                        if (ShowMetars)
-                        {
-                            VMMetars.Instance.SetMinSizeAndBounds(minSize, bounds);
-                        }
                     }
-                    else
-                    {
-                        ShowAirportsSize5 = false;
-                        ShowAirportsSize4 = false;
-                        ShowAirportsSize321 = false;
-                        ShowAirportsSize0 = false;
-                    }
-                }
 
-                if (ShowAircrafts)
-                {
-                    foreach (var dbAircraft in GlobalData.Instance.Aircrafts)
+                    if (ShowAircrafts)
                     {
-                        // The fleet's current, departure and destination airports are added even
-                        // outside the bounds and size filter, so every aircraft's endpoints stay
-                        // drawn. The Id check keeps each airport from being added twice.
-                        if (dbAircraft.CurrentAirport != null && airportVMs.All(aa => aa.Airport?.Id != dbAircraft.CurrentAirport.Id))
-                            airportVMs.Add(new AirportMapVM(dbAircraft.CurrentAirport));
-                        if (dbAircraft.DepartureAirport != null && airportVMs.All(aa => aa.Airport?.Id != dbAircraft.DepartureAirport.Id))
-                            airportVMs.Add(new AirportMapVM(dbAircraft.DepartureAirport));
-                        if (dbAircraft.DestinationAirport != null && airportVMs.All(aa => aa.Airport?.Id != dbAircraft.DestinationAirport.Id))
-                            airportVMs.Add(new AirportMapVM(dbAircraft.DestinationAirport));
-                    }
-                }
-                if (ShowEmployees)
-                {
-                    foreach (var employee in GlobalData.Instance.Employees)
-                    {
-                        // Same rule for staff: the airport someone stands at is always shown,
-                        // once.
-                        if (employee.WSPeople.People.CurrentAirportId != null && airportVMs.All(aa => aa.Airport?.Id != employee.WSPeople.People.CurrentAirportId))
+                        foreach (var dbAircraft in GlobalData.Instance.Aircrafts)
                         {
-                            var airport = LocalAirportsCache.Instance.GetAirport(employee.WSPeople.People.CurrentAirportId.Value);
-                            airportVMs.Add(new AirportMapVM(airport));
+                            // The fleet's current, departure and destination airports are added even
+                            // outside the bounds and size filter, so every aircraft's endpoints stay
+                            // drawn. The Id check keeps each airport from being added twice.
+                            if (dbAircraft.CurrentAirport != null && airportVMs.All(aa => aa.Airport?.Id != dbAircraft.CurrentAirport.Id))
+                                airportVMs.Add(new AirportMapVM(dbAircraft.CurrentAirport));
+                            if (dbAircraft.DepartureAirport != null && airportVMs.All(aa => aa.Airport?.Id != dbAircraft.DepartureAirport.Id))
+                                airportVMs.Add(new AirportMapVM(dbAircraft.DepartureAirport));
+                            if (dbAircraft.DestinationAirport != null && airportVMs.All(aa => aa.Airport?.Id != dbAircraft.DestinationAirport.Id))
+                                airportVMs.Add(new AirportMapVM(dbAircraft.DestinationAirport));
                         }
                     }
-                }
-                if (ShowFBOs)
-                {
-                    foreach (var fbo in _myFBOs)
+                    if (ShowEmployees)
                     {
-                        if (airportVMs.All(aa => aa.Airport?.Id != fbo.AirportId))
+                        foreach (var employee in GlobalData.Instance.Employees)
                         {
-                            var airport = LocalAirportsCache.Instance.GetAirport(fbo.AirportId);
-                            airportVMs.Add(new AirportMapVM(airport));
+                            // Same rule for staff: the airport someone stands at is always shown,
+                            // once.
+                            if (employee.WSPeople.People.CurrentAirportId != null && airportVMs.All(aa => aa.Airport?.Id != employee.WSPeople.People.CurrentAirportId))
+                            {
+                                var airport = LocalAirportsCache.Instance.GetAirport(employee.WSPeople.People.CurrentAirportId.Value);
+                                airportVMs.Add(new AirportMapVM(airport));
+                            }
                         }
                     }
+                    if (ShowFBOs)
+                    {
+                        foreach (var fbo in _myFBOs)
+                        {
+                            if (airportVMs.All(aa => aa.Airport?.Id != fbo.AirportId))
+                            {
+                                var airport = LocalAirportsCache.Instance.GetAirport(fbo.AirportId);
+                                airportVMs.Add(new AirportMapVM(airport));
+                            }
+                        }
+                    }
+                    if (ShowAllBasecamps)
+                    {
+                        // Basecamps are appended without the Id check, so a basecamp that is also a
+                        // system airport can appear twice.
+                        airportVMs.AddRange(LocalAirportsCache.Instance.GetOtherBasecampsInBounds(bounds)
+                            .Select(a => new AirportMapVM(a)));
+                    }
+                    if (ShowMyBasecamps)
+                    {
+                        airportVMs.AddRange(LocalAirportsCache.Instance.GetOwnedBasecampsInBounds(bounds)
+                            .Select(a => new AirportMapVM(a)));
+                    }
+                    if (SelectedFleetAirportVM != null)
+                    {
+                        // The selection is re-pointed at the new instance with the same ICAO so the
+                        // gold highlight survives a reload. If the airport dropped out of view, this
+                        // clears the selection and collapses the airport panel.
+                        SelectedFleetAirportVM = airportVMs.FirstOrDefault(a => a.ICAO == SelectedFleetAirportVM.ICAO);
+                    }
+                    ViewModelBase.InvokeOnUIThread(() =>
+                    {
+                        FleetAirportVMs.Clear();
+                        FleetAirportVMs.AddRange(airportVMs);
+                        // The busy flag is cleared only after the collection swap on the UI thread, so
+                        // a new load cannot start while the previous result is still being applied.
+                        _isLoadingAirports = false;
+                    });
                 }
-                if (ShowAllBasecamps)
+                catch
                 {
-                    // Basecamps are appended without the Id check, so a basecamp that is also a
-                    // system airport can appear twice.
-                    airportVMs.AddRange(LocalAirportsCache.Instance.GetOtherBasecampsInBounds(bounds)
-                        .Select(a => new AirportMapVM(a)));
-                }
-                if (ShowMyBasecamps)
-                {
-                    airportVMs.AddRange(LocalAirportsCache.Instance.GetOwnedBasecampsInBounds(bounds)
-                        .Select(a => new AirportMapVM(a)));
-                }
-                if (SelectedFleetAirportVM != null)
-                {
-                    // The selection is re-pointed at the new instance with the same ICAO so the
-                    // gold highlight survives a reload. If the airport dropped out of view, this
-                    // clears the selection and collapses the airport panel.
-                    SelectedFleetAirportVM = airportVMs.FirstOrDefault(a => a.ICAO == SelectedFleetAirportVM.ICAO);
-                }
-                ViewModelBase.InvokeOnUIThread(() =>
-                {
-                    FleetAirportVMs.Clear();
-                    FleetAirportVMs.AddRange(airportVMs);
-                    // The busy flag is cleared only after the collection swap on the UI thread, so
-                    // a new load cannot start while the previous result is still being applied.
                     _isLoadingAirports = false;
-                });
+                    throw;
+                }
             });
             // Below-normal priority keeps this cache query from competing with UI work.
             _airportsLoadingThread.Thread.Priority = ThreadPriority.BelowNormal;

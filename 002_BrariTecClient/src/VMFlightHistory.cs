@@ -816,96 +816,104 @@ namespace BrariTec.Client
             // The worker runs at below-normal priority so airport loading does not compete with
             // the UI.
             new ThreadCatch(() => {
-
-                while(_waitForLoadingAirports)
+                try
                 {
-                    _waitForLoadingAirports = false;
-                    System.Threading.Thread.Sleep(150);
-                }
 
-                var bounds = Map.LocationRect;
-                // The map may not have a valid view yet. The busy flag must be cleared here, or
-                // every later call would only set the wait flag and no load would ever start
-                // again.
-                if (bounds.IsEmpty || double.IsNaN(bounds.Height))
-                {
-                    _isLoadingAirports = false;
-                    return;
-                }
-
-                List<AirportMapVM> airportVMs = new List<AirportMapVM>();
-                int minimumSize;
-                int s5 = 0;
-                // s5 is the minimum airport size used at the closest zoom levels: 1 hides size-0
-                // airstrips, 0 includes them.
-                if (!ShowAirstrips)
-                    s5 = 1;
-                // Zoom levels 5 and below load no airports. Level 6 loads size 5 only, levels 7
-                // and 8 load size 4 and up, and levels 9 and above load everything down to s5.
-                if (ZoomLevel > 5)
-                {
-                    ShowAirportsSize5 = true;
-
-                    if (ZoomLevel < 7)
+                    while(_waitForLoadingAirports)
                     {
-                        minimumSize = 5;
+                        _waitForLoadingAirports = false;
+                        System.Threading.Thread.Sleep(150);
+                    }
+
+                    var bounds = Map.LocationRect;
+                    // The map may not have a valid view yet. The busy flag must be cleared here, or
+                    // every later call would only set the wait flag and no load would ever start
+                    // again.
+                    if (bounds.IsEmpty || double.IsNaN(bounds.Height))
+                    {
+                        _isLoadingAirports = false;
+                        return;
+                    }
+
+                    List<AirportMapVM> airportVMs = new List<AirportMapVM>();
+                    int minimumSize;
+                    int s5 = 0;
+                    // s5 is the minimum airport size used at the closest zoom levels: 1 hides size-0
+                    // airstrips, 0 includes them.
+                    if (!ShowAirstrips)
+                        s5 = 1;
+                    // Zoom levels 5 and below load no airports. Level 6 loads size 5 only, levels 7
+                    // and 8 load size 4 and up, and levels 9 and above load everything down to s5.
+                    if (ZoomLevel > 5)
+                    {
+                        ShowAirportsSize5 = true;
+
+                        if (ZoomLevel < 7)
+                        {
+                            minimumSize = 5;
+                            ShowAirportsSize4 = false;
+                            ShowAirportsSize321 = false;
+                            ShowAirportsSize0 = false;
+                        }
+                        else if (ZoomLevel < 9)
+                        {
+                            minimumSize = 4;
+                            ShowAirportsSize4 = true;
+                            ShowAirportsSize321 = false;
+                            ShowAirportsSize0 = false;
+                        }
+                        else
+                        {
+                            minimumSize = s5;
+                            ShowAirportsSize4 = true;
+                            ShowAirportsSize321 = true;
+                            ShowAirportsSize0 = ShowAirstrips;
+                        }
+
+
+                        var airports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, minimumSize, true);
+                        var airportVMsTemp = airports.Select(a => new AirportMapVM(a)).ToList();
+                        airportVMs.AddRange(airportVMsTemp);
+
+                        // The weather reports follow the same minimum size and bounds as the airports,
+                        // and only while they are enabled.
+                        if (ShowMetars)
+                        {
+                            VMMetars.Instance.SetMinSizeAndBounds(minimumSize, bounds, false);
+                        }
+                    }
+                    else
+                    {
+                        ShowAirportsSize5 = false;
                         ShowAirportsSize4 = false;
                         ShowAirportsSize321 = false;
                         ShowAirportsSize0 = false;
                     }
-                    else if (ZoomLevel < 9)
+
+                    // The selection is looked up again in the new list by ICAO. It becomes null when
+                    // that airport is no longer in view or no longer passes the size filter.
+                    if (SelectedAirport != null)
                     {
-                        minimumSize = 4;
-                        ShowAirportsSize4 = true;
-                        ShowAirportsSize321 = false;
-                        ShowAirportsSize0 = false;
-                    }
-                    else
-                    {
-                        minimumSize = s5;
-                        ShowAirportsSize4 = true;
-                        ShowAirportsSize321 = true;
-                        ShowAirportsSize0 = ShowAirstrips;
+                        SelectedAirport = airportVMs.FirstOrDefault(a => a.ICAO == SelectedAirport.ICAO);
                     }
 
+                    ViewModelBase.InvokeOnUIThread(() => {
 
-                    var airports = LocalAirportsCache.Instance.GetSystemAirportsInBounds(bounds, minimumSize, true);
-                    var airportVMsTemp = airports.Select(a => new AirportMapVM(a)).ToList();
-                    airportVMs.AddRange(airportVMsTemp);
+                        Airports.Clear();
+                        Airports.AddRange(airportVMs);
 
-                    // The weather reports follow the same minimum size and bounds as the airports,
-                    // and only while they are enabled.
-                    if (ShowMetars)
-                    {
-                        VMMetars.Instance.SetMinSizeAndBounds(minimumSize, bounds, false);
-                    }
+                        // The busy flag is cleared only after the collection has been replaced on the
+                        // UI thread, so a new load cannot start while the previous list is still being
+                        // applied.
+                        _isLoadingAirports = false;
+                        _lastAirportsLoading = DateTime.UtcNow;
+                    });
                 }
-                else
+                catch
                 {
-                    ShowAirportsSize5 = false;
-                    ShowAirportsSize4 = false;
-                    ShowAirportsSize321 = false;
-                    ShowAirportsSize0 = false;
-                }
-
-                // The selection is looked up again in the new list by ICAO. It becomes null when
-                // that airport is no longer in view or no longer passes the size filter.
-                if (SelectedAirport != null)
-                {
-                    SelectedAirport = airportVMs.FirstOrDefault(a => a.ICAO == SelectedAirport.ICAO);
-                }
-
-                ViewModelBase.InvokeOnUIThread(() => {
-
-                    Airports.Clear();
-                    Airports.AddRange(airportVMs);
-
-                    // The busy flag is cleared only after the collection has been replaced on the
-                    // UI thread, so a new load cannot start while the previous list is still being
-                    // applied.
                     _isLoadingAirports = false;
-                    _lastAirportsLoading = DateTime.UtcNow;
-                });
+                    throw;
+                }
             }){ Thread = { Priority = System.Threading.ThreadPriority.BelowNormal } }.Start();
         }
     }
