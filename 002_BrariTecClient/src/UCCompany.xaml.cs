@@ -1,112 +1,127 @@
 using BrariTec.Api;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media;
-using System.Windows.Media.Animation;
 
 namespace BrariTec.Client
 {
     /// <summary>
-    /// Interaction logic for UCDataBlock.xaml
+    /// Interaction logic for UCCompany.xaml
     /// </summary>
-    public partial class UCDataBlock : UserControl
-    {
-        /// <summary>
-        /// Image, Title and Value are bound by element name in the XAML, so setting them updates
-        /// the block directly.
-        /// </summary>
-        public static readonly DependencyProperty ImageProperty =
-            DependencyProperty.Register("Image", typeof(ImageSource), typeof(UCDataBlock));
-
-        public ImageSource Image
-        {
-            get { return (ImageSource)GetValue(ImageProperty); }
-            set { SetValue(ImageProperty, value); }
-        }
-
-        public static readonly DependencyProperty ValueProperty =
-            DependencyProperty.Register("Value", typeof(string), typeof(UCDataBlock));
-
-        public string Value
-        {
-            get { return (string)GetValue(ValueProperty); }
-            set { SetValue(ValueProperty, value); }
-        }
-
-        public static readonly DependencyProperty TitleProperty =
-            DependencyProperty.Register("Title", typeof(string), typeof(UCDataBlock));
-
-        public string Title
-        {
-            get { return (string)GetValue(TitleProperty); }
-            set { SetValue(TitleProperty, value); }
-        }
-
-        public UCDataBlock()
-        {
-            InitializeComponent();
-        }
-    }
-
-    /// <summary>
-    /// Logique d'interaction pour UCMapSurfaceType.xaml
-    /// </summary>
-    public partial class UCMapSurfaceType : UserControl
+    public partial class UCCompany : UserControl
     {
         #region Properties
 
-        public static readonly DependencyProperty MapSurfaceTypeProperty =
-            DependencyProperty.Register("MapSurfaceType", typeof(MapSurfaceType), typeof(UCMapSurfaceType));
+        /// <summary>
+        /// The commands, link text and mail button visibility all read Company, so changing it
+        /// refreshes the link and the mail button.
+        /// </summary>
+        public static readonly DependencyProperty CompanyProperty =
+            DependencyProperty.Register("Company", typeof(Company), typeof(UCCompany));
 
-        public MapSurfaceType MapSurfaceType
+        public Company Company
         {
-            get { return (MapSurfaceType)GetValue(MapSurfaceTypeProperty); }
-            set { SetValue(MapSurfaceTypeProperty, value); }
+            get { return (Company)GetValue(CompanyProperty); }
+            set { SetValue(CompanyProperty, value); }
+        }
+
+        public static readonly DependencyProperty ShowMailButtonProperty =
+            DependencyProperty.Register("ShowMailButton", typeof(bool), typeof(UCCompany));
+
+        public bool ShowMailButton
+        {
+            get { return (bool)GetValue(ShowMailButtonProperty); }
+            set { SetValue(ShowMailButtonProperty, value); }
         }
 
         #endregion
 
         #region Constructor
 
-        public UCMapSurfaceType()
+        public UCCompany()
         {
             InitializeComponent();
-
-            Compute();
+            // The commands are attached here rather than in XAML so they can read the current
+            // Company when invoked.
+            HyperlinkButton.Command = new BaseCommand(CMDCompanyDetails);
+            MailButton.Command = new BaseCommand(CMDCompanyMail);
         }
 
         #endregion
 
-        #region Override methods
+        #region Commands
 
         /// <summary>
-        /// Every dependency property change lands here; only a MapSurfaceType change refreshes the
-        /// swatches.
+        /// Opens mail to the company's airline code within its world; the null second argument goes
+        /// to Navigation unchanged.
         /// </summary>
+        private void CMDCompanyMail()
+        {
+            if (Company == null) return;
+            Navigation.NavigateToMails(Company.AirlineCode, null, Company.WorldId);
+        }
+
+        private void CMDCompanyDetails()
+        {
+            if (Company == null) return;
+            Navigation.NavigateToCompanyDetail(Company.Id);
+        }
+
+        #endregion
+
+        #region Privates methods
+
+        /// <summary>
+        /// Counts the Foreground changes that have been passed on to the link.
+        /// </summary>
+        private int _foregroundInitCount = 0;
+
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
         {
             base.OnPropertyChanged(e);
 
-            if (e.Property.Name == "MapSurfaceType")
+            if (e.Property.Name == "Company")
             {
-                Compute();
+                if (Company == null)
+                {
+                    HyperlinkButton.Text = string.Empty;
+                    HyperlinkButton.ToolTip = null;
+                }
+                else
+                {
+                    HyperlinkButton.Text = Company.AirlineCode;
+                    HyperlinkButton.ToolTip = Company.AirlineCode + " - " + Company.Name;
+                }
+
+                ComputeShowMailButtonVisibility();
+            }
+            else if (e.Property.Name == "ShowMailButton")
+            {
+                ComputeShowMailButtonVisibility();
+            }
+            else if (e.Property.Name == "Foreground")
+            {
+                // Only the first three Foreground changes (count 0 to 2) are copied to the link;
+                // later changes leave its color as it is.
+                if (_foregroundInitCount <= 2)
+                {
+                    HyperlinkButton.Foreground = Foreground;
+                    _foregroundInitCount++;
+                }
             }
         }
 
-        #endregion
-
-        #region Actions
-
-        /// <summary>
-        /// MapSurfaceType is a flags value, so Land, Water and Forest are tested on their own and
-        /// several swatches can show at once. The call in the constructor applies the default value
-        /// before any binding sets a real one.
-        /// </summary>
-        private void Compute()
+        private void ComputeShowMailButtonVisibility()
         {
-            Land.Visibility = MapSurfaceType.HasFlag(MapSurfaceType.Land) ? Visibility.Visible : Visibility.Collapsed;
-            Water.Visibility = MapSurfaceType.HasFlag(MapSurfaceType.Water) ? Visibility.Visible : Visibility.Collapsed;
-            Forest.Visibility = MapSurfaceType.HasFlag(MapSurfaceType.Forest) ? Visibility.Visible : Visibility.Collapsed;
+            // The mail button is hidden when there is no company, when the company is the user's
+            // own (CurrentCompany), or when ShowMailButton is off.
+            if (Company == null || Company.Id == GlobalData.Instance.CurrentCompany.Id || !ShowMailButton)
+            {
+                MailButton.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                MailButton.Visibility = Visibility.Visible;
+            }
         }
 
         #endregion
