@@ -909,7 +909,7 @@ namespace BrariTec.Client
             ThreadCatch th = new ThreadCatch(() =>
             {
                 // En ajoute virtuellement la valeur du poids
-                double singlePersonCharterWeight = charter.PassengersNumber * 190;
+                double singlePersonCharterWeight = charter.PassengersNumber * Constants.STANDARD_PASSENGER_WEIGHT;
 
                 // On trompe l'utilisateur en indiquant qu'il a encore FUEL DUE pour le maintenir en early flight
                 TrackConditionWeight.Enabled = false;

@@ -858,7 +858,7 @@ namespace BrariTec.Client
             // Each passenger adds a fixed 190 to the weight. Passengers from incidents are
             // included because they were already added to the economy count. For example, 3
             // economy, 1 business and 0 first passengers add 4 × 190 = 760 to the cargo weight.
-            TotalWeight += (int)((economyPaxCount + businessPaxCount + firstPaxCount) * 190);
+            TotalWeight += (int)((economyPaxCount + businessPaxCount + firstPaxCount) * BrariTec.SharedBusiness.Constants.STANDARD_PASSENGER_WEIGHT);
 
             if (mission.Category == MissionCategory.Freelance)
             {
@@ -1698,7 +1698,7 @@ namespace BrariTec.Client
             ValuePerLbsPerDistanceDisplay = $"{_mission.ValuePerLbsPerDistance:N7} {_mission.TotalDistance:N0} NM";
             // Charter weight uses the same 190 per passenger as TotalWeight. For example, 12
             // passengers give 2280.
-            WeightCharters = PassengersCharter * 190;
+            WeightCharters = PassengersCharter * BrariTec.SharedBusiness.Constants.STANDARD_PASSENGER_WEIGHT;
 
             // When the job has points of interest, the count shown is the number of those points
             // rather than the number of grouped legs.

@@ -42,8 +42,8 @@ namespace BrariTec.Client
         /// <summary>
         /// Fixed values. Writes to these properties are ignored.
         /// </summary>
-        public int INDUSTRY_FBO_REFUEL_MAX_FREE_RANGE_NM { get { return 250; } set { } }
-        public int INDUSTRY_GALLONS_PER_FUEL_TANK { get { return 5500; } set { } }
+        public int INDUSTRY_FBO_REFUEL_MAX_FREE_RANGE_NM { get { return BrariTec.SharedBusiness.Constants.INDUSTRY_FBO_REFUEL_MAX_FREE_RANGE_NM; } set { } }
+        public int INDUSTRY_GALLONS_PER_FUEL_TANK { get { return BrariTec.SharedBusiness.Constants.INDUSTRY_GALLONS_PER_FUEL_TANK; } set { } }
 
         OutputModeOption _selectedOutputModeOption;
         public OutputModeOption SelectedOutputModeOption
