@@ -909,7 +909,7 @@ namespace BrariTec.Client
             ThreadCatch th = new ThreadCatch(() =>
             {
                 // En ajoute virtuellement la valeur du poids
-                double singlePersonCharterWeight = charter.PassengersNumber * Constants.STANDARD_PASSENGER_WEIGHT;
+                double charterPassengersWeight = charter.PassengersNumber * Constants.STANDARD_PASSENGER_WEIGHT;
 
                 // On trompe l'utilisateur en indiquant qu'il a encore FUEL DUE pour le maintenir en early flight
                 TrackConditionWeight.Enabled = false;
@@ -918,7 +918,7 @@ namespace BrariTec.Client
                 _charters.Add(charter);
                 foreach (var s in VMAddonFuelAndBalance.Payloads)
                 {
-                    s.LoadedWeight = s.LoadedWeight + (singlePersonCharterWeight / VMAddonFuelAndBalance.Payloads.Count);
+                    s.LoadedWeight = s.LoadedWeight + (charterPassengersWeight / VMAddonFuelAndBalance.Payloads.Count);
                     s.WriteToPayload();
                 }
 

@@ -99,7 +99,7 @@ namespace BrariTec.Client
 			}
 			// Each passenger and each crew member counts as 190 lbs, the same figure used in the
 			// aircraft payload list.
-			const int baggageWeight = 190;
+			const int personWeight = 190;
 			int charterCumulativeWeight = 0;
 			int crewCumulativeWeight = 0;
 			int cargoCumulativeWeight = 0;
@@ -109,11 +109,11 @@ namespace BrariTec.Client
 			int extraWeighCapacityRemaining = (int)_extraWeightCapacity;
 			if (_charters.Count > 0)
 			{
-				charterCumulativeWeight = _charters.Sum(c => c.PassengersNumber) * baggageWeight;
+				charterCumulativeWeight = _charters.Sum(c => c.PassengersNumber) * personWeight;
 			}
 			if (_crews.Count > 0)
 			{
-				crewCumulativeWeight = _crews.Count * baggageWeight;
+				crewCumulativeWeight = _crews.Count * personWeight;
 			}
 			if (_cargos.Count > 0)
 			{
@@ -175,8 +175,8 @@ namespace BrariTec.Client
 				{
 					// The pilot and copilot seats take at most one person's weight each; any crew
 					// weight left over goes to the crew stations.
-					simPayload.WeightLbs += Math.Min(crewCumulativeWeight, baggageWeight);
-					crewCumulativeWeight -= Math.Min(crewCumulativeWeight, baggageWeight);
+					simPayload.WeightLbs += Math.Min(crewCumulativeWeight, personWeight);
+					crewCumulativeWeight -= Math.Min(crewCumulativeWeight, personWeight);
 				}
 			}
 			if (_crews.Any(c => c.Role == FlightCrewRole.Copilot))
@@ -184,8 +184,8 @@ namespace BrariTec.Client
 				SimPayload simPayload = _payloads.FirstOrDefault(p => p.Category == SimPayloadCategory.Copilot);
 				if (simPayload != null)
 				{
-					simPayload.WeightLbs += Math.Min(crewCumulativeWeight, baggageWeight);
-					crewCumulativeWeight -= Math.Min(crewCumulativeWeight, baggageWeight);
+					simPayload.WeightLbs += Math.Min(crewCumulativeWeight, personWeight);
+					crewCumulativeWeight -= Math.Min(crewCumulativeWeight, personWeight);
 					copilotSet = true;
 				}
 			}

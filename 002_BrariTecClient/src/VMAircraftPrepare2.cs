@@ -1171,15 +1171,15 @@ namespace BrariTec.Client
 
         private void ComputeWeightsChanged()
         {
-            bool cond2 = _loadedWeightFuelAndPayload != (VMAircraftWeights.WeightFuel + VMAircraftWeights.WeightCharters + VMAircraftWeights.WeightCargos);
-            bool cond3 = Math.Abs(DeltaFuel) > 0.0001;
-            bool cond4 = Cargos.Any(c => c.IsSelected && c.Cargo.CurrentAircraftId != Aircraft.Id ||
+            bool loadedWeightDiffers = _loadedWeightFuelAndPayload != (VMAircraftWeights.WeightFuel + VMAircraftWeights.WeightCharters + VMAircraftWeights.WeightCargos);
+            bool fuelChanged = Math.Abs(DeltaFuel) > 0.0001;
+            bool cargosChanged = Cargos.Any(c => c.IsSelected && c.Cargo.CurrentAircraftId != Aircraft.Id ||
                 (!c.IsSelected && c.Cargo.CurrentAircraftId == Aircraft.Id)
             );
-            bool cond5 = Charters.Any(c => (c.IsSelected && c.Charter.CurrentAircraftId != Aircraft.Id) ||
+            bool chartersChanged = Charters.Any(c => (c.IsSelected && c.Charter.CurrentAircraftId != Aircraft.Id) ||
                 (!c.IsSelected && c.Charter.CurrentAircraftId == Aircraft.Id)
             );
-            WeightsChanged = cond2 || cond3 || cond4 || cond5;
+            WeightsChanged = loadedWeightDiffers || fuelChanged || cargosChanged || chartersChanged;
         }
 
         private bool _isStartingFlight = false;
@@ -2531,18 +2531,18 @@ namespace BrariTec.Client
             public void ComputeIsAvailable()
             {
                 var status = _peopleVM.WSPeople.People.Status;
-                bool cond1 = (status == PeopleStatus.Idle || status == PeopleStatus.Ready);
-                bool cond2 = _isPassenger || _mainVM.Aircraft.AircraftType.AircraftClass.ShortName == "GLD" || _peopleVM.WSPeople.People.ClassCertifications.Any(c => c.AircraftClassId == _mainVM.Aircraft.AircraftType.AircraftClassId);
-                IsAvailable = cond1 && cond2;
+                bool isIdleOrReady = (status == PeopleStatus.Idle || status == PeopleStatus.Ready);
+                bool isCertified = _isPassenger || _mainVM.Aircraft.AircraftType.AircraftClass.ShortName == "GLD" || _peopleVM.WSPeople.People.ClassCertifications.Any(c => c.AircraftClassId == _mainVM.Aircraft.AircraftType.AircraftClassId);
+                IsAvailable = isIdleOrReady && isCertified;
                 if (IsAvailable)
                 {
                     AvailabilityTooltip = "Available";
                 }
-                else if (!cond1)
+                else if (!isIdleOrReady)
                 {
                     AvailabilityTooltip = "Currently " + PeopleBusiness.GetStatusText(_peopleVM.WSPeople.People);
                 }
-                else if (!cond2)
+                else if (!isCertified)
                 {
                     AvailabilityTooltip = "Not certified for this aircraft";
                 }

@@ -1952,7 +1952,7 @@ namespace BrariTec.Client
 				double value = this._speed;
 				// This is the distance covered at the current speed since the last tick, in the
 				// speed unit's distance per hour. Example: 2000 ms at 360 kts gives 0.2.
-				double num = timeSpan.TotalMilliseconds * value / 1000.0 / 3600.0;
+				double distance = timeSpan.TotalMilliseconds * value / 1000.0 / 3600.0;
 				ViewModelBase.InvokeOnUIThread(delegate()
 				{
 					// Assigning Heading to itself raises the change notification again so bound
@@ -1960,7 +1960,7 @@ namespace BrariTec.Client
 					this.Heading = this.Heading;
 					double latitude = 0.0;
 					double longitude = 0.0;
-					SharedFormulae.ComputePointOnGreatCircle(this._telerikLocation.Latitude, this._telerikLocation.Longitude, this.Heading, num, ref latitude, ref longitude);
+					SharedFormulae.ComputePointOnGreatCircle(this._telerikLocation.Latitude, this._telerikLocation.Longitude, this.Heading, distance, ref latitude, ref longitude);
 					this.TelerikLocation = new Location(latitude, longitude);
 					this.UpdateTrack();
 				});
