@@ -247,8 +247,7 @@ namespace BrariTec.Client
                     {
                         // If the page already has a detached window, that window is raised
                         // instead, and no history change or vm.Init happens.
-                        bool flag = Navigation.BringWindowToFrontIfNeeded(page);
-                        if (!flag)
+                        if (!Navigation.BringWindowToFrontIfNeeded(page))
                         {
                             // Stays zero when no view model is given. The measured vm.Init
                             // duration is only used for the navigation log line.
@@ -272,34 +271,31 @@ namespace BrariTec.Client
                                 {
                                     // New navigation from the middle of the history drops the
                                     // forward entries. Example: with BackStack [A,B,C,D] and
-                                    // CurrentPage B, num2 is 1. C and D are cleaned and removed,
+                                    // CurrentPage B, currentIndex is 1. C and D are cleaned and removed,
                                     // then the new page E is added, giving [A,B,E].
-                                    int num2 = BackStack.IndexOf(CurrentPage);
-                                    bool flag2 = BackStack.Count - 1 > num2;
-                                    if (flag2)
+                                    int currentIndex = BackStack.IndexOf(CurrentPage);
+                                    if (BackStack.Count - 1 > currentIndex)
                                     {
                                         // Each forward page is cleaned before RemoveRange, while
                                         // it can still be reached by index.
-                                        for (int i = num2 + 1; i < BackStack.Count; i++)
+                                        for (int i = currentIndex + 1; i < BackStack.Count; i++)
                                         {
                                             Navigation.CleanPage(BackStack.ElementAt<Page>(i));
                                         }
-                                        BackStack.RemoveRange(num2 + 1, BackStack.Count - (num2 + 1));
+                                        BackStack.RemoveRange(currentIndex + 1, BackStack.Count - (currentIndex + 1));
                                     }
                                     BackStack.Add(page);
                                     SetCurrentPage(page, initTime);
                                     // The check runs after the add, so the list briefly holds
                                     // BACKSTACK_MAX + 1 pages. Example: an 11th page causes index
                                     // 0 to be cleaned and removed, leaving 10.
-                                    bool flag3 = BackStack.Count > BACKSTACK_MAX;
-                                    if (flag3)
+                                    if (BackStack.Count > BACKSTACK_MAX)
                                     {
-                                        Page page2 = BackStack.ElementAt(0);
-                                        Navigation.CleanPage(page2);
-                                        BackStack.Remove(page2);
+                                        Page oldestPage = BackStack.ElementAt(0);
+                                        Navigation.CleanPage(oldestPage);
+                                        BackStack.Remove(oldestPage);
                                     }
-                                    bool flag4 = removeBackEntry;
-                                    if (flag4)
+                                    if (removeBackEntry)
                                     {
                                         // Each pass removes the entry just before the last one,
                                         // which is the new page. Example: with [A,B,C,E] and a
@@ -308,9 +304,9 @@ namespace BrariTec.Client
                                         // removeBackEntryCount entries, or ElementAt throws.
                                         for (int j = 0; j < removeBackEntryCount; j++)
                                         {
-                                            Page page3 = BackStack.ElementAt(BackStack.Count - 2);
-                                            BackStack.Remove(page3);
-                                            Navigation.CleanPage(page3);
+                                            Page previousPage = BackStack.ElementAt(BackStack.Count - 2);
+                                            BackStack.Remove(previousPage);
+                                            Navigation.CleanPage(previousPage);
                                         }
                                     }
                                     // Shown in the frame only after the history has been updated,
