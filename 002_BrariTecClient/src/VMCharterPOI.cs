@@ -181,10 +181,10 @@ namespace BrariTec.Client
                 StrokeThickness = 2.0
             };
             // The ellipse size is the diameter, twice the validation radius, converted from NM.
-            double num = SharedFormulae.NMToMiles(POIMapping.ValidationRadiusNM * 2.0);
-            MapEllipse.Width = num;
-            MapEllipse.Height = num;
-            MapEllipse.Location = VMFlightTracking2.Instance.ComputeMapEllipseCenter(POI.Latitude, POI.Longitude, num, num, map);
+            double diameter = SharedFormulae.NMToMiles(POIMapping.ValidationRadiusNM * 2.0);
+            MapEllipse.Width = diameter;
+            MapEllipse.Height = diameter;
+            MapEllipse.Location = VMFlightTracking2.Instance.ComputeMapEllipseCenter(POI.Latitude, POI.Longitude, diameter, diameter, map);
         }
 
         private double _poiRealAltitude = -1.0;
@@ -197,8 +197,8 @@ namespace BrariTec.Client
             }
             POI poi = POI;
             CharterPOIMapping poiMapping = POIMapping;
-            double num = Formulae.ComputeDistance(e.Latitude, e.Longitude, poi.Latitude, poi.Longitude);
-            DistanceFromAircraft = num;
+            double distance = Formulae.ComputeDistance(e.Latitude, e.Longitude, poi.Latitude, poi.Longitude);
+            DistanceFromAircraft = distance;
             HeadingFromAircraft = SharedFormulae.ComputeHeading(e.Latitude, e.Longitude, poi.Latitude, poi.Longitude);
             // An unchanged position (paused or frozen sim) does nothing, but the validation clock
             // is moved forward so the paused time is not counted as time spent in the area once
@@ -212,7 +212,7 @@ namespace BrariTec.Client
             {
                 // Once validated, this point stays the selected one until the aircraft is more
                 // than three times the radius away, and then the selection is cleared.
-                if (VMFlightTracking2.Instance.Tracker != null && VMFlightTracking2.Instance.Tracker.EventTrackerSightSeeing.SelectedCharterPOI == this && num > poiMapping.ValidationRadiusNM * 3.0)
+                if (VMFlightTracking2.Instance.Tracker != null && VMFlightTracking2.Instance.Tracker.EventTrackerSightSeeing.SelectedCharterPOI == this && distance > poiMapping.ValidationRadiusNM * 3.0)
                 {
                     VMFlightTracking2.Instance.Tracker.EventTrackerSightSeeing.SelectedCharterPOI = null;
                 }
@@ -226,22 +226,22 @@ namespace BrariTec.Client
             }
             // Fly-over points zoom the map in to 13 once the aircraft is within 3 of the point,
             // and the earlier zoom is saved so it can be put back after validation.
-            if (POIMapping.ValidationTimeSec == 0.0 && num < 3.0)
+            if (POIMapping.ValidationTimeSec == 0.0 && distance < 3.0)
             {
-                int num2 = 13;
-                if (VMFlightTracking2.Instance.Zoom != num2)
+                int flyOverZoom = 13;
+                if (VMFlightTracking2.Instance.Zoom != flyOverZoom)
                 {
                     _previousZoom = VMFlightTracking2.Instance.Zoom;
-                    ChangeMapZoom(num2);
+                    ChangeMapZoom(flyOverZoom);
                 }
             }
             // A displayed marker is removed beyond 12 but only placed within 10, so the 2 gap
             // keeps it from being added and removed over and over near a single boundary.
-            if (LocalConf.Current.DisplaySightSeeing3DModel && num > 12.0 && _model3DDisplayed)
+            if (LocalConf.Current.DisplaySightSeeing3DModel && distance > 12.0 && _model3DDisplayed)
             {
                 Remove3DModel();
             }
-            if (num <= 10.0 && !_model3DDisplayed && !IsValidated)
+            if (distance <= 10.0 && !_model3DDisplayed && !IsValidated)
             {
                 _model3DDisplayed = true;
                 int version;
@@ -252,17 +252,17 @@ namespace BrariTec.Client
                 ThreadCatch threadCatch = new ThreadCatch((Action)delegate
                 {
                     ComputeElevationForTracking(tracker.SimConnector);
-                    double num3 = _poiRealAltitude;
-                    if (num3 == -1.0)
+                    double markerAltitude = _poiRealAltitude;
+                    if (markerAltitude == -1.0)
                     {
                         // When ground elevation is unknown, the marker height is estimated as
                         // ground under the aircraft (altitude minus radio altitude) plus the
                         // allowance.
-                        num3 = e.Altitude - e.RadioAltitude + (double)poiMapping.ValidationRadarAltitudeFt;
+                        markerAltitude = e.Altitude - e.RadioAltitude + (double)poiMapping.ValidationRadarAltitudeFt;
                     }
                     if (LocalConf.Current.DisplaySightSeeing3DModel)
                     {
-                        uint addedId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel("oa-marker", poi.Latitude, poi.Longitude, num3, false, false, 0.0);
+                        uint addedId = GlobalData.Instance.SimLinkManager.SimConnector.Add3DModel("oa-marker", poi.Latitude, poi.Longitude, markerAltitude, false, false, 0.0);
                         bool current;
                         lock (_model3DLock)
                         {
@@ -280,18 +280,18 @@ namespace BrariTec.Client
                 });
                 threadCatch.Start();
             }
-            bool flag = false;
+            bool isLowEnough = false;
             // Passing height uses ground elevation plus the radar altitude allowance when it is
             // known, so the aircraft's true altitude is compared; otherwise it falls back to the
             // radio altitude against the allowance. A point on ground 500 ft high with a 1000 ft
             // allowance must be passed at 1500 ft or lower.
-            flag = ((!(_poiRealAltitude == -1.0)) ? (e.Altitude <= _poiRealAltitude) : (e.RadioAltitude <= (double)poiMapping.ValidationRadarAltitudeFt));
-            if (flag)
+            isLowEnough = ((!(_poiRealAltitude == -1.0)) ? (e.Altitude <= _poiRealAltitude) : (e.RadioAltitude <= (double)poiMapping.ValidationRadarAltitudeFt));
+            if (isLowEnough)
             {
                 // Being on the ground never counts, even when it is below the height limit.
-                flag = !e.PlaneOnGround;
+                isLowEnough = !e.PlaneOnGround;
             }
-            if (num <= poiMapping.ValidationRadiusNM & flag)
+            if (distance <= poiMapping.ValidationRadiusNM & isLowEnough)
             {
                 if (!_isValidating)
                 {
@@ -419,15 +419,15 @@ namespace BrariTec.Client
         /// </summary>
         private void PlayRandomPhotoSound()
         {
-            int num = new Random().Next(5, 20);
+            int delaySeconds = new Random().Next(5, 20);
             if (!_nextCameraSound.HasValue)
             {
-                _nextCameraSound = DateTime.UtcNow.AddSeconds(num);
+                _nextCameraSound = DateTime.UtcNow.AddSeconds(delaySeconds);
             }
             if (DateTime.UtcNow > _nextCameraSound)
             {
                 Helper.PlaySound("Resources\\Sounds\\poi_camera.mp3");
-                _nextCameraSound = DateTime.UtcNow.AddSeconds(num);
+                _nextCameraSound = DateTime.UtcNow.AddSeconds(delaySeconds);
             }
         }
 
@@ -487,19 +487,19 @@ namespace BrariTec.Client
             string text = null;
             if (!IsValidated)
             {
-                string text2;
+                string requirement;
                 if (POIMapping.ValidationTimeSec <= 1.0)
                 {
-                    text2 = "Fly over";
+                    requirement = "Fly over";
                 }
                 else
                 {
                     // Shows the seconds still needed. Example: 60 s required at Progress 0.25
                     // shows "Stay 45 seconds".
-                    double num = POIMapping.ValidationTimeSec * (1.0 - Progress);
-                    text2 = $"Stay {num:N0} seconds";
+                    double secondsLeft = POIMapping.ValidationTimeSec * (1.0 - Progress);
+                    requirement = $"Stay {secondsLeft:N0} seconds";
                 }
-                text = $"{text2} within {POIMapping.ValidationRadiusNM:N1} NM below radar altitude of {POIMapping.ValidationRadarAltitudeFt} ft";
+                text = $"{requirement} within {POIMapping.ValidationRadiusNM:N1} NM below radar altitude of {POIMapping.ValidationRadarAltitudeFt} ft";
             }
             else if (_cargo != null)
             {
