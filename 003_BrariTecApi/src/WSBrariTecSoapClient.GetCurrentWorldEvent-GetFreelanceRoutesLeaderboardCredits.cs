@@ -18,7 +18,7 @@ namespace BrariTec.Api
             // cannot check it against the method name. A rename of the C# method leaves this
             // string as it is, and a rename of the string alone makes the pair call a different
             // operation from the one its name suggests.
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.WorldEvent>>("GetCurrentWorldEvent", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.WorldEvent>>("GetCurrentWorldEvent", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         /// <summary>
@@ -28,31 +28,30 @@ namespace BrariTec.Api
         /// </summary>
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.WorldEvent>> GetCurrentWorldEventAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid worldId)
         {
-            // The anonymous object is cast to object because its type has no name that could
-            // appear in a signature. Its property names, written explicitly on the left of each
+            // The anonymous object's property names, written explicitly on the left of each
             // "=", are the only names the call receives, so renaming a C# parameter leaves them
             // unchanged.
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.WorldEvent>>("GetCurrentWorldEvent", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.WorldEvent>>("GetCurrentWorldEvent", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>> GetCurrentWorldEventCompletedMissions(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid worldId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetCurrentWorldEventCompletedMissions", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetCurrentWorldEventCompletedMissions", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>> GetCurrentWorldEventCompletedMissionsAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid worldId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetCurrentWorldEventCompletedMissions", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetCurrentWorldEventCompletedMissions", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.WorldEventLeaderboardEntry>> GetCurrentWorldEventLeaderboard(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid worldId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.WorldEventLeaderboardEntry>>>("GetCurrentWorldEventLeaderboard", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.WorldEventLeaderboardEntry>>>("GetCurrentWorldEventLeaderboard", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.WorldEventLeaderboardEntry>>> GetCurrentWorldEventLeaderboardAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid worldId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.WorldEventLeaderboardEntry>>>("GetCurrentWorldEventLeaderboard", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.WorldEventLeaderboardEntry>>>("GetCurrentWorldEventLeaderboard", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         /// <summary>
@@ -65,22 +64,22 @@ namespace BrariTec.Api
             // This call returns a bare list, not a WSBrariTecResult envelope like most calls in this
             // class, so callers get no result wrapper around it. Keep the same type argument in
             // both Call and CallAsync of the pair.
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.Mission>>("GetCurrentWorldEventMissions", (object)new { accessParams = accessParams, companyId = companyId, worldId = worldId, missionTypeId = missionTypeId });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.Mission>>("GetCurrentWorldEventMissions", new { accessParams = accessParams, companyId = companyId, worldId = worldId, missionTypeId = missionTypeId });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.Mission>> GetCurrentWorldEventMissionsAsync(BrariTec.Api.AccessParams accessParams, System.Guid companyId, System.Guid worldId, System.Guid missionTypeId)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Mission>>("GetCurrentWorldEventMissions", (object)new { accessParams = accessParams, companyId = companyId, worldId = worldId, missionTypeId = missionTypeId });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Mission>>("GetCurrentWorldEventMissions", new { accessParams = accessParams, companyId = companyId, worldId = worldId, missionTypeId = missionTypeId });
         }
 
         public BrariTec.Api.WSBrariTecResult<int> GetCurrentWorldEventRank(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid worldId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<int>>("GetCurrentWorldEventRank", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<int>>("GetCurrentWorldEventRank", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<int>> GetCurrentWorldEventRankAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid worldId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<int>>("GetCurrentWorldEventRank", (object)new { access = access, companyId = companyId, worldId = worldId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<int>>("GetCurrentWorldEventRank", new { access = access, companyId = companyId, worldId = worldId });
         }
 
         /// <summary>
@@ -90,62 +89,62 @@ namespace BrariTec.Api
         /// </summary>
         public System.DateTime GetDateTime(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<System.DateTime>("GetDateTime", (object)new { access = access, companyId = companyId });
+            return this.Call<System.DateTime>("GetDateTime", new { access = access, companyId = companyId });
         }
 
         public Task<System.DateTime> GetDateTimeAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<System.DateTime>("GetDateTime", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<System.DateTime>("GetDateTime", new { access = access, companyId = companyId });
         }
 
         public BrariTec.Api.WSBrariTecResult<BrariTec.Api.DeleteBaseCampQuotation> GetDeleteBaseCampQuotation(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid basecampId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.DeleteBaseCampQuotation>>("GetDeleteBaseCampQuotation", (object)new { access = access, companyId = companyId, basecampId = basecampId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.DeleteBaseCampQuotation>>("GetDeleteBaseCampQuotation", new { access = access, companyId = companyId, basecampId = basecampId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.DeleteBaseCampQuotation>> GetDeleteBaseCampQuotationAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid basecampId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.DeleteBaseCampQuotation>>("GetDeleteBaseCampQuotation", (object)new { access = access, companyId = companyId, basecampId = basecampId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.DeleteBaseCampQuotation>>("GetDeleteBaseCampQuotation", new { access = access, companyId = companyId, basecampId = basecampId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>> GetDemands(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid merchandiseTypeId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemands", (object)new { access = access, companyId = companyId, merchandiseTypeId = merchandiseTypeId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemands", new { access = access, companyId = companyId, merchandiseTypeId = merchandiseTypeId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>> GetDemandsAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid merchandiseTypeId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemands", (object)new { access = access, companyId = companyId, merchandiseTypeId = merchandiseTypeId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemands", new { access = access, companyId = companyId, merchandiseTypeId = merchandiseTypeId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>> GetDemandsByCompany(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemandsByCompany", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemandsByCompany", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>> GetDemandsByCompanyAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemandsByCompany", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Demand>>>("GetDemandsByCompany", new { access = access, companyId = companyId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookSetting>> GetDiscordWebhookSettings(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookSetting>>>("GetDiscordWebhookSettings", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookSetting>>>("GetDiscordWebhookSettings", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookSetting>>> GetDiscordWebhookSettingsAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookSetting>>>("GetDiscordWebhookSettings", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookSetting>>>("GetDiscordWebhookSettings", new { access = access, companyId = companyId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookType>> GetDiscordWebhookTypes(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookType>>>("GetDiscordWebhookTypes", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookType>>>("GetDiscordWebhookTypes", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookType>>> GetDiscordWebhookTypesAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookType>>>("GetDiscordWebhookTypes", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.DiscordWebhookType>>>("GetDiscordWebhookTypes", new { access = access, companyId = companyId });
         }
 
         /// <summary>
@@ -156,42 +155,42 @@ namespace BrariTec.Api
         {
             // The byte array is returned as Call produces it, with no wrapper and no copy made in
             // this method.
-            return this.Call<byte[]>("GetDocumentBytes", (object)new { documentId = documentId });
+            return this.Call<byte[]>("GetDocumentBytes", new { documentId = documentId });
         }
 
         public Task<byte[]> GetDocumentBytesAsync(System.Guid documentId)
         {
-            return this.CallAsync<byte[]>("GetDocumentBytes", (object)new { documentId = documentId });
+            return this.CallAsync<byte[]>("GetDocumentBytes", new { documentId = documentId });
         }
 
         public System.Collections.Generic.List<BrariTec.Api.WSDocument> GetDocumentsByAircraftTypeId(System.Guid aircraftTypeId)
         {
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.WSDocument>>("GetDocumentsByAircraftTypeId", (object)new { aircraftTypeId = aircraftTypeId });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.WSDocument>>("GetDocumentsByAircraftTypeId", new { aircraftTypeId = aircraftTypeId });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.WSDocument>> GetDocumentsByAircraftTypeIdAsync(System.Guid aircraftTypeId)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.WSDocument>>("GetDocumentsByAircraftTypeId", (object)new { aircraftTypeId = aircraftTypeId });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.WSDocument>>("GetDocumentsByAircraftTypeId", new { aircraftTypeId = aircraftTypeId });
         }
 
         public BrariTec.Api.WSBrariTecResult<BrariTec.Api.ExtraPackage> GetExtraPackage(BrariTec.Api.AccessParams access, System.Guid companyId, string tag)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.ExtraPackage>>("GetExtraPackage", (object)new { access = access, companyId = companyId, tag = tag });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.ExtraPackage>>("GetExtraPackage", new { access = access, companyId = companyId, tag = tag });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.ExtraPackage>> GetExtraPackageAsync(BrariTec.Api.AccessParams access, System.Guid companyId, string tag)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.ExtraPackage>>("GetExtraPackage", (object)new { access = access, companyId = companyId, tag = tag });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.ExtraPackage>>("GetExtraPackage", new { access = access, companyId = companyId, tag = tag });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.ExtraPackage>> GetExtraPackages(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.ExtraPackage>>>("GetExtraPackages", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.ExtraPackage>>>("GetExtraPackages", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.ExtraPackage>>> GetExtraPackagesAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.ExtraPackage>>>("GetExtraPackages", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.ExtraPackage>>>("GetExtraPackages", new { access = access, companyId = companyId });
         }
 
         /// <summary>
@@ -200,22 +199,22 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.FBO GetFBO(System.Guid id)
         {
-            return this.Call<BrariTec.Api.FBO>("GetFBO", (object)new { id = id });
+            return this.Call<BrariTec.Api.FBO>("GetFBO", new { id = id });
         }
 
         public Task<BrariTec.Api.FBO> GetFBOAsync(System.Guid id)
         {
-            return this.CallAsync<BrariTec.Api.FBO>("GetFBO", (object)new { id = id });
+            return this.CallAsync<BrariTec.Api.FBO>("GetFBO", new { id = id });
         }
 
         public System.Collections.Generic.List<BrariTec.Api.FBOLogisticQuery> GetFBOLogisticQueries(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid fboId)
         {
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.FBOLogisticQuery>>("GetFBOLogisticQueries", (object)new { access = access, companyId = companyId, fboId = fboId });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.FBOLogisticQuery>>("GetFBOLogisticQueries", new { access = access, companyId = companyId, fboId = fboId });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.FBOLogisticQuery>> GetFBOLogisticQueriesAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid fboId)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.FBOLogisticQuery>>("GetFBOLogisticQueries", (object)new { access = access, companyId = companyId, fboId = fboId });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.FBOLogisticQuery>>("GetFBOLogisticQueries", new { access = access, companyId = companyId, fboId = fboId });
         }
 
         /// <summary>
@@ -226,22 +225,22 @@ namespace BrariTec.Api
         {
             // The payload is a decimal wrapped in WSBrariTecResult. Changing the type argument to
             // double or float would change what Call is asked to produce.
-            return this.Call<BrariTec.Api.WSBrariTecResult<decimal>>("GetFBOWeeklyOwnership", (object)new { access = access, companyId = companyId, fboid = fboid });
+            return this.Call<BrariTec.Api.WSBrariTecResult<decimal>>("GetFBOWeeklyOwnership", new { access = access, companyId = companyId, fboid = fboid });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<decimal>> GetFBOWeeklyOwnershipAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid fboid)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<decimal>>("GetFBOWeeklyOwnership", (object)new { access = access, companyId = companyId, fboid = fboid });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<decimal>>("GetFBOWeeklyOwnership", new { access = access, companyId = companyId, fboid = fboid });
         }
 
         public BrariTec.Api.WSBrariTecResult<BrariTec.Api.FBOWorkshopDetails> GetFBOWorkshopDetails(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid fboId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FBOWorkshopDetails>>("GetFBOWorkshopDetails", (object)new { access = access, companyId = companyId, fboId = fboId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FBOWorkshopDetails>>("GetFBOWorkshopDetails", new { access = access, companyId = companyId, fboId = fboId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FBOWorkshopDetails>> GetFBOWorkshopDetailsAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid fboId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FBOWorkshopDetails>>("GetFBOWorkshopDetails", (object)new { access = access, companyId = companyId, fboId = fboId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FBOWorkshopDetails>>("GetFBOWorkshopDetails", new { access = access, companyId = companyId, fboId = fboId });
         }
 
         /// <summary>
@@ -250,12 +249,12 @@ namespace BrariTec.Api
         /// </summary>
         public System.Collections.Generic.List<BrariTec.Api.FBO> GetFBOsAtAirport(System.Guid airportID)
         {
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.FBO>>("GetFBOsAtAirport", (object)new { airportID = airportID });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.FBO>>("GetFBOsAtAirport", new { airportID = airportID });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.FBO>> GetFBOsAtAirportAsync(System.Guid airportID)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.FBO>>("GetFBOsAtAirport", (object)new { airportID = airportID });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.FBO>>("GetFBOsAtAirport", new { airportID = airportID });
         }
 
         /// <summary>
@@ -264,22 +263,22 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<byte[]> GetFR24AirlineRoutes(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid airlineId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFR24AirlineRoutes", (object)new { access = access, companyId = companyId, airlineId = airlineId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFR24AirlineRoutes", new { access = access, companyId = companyId, airlineId = airlineId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<byte[]>> GetFR24AirlineRoutesAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid airlineId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFR24AirlineRoutes", (object)new { access = access, companyId = companyId, airlineId = airlineId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFR24AirlineRoutes", new { access = access, companyId = companyId, airlineId = airlineId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FR24Airline>> GetFR24Airlines(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FR24Airline>>>("GetFR24Airlines", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FR24Airline>>>("GetFR24Airlines", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FR24Airline>>> GetFR24AirlinesAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FR24Airline>>>("GetFR24Airlines", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FR24Airline>>>("GetFR24Airlines", new { access = access, companyId = companyId });
         }
 
         /// <summary>
@@ -288,42 +287,42 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>> GetFactories(BrariTec.Api.AccessParams access, System.Guid companyId, bool includeOtherPlayers)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactories", (object)new { access = access, companyId = companyId, includeOtherPlayers = includeOtherPlayers });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactories", new { access = access, companyId = companyId, includeOtherPlayers = includeOtherPlayers });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>> GetFactoriesAsync(BrariTec.Api.AccessParams access, System.Guid companyId, bool includeOtherPlayers)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactories", (object)new { access = access, companyId = companyId, includeOtherPlayers = includeOtherPlayers });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactories", new { access = access, companyId = companyId, includeOtherPlayers = includeOtherPlayers });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>> GetFactoriesAtAirport(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid airportId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactoriesAtAirport", (object)new { access = access, companyId = companyId, airportId = airportId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactoriesAtAirport", new { access = access, companyId = companyId, airportId = airportId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>> GetFactoriesAtAirportAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid airportId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactoriesAtAirport", (object)new { access = access, companyId = companyId, airportId = airportId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Factory>>>("GetFactoriesAtAirport", new { access = access, companyId = companyId, airportId = airportId });
         }
 
         public BrariTec.Api.WSBrariTecResult<BrariTec.Api.Factory> GetFactory(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid factoryId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Factory>>("GetFactory", (object)new { access = access, companyId = companyId, factoryId = factoryId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Factory>>("GetFactory", new { access = access, companyId = companyId, factoryId = factoryId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Factory>> GetFactoryAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid factoryId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Factory>>("GetFactory", (object)new { access = access, companyId = companyId, factoryId = factoryId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Factory>>("GetFactory", new { access = access, companyId = companyId, factoryId = factoryId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FactoryCategory>> GetFactoryCategories(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FactoryCategory>>>("GetFactoryCategories", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FactoryCategory>>>("GetFactoryCategories", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FactoryCategory>>> GetFactoryCategoriesAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FactoryCategory>>>("GetFactoryCategories", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FactoryCategory>>>("GetFactoryCategories", new { access = access, companyId = companyId });
         }
 
         /// <summary>
@@ -333,12 +332,12 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<BrariTec.Api.Flight> GetFlightById(BrariTec.Api.AccessParams access, System.Guid flightId, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Flight>>("GetFlightById", (object)new { access = access, flightId = flightId, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Flight>>("GetFlightById", new { access = access, flightId = flightId, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Flight>> GetFlightByIdAsync(BrariTec.Api.AccessParams access, System.Guid flightId, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Flight>>("GetFlightById", (object)new { access = access, flightId = flightId, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.Flight>>("GetFlightById", new { access = access, flightId = flightId, companyId = companyId });
         }
 
         /// <summary>
@@ -346,12 +345,12 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<byte[]> GetFlightData(BrariTec.Api.AccessParams access, System.Guid flightId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightData", (object)new { access = access, flightId = flightId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightData", new { access = access, flightId = flightId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<byte[]>> GetFlightDataAsync(BrariTec.Api.AccessParams access, System.Guid flightId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightData", (object)new { access = access, flightId = flightId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightData", new { access = access, flightId = flightId });
         }
 
         /// <summary>
@@ -360,42 +359,42 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<byte[]> GetFlightPlanData(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid flightId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightPlanData", (object)new { access = access, companyId = companyId, flightId = flightId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightPlanData", new { access = access, companyId = companyId, flightId = flightId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<byte[]>> GetFlightPlanDataAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid flightId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightPlanData", (object)new { access = access, companyId = companyId, flightId = flightId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightPlanData", new { access = access, companyId = companyId, flightId = flightId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>> GetFlightRelatedJobs(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid flightId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetFlightRelatedJobs", (object)new { access = access, companyId = companyId, flightId = flightId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetFlightRelatedJobs", new { access = access, companyId = companyId, flightId = flightId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>> GetFlightRelatedJobsAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid flightId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetFlightRelatedJobs", (object)new { access = access, companyId = companyId, flightId = flightId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Mission>>>("GetFlightRelatedJobs", new { access = access, companyId = companyId, flightId = flightId });
         }
 
         public BrariTec.Api.WSBrariTecResult<byte[]> GetFlightScoreBytes(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid flightId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightScoreBytes", (object)new { access = access, companyId = companyId, flightId = flightId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightScoreBytes", new { access = access, companyId = companyId, flightId = flightId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<byte[]>> GetFlightScoreBytesAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid flightId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightScoreBytes", (object)new { access = access, companyId = companyId, flightId = flightId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<byte[]>>("GetFlightScoreBytes", new { access = access, companyId = companyId, flightId = flightId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FlightScoringException>> GetFlightScoringExceptions(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid aircraftTypeId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FlightScoringException>>>("GetFlightScoringExceptions", (object)new { access = access, companyId = companyId, aircraftTypeId = aircraftTypeId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FlightScoringException>>>("GetFlightScoringExceptions", new { access = access, companyId = companyId, aircraftTypeId = aircraftTypeId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FlightScoringException>>> GetFlightScoringExceptionsAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid aircraftTypeId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FlightScoringException>>>("GetFlightScoringExceptions", (object)new { access = access, companyId = companyId, aircraftTypeId = aircraftTypeId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FlightScoringException>>>("GetFlightScoringExceptions", new { access = access, companyId = companyId, aircraftTypeId = aircraftTypeId });
         }
 
         /// <summary>
@@ -404,22 +403,22 @@ namespace BrariTec.Api
         /// </summary>
         public System.Collections.Generic.List<BrariTec.Api.Flight> GetFlightsByAircraftID(System.Guid aircraftID, System.Guid companyId)
         {
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAircraftID", (object)new { aircraftID = aircraftID, companyId = companyId });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAircraftID", new { aircraftID = aircraftID, companyId = companyId });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByAircraftIDAsync(System.Guid aircraftID, System.Guid companyId)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAircraftID", (object)new { aircraftID = aircraftID, companyId = companyId });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAircraftID", new { aircraftID = aircraftID, companyId = companyId });
         }
 
         public System.Collections.Generic.List<BrariTec.Api.Flight> GetFlightsByAirportID(System.Guid airportID, System.Guid companyId)
         {
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAirportID", (object)new { airportID = airportID, companyId = companyId });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAirportID", new { airportID = airportID, companyId = companyId });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByAirportIDAsync(System.Guid airportID, System.Guid companyId)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAirportID", (object)new { airportID = airportID, companyId = companyId });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByAirportID", new { airportID = airportID, companyId = companyId });
         }
 
         /// <summary>
@@ -434,22 +433,22 @@ namespace BrariTec.Api
         {
             // Keep this argument object identical to the one in the Async twin. If a property is
             // added to only one of them, the two calls stop matching without any compile error.
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", (object)new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByCompanyIDAsync(System.Guid companyID, System.Guid askingCompanyId, bool onlyActives, System.DateTime minDate, System.DateTime maxDate, System.Nullable<System.Guid> aircraftId, int startIndex, System.Nullable<int> limit)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", (object)new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByCompanyID", new { companyID = companyID, askingCompanyId = askingCompanyId, onlyActives = onlyActives, minDate = minDate, maxDate = maxDate, aircraftId = aircraftId, startIndex = startIndex, limit = limit });
         }
 
         public System.Collections.Generic.List<BrariTec.Api.Flight> GetFlightsByPeopleID(System.Guid peopleID, System.Guid companyId)
         {
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByPeopleID", (object)new { peopleID = peopleID, companyId = companyId });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByPeopleID", new { peopleID = peopleID, companyId = companyId });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsByPeopleIDAsync(System.Guid peopleID, System.Guid companyId)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByPeopleID", (object)new { peopleID = peopleID, companyId = companyId });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsByPeopleID", new { peopleID = peopleID, companyId = companyId });
         }
 
         /// <summary>
@@ -458,12 +457,12 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>, System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsDeparturesAndArrivalsAtAirport(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid airportId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>, System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsDeparturesAndArrivalsAtAirport", (object)new { access = access, companyId = companyId, airportId = airportId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>, System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsDeparturesAndArrivalsAtAirport", new { access = access, companyId = companyId, airportId = airportId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>, System.Collections.Generic.List<BrariTec.Api.Flight>>> GetFlightsDeparturesAndArrivalsAtAirportAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid airportId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>, System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsDeparturesAndArrivalsAtAirport", (object)new { access = access, companyId = companyId, airportId = airportId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>, System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsDeparturesAndArrivalsAtAirport", new { access = access, companyId = companyId, airportId = airportId });
         }
 
         /// <summary>
@@ -472,12 +471,12 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsForUserRank(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid userRankId, System.DateTime minDate, System.DateTime maxDate)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsForUserRank", (object)new { access = access, companyId = companyId, userRankId = userRankId, minDate = minDate, maxDate = maxDate });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsForUserRank", new { access = access, companyId = companyId, userRankId = userRankId, minDate = minDate, maxDate = maxDate });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>>> GetFlightsForUserRankAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid userRankId, System.DateTime minDate, System.DateTime maxDate)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsForUserRank", (object)new { access = access, companyId = companyId, userRankId = userRankId, minDate = minDate, maxDate = maxDate });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.Flight>>>("GetFlightsForUserRank", new { access = access, companyId = companyId, userRankId = userRankId, minDate = minDate, maxDate = maxDate });
         }
 
         /// <summary>
@@ -487,12 +486,12 @@ namespace BrariTec.Api
         /// </summary>
         public System.Collections.Generic.List<BrariTec.Api.Flight> GetFlightsNoAIByAircraftTypeID(System.Guid aircraftTyepeID, System.Guid askingCompanyId)
         {
-            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsNoAIByAircraftTypeID", (object)new { aircraftTyepeID = aircraftTyepeID, askingCompanyId = askingCompanyId });
+            return this.Call<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsNoAIByAircraftTypeID", new { aircraftTyepeID = aircraftTyepeID, askingCompanyId = askingCompanyId });
         }
 
         public Task<System.Collections.Generic.List<BrariTec.Api.Flight>> GetFlightsNoAIByAircraftTypeIDAsync(System.Guid aircraftTyepeID, System.Guid askingCompanyId)
         {
-            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsNoAIByAircraftTypeID", (object)new { aircraftTyepeID = aircraftTyepeID, askingCompanyId = askingCompanyId });
+            return this.CallAsync<System.Collections.Generic.List<BrariTec.Api.Flight>>("GetFlightsNoAIByAircraftTypeID", new { aircraftTyepeID = aircraftTyepeID, askingCompanyId = askingCompanyId });
         }
 
         /// <summary>
@@ -501,12 +500,12 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.Mission GetFreelanceMailMission(System.Guid mailId)
         {
-            return this.Call<BrariTec.Api.Mission>("GetFreelanceMailMission", (object)new { mailId = mailId });
+            return this.Call<BrariTec.Api.Mission>("GetFreelanceMailMission", new { mailId = mailId });
         }
 
         public Task<BrariTec.Api.Mission> GetFreelanceMailMissionAsync(System.Guid mailId)
         {
-            return this.CallAsync<BrariTec.Api.Mission>("GetFreelanceMailMission", (object)new { mailId = mailId });
+            return this.CallAsync<BrariTec.Api.Mission>("GetFreelanceMailMission", new { mailId = mailId });
         }
 
         /// <summary>
@@ -515,32 +514,32 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<BrariTec.Api.AircraftType> GetFreelanceRouteLastScheduleAircraftType(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.AircraftType>>("GetFreelanceRouteLastScheduleAircraftType", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.AircraftType>>("GetFreelanceRouteLastScheduleAircraftType", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.AircraftType>> GetFreelanceRouteLastScheduleAircraftTypeAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.AircraftType>>("GetFreelanceRouteLastScheduleAircraftType", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.AircraftType>>("GetFreelanceRouteLastScheduleAircraftType", new { access = access, companyId = companyId });
         }
 
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteRank>> GetFreelanceRouteRanks(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteRank>>>("GetFreelanceRouteRanks", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteRank>>>("GetFreelanceRouteRanks", new { access = access, companyId = companyId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteRank>>> GetFreelanceRouteRanksAsync(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteRank>>>("GetFreelanceRouteRanks", (object)new { access = access, companyId = companyId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteRank>>>("GetFreelanceRouteRanks", new { access = access, companyId = companyId });
         }
 
         public BrariTec.Api.WSBrariTecResult<BrariTec.Api.FreelanceRouteSchedule> GetFreelanceRouteSchedule(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid scheduleId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FreelanceRouteSchedule>>("GetFreelanceRouteSchedule", (object)new { access = access, companyId = companyId, scheduleId = scheduleId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FreelanceRouteSchedule>>("GetFreelanceRouteSchedule", new { access = access, companyId = companyId, scheduleId = scheduleId });
         }
 
         public Task<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FreelanceRouteSchedule>> GetFreelanceRouteScheduleAsync(BrariTec.Api.AccessParams access, System.Guid companyId, System.Guid scheduleId)
         {
-            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FreelanceRouteSchedule>>("GetFreelanceRouteSchedule", (object)new { access = access, companyId = companyId, scheduleId = scheduleId });
+            return this.CallAsync<BrariTec.Api.WSBrariTecResult<BrariTec.Api.FreelanceRouteSchedule>>("GetFreelanceRouteSchedule", new { access = access, companyId = companyId, scheduleId = scheduleId });
         }
 
         /// <summary>
@@ -549,7 +548,7 @@ namespace BrariTec.Api
         /// </summary>
         public BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteLeaderboardEntry>> GetFreelanceRoutesLeaderboardCredits(BrariTec.Api.AccessParams access, System.Guid companyId)
         {
-            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteLeaderboardEntry>>>("GetFreelanceRoutesLeaderboardCredits", (object)new { access = access, companyId = companyId });
+            return this.Call<BrariTec.Api.WSBrariTecResult<System.Collections.Generic.List<BrariTec.Api.FreelanceRouteLeaderboardEntry>>>("GetFreelanceRoutesLeaderboardCredits", new { access = access, companyId = companyId });
         }
     }
 }
