@@ -404,7 +404,7 @@ namespace BrariTec.Client
                         //compute weighted damages by excess
                         var conditionSeconds = 0.001 * (1 + excess);
                         //damage over time
-                        var deltaCondition = ((double)secs) * conditionSeconds;
+                        var deltaCondition = secs * conditionSeconds;
                         var newCondition = ApplyDeltaCondition(deltaCondition);
                         var data = new DamagedPayloadEventData() { Type = DamagedPayloadType.Bank, TypeMaxValue = _maxDetectedBank };
                         data.DamagedPayloads = new List<DamagedPayload>()
@@ -465,7 +465,7 @@ namespace BrariTec.Client
                         //compute weighted damages by excess
                         var conditionSeconds = 0.001 * (1 + excess);
                         //damage over time
-                        var deltaCondition = ((double)secs) * conditionSeconds;
+                        var deltaCondition = secs * conditionSeconds;
                         var newCondition = ApplyDeltaCondition(deltaCondition);
                         var data = new DamagedPayloadEventData() { Type = DamagedPayloadType.Pitch, TypeMaxValue = _maxDetectedPitch };
                         data.DamagedPayloads = new List<DamagedPayload>()

@@ -402,7 +402,7 @@ namespace BrariTec.Client
             // "AGL" is shown only when the height is relative to the ground rather than an
             // absolute altitude.
             if (_poiRealAltitude == -1)
-                Display = string.Format("{0:N1}NM hd:{1:N0} {2}ft AGL", distance, heading, (int)Waypoint.ValidationRadarAltitudeFt);
+                Display = string.Format("{0:N1}NM hd:{1:N0} {2}ft AGL", distance, heading, Waypoint.ValidationRadarAltitudeFt);
             else
                 Display = string.Format("{0:N1}NM hd:{1:N0} {2}ft", distance, heading, (int)_poiRealAltitude);
 

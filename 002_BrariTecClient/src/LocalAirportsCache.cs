@@ -547,7 +547,7 @@ namespace BrariTec.Client
             {
                 // Each filter materialises a list so the lambdas run once before the distance
                 // loop.
-                enumerable = enumerable.Where((BrariTec.Api.Airport a) => (double)a.Size >= minSize).ToList<BrariTec.Api.Airport>();
+                enumerable = enumerable.Where((BrariTec.Api.Airport a) => a.Size >= minSize).ToList<BrariTec.Api.Airport>();
             }
             if (excludeClosed)
             {

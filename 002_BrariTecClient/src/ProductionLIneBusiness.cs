@@ -88,7 +88,7 @@ namespace BrariTec.Client
             });
             // Works out weekly output. For example, 2 units every 4 hours gives 2/4*24*7 = 84 per
             // week.
-            var quantityPerRecipePerWeek = ((double)output.Quantity / recipe.ProductionTimeInHours) * 24 * 7;
+            var quantityPerRecipePerWeek = (output.Quantity / recipe.ProductionTimeInHours) * 24 * 7;
             var batchQuantity = connector.Quantity / quantityPerRecipePerWeek;
             foreach (var input in recipe.Inputs)
             {

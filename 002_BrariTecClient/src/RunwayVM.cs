@@ -37,7 +37,7 @@ namespace BrariTec.Client
             }
             else
             {
-                double freq = (double)runway.IlsFrequency;
+                double freq = runway.IlsFrequency;
                 // The stored frequency has no decimal point. Trailing zeros are dropped and a
                 // point goes after the third digit, so 110300 becomes "1103" and then "110.3".
                 string ilsFreq = freq.ToString().TrimEnd('0');

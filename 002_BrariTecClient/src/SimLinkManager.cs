@@ -270,7 +270,7 @@ namespace BrariTec.Client
             addon.designSpeedVC = simAddon.DesignSpeedVC;
             addon.estimatedCruiseFF = simAddon.EstimatedCruiseFF;
             addon.fuelType = simAddon.FuelType;
-            addon.engineType = (short)simAddon.EngineType;
+            addon.engineType = simAddon.EngineType;
             addon.DisplayName = simAddon.AircraftName;
             addon.TypeName = simAddon.AircraftType;
             addon.simulatorVersion = simAddon.SimulatorVersion;
@@ -318,7 +318,7 @@ namespace BrariTec.Client
                 addon.designSpeedVC = simAddon.DesignSpeedVC;
                 addon.estimatedCruiseFF = simAddon.EstimatedCruiseFF;
                 addon.fuelType = simAddon.FuelType;
-                addon.engineType = (short)simAddon.EngineType;
+                addon.engineType = simAddon.EngineType;
                 addon.DisplayName = simAddon.AircraftName;
                 addon.TypeName = simAddon.AircraftType;
                 addon.simulatorVersion = simAddon.SimulatorVersion;

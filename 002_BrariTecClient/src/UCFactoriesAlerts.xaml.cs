@@ -37,7 +37,7 @@ namespace BrariTec.Client
         {
             // The owned merchandise list is kept on the view model so the workers relief action
             // can later filter it by airport without calling the server again.
-            this.OwnedMerchandises = ((WSBrariTecSoapClient)this.SoapClient).GetOwnedMerchandises(this.AccessParams, this.CurrentCompany.Id, null, null).Content;
+            this.OwnedMerchandises = this.SoapClient.GetOwnedMerchandises(this.AccessParams, this.CurrentCompany.Id, null, null).Content;
             // Only FoodRations merchandise counts in the per-airport food check further down.
             var createdCompanyMerchandises = this.OwnedMerchandises.Where(m => m.MerchandiseType.ShortId == MerchandiseTypeShortId.FoodRations);
             var factories = this.SoapClient.GetFactories(this.AccessParams, this.CurrentCompany.Id, false).Content;

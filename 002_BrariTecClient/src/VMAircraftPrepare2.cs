@@ -1616,7 +1616,7 @@ namespace BrariTec.Client
                     {
                         CargoID = cargo.Cargo.Id,
                         CharterID = null,
-                        Weight = (double)cargo.Weight
+                        Weight = cargo.Weight
                     });
                 }
             }

@@ -168,7 +168,7 @@ namespace BrariTec.Client
             }
             else if (_cargo != null)
             {
-                GliderMission = eventTrackerGlider.GliderMissions.FirstOrDefault((VMGliderMission m) => m.Mission.Id == (Guid?)_cargo.MissionId);
+                GliderMission = eventTrackerGlider.GliderMissions.FirstOrDefault((VMGliderMission m) => m.Mission.Id == _cargo.MissionId);
             }
         }
 
@@ -176,7 +176,7 @@ namespace BrariTec.Client
         {
             MapEllipse = new MapEllipse
             {
-                Fill = (Brush)new SolidColorBrush(System.Windows.Media.Color.FromArgb(5, 0, byte.MaxValue, 0)),
+                Fill = new SolidColorBrush(System.Windows.Media.Color.FromArgb(5, 0, byte.MaxValue, 0)),
                 Stroke = Brushes.Green,
                 StrokeThickness = 2.0
             };
@@ -249,7 +249,7 @@ namespace BrariTec.Client
                 {
                     version = ++_model3DVersion;
                 }
-                ThreadCatch threadCatch = new ThreadCatch((Action)delegate
+                ThreadCatch threadCatch = new ThreadCatch(delegate
                 {
                     ComputeElevationForTracking(tracker.SimConnector);
                     double markerAltitude = _poiRealAltitude;
@@ -406,7 +406,7 @@ namespace BrariTec.Client
                 id = _model3DId;
                 _model3DId = 0u;
             }
-            ThreadCatch threadCatch = new ThreadCatch((Action)delegate
+            ThreadCatch threadCatch = new ThreadCatch(delegate
             {
                 GlobalData.Instance.SimLinkManager.SimConnector.Remove3DModel(id);
             });

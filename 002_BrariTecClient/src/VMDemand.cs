@@ -127,7 +127,7 @@ namespace BrariTec.Client
             {
                 // The cast throws if CompanyId is null, so this command expects demands that have
                 // a company.
-                Navigation.NavigateToCompanyDetail((Guid)Demand.CompanyId);
+                Navigation.NavigateToCompanyDetail(Demand.CompanyId);
             });
         }
 

@@ -428,7 +428,7 @@ namespace BrariTec.Client
             // Fatigue threshold is a percent and efficiency a 0..1 ratio, so a threshold of 50
             // gives 1.0 - 0.5 = 0.5: workgroups at or below 50% efficiency are relieved. The same
             // value is sent to the server below.
-            double efficiencyThreshold = 1.0 - (double)RelieveWorkersFatigueThreshold / 100.0;
+            double efficiencyThreshold = 1.0 - RelieveWorkersFatigueThreshold / 100.0;
             Airport factoryAirport = Factory.Airport;
             decimal transportCostTotal = 0.0M;
             int relievedWorkersCount = 0;

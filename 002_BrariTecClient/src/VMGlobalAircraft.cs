@@ -1190,7 +1190,7 @@ namespace BrariTec.Client
 				try
 				{
 					this.FuelPercent = this._totalFuelGallons / (double)this._aircraft.AircraftType.FuelTotalCapacityInGallons;
-					this.FuelBarHeight = Math.Max(2, Convert.ToInt32((double)(this.FuelBarMaxHeight - 4) * this.FuelPercent));
+					this.FuelBarHeight = Math.Max(2, Convert.ToInt32((this.FuelBarMaxHeight - 4) * this.FuelPercent));
 					this.FuelBarToolTip = $"Fuel on Board :\n{this._totalFuelGallons:n0}/{this._aircraft.AircraftType.FuelTotalCapacityInGallons:n0} gal ({FuelPercent:P0})";
 					this.FuelConditionColor = AircraftsBusiness.GetFuelLevelColor(this.FuelPercent);
 				}
@@ -1709,7 +1709,7 @@ namespace BrariTec.Client
 			// the update when it recomputes buttons and tooltips.
 			if (update.AircraftStatus != null)
 			{
-				this.AircraftStatus = (AircraftStatus)update.AircraftStatus.Value;
+				this.AircraftStatus = update.AircraftStatus.Value;
 				this.Aircraft.AircraftStatus = this.AircraftStatus;
 			}
 			// Every broadcast ends with a full recompute of derived display state, even when only

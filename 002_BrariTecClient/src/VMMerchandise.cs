@@ -183,7 +183,7 @@ namespace BrariTec.Client
             // which shows as green.
             if (basePricePerUnit == 0)
             {
-                BasePricePerUnitDeltaPercent = (double)0;
+                BasePricePerUnitDeltaPercent = 0;
             }
             else
             {

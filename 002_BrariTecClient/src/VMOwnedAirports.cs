@@ -172,7 +172,7 @@ namespace BrariTec.Client
                 // one exists.
                 if (locs.Count > 1)
                 {
-                    Helper.SetBestView((RadMap)this.VMMapData.Map, locs);
+                    Helper.SetBestView(this.VMMapData.Map, locs);
                 }
                 else if (GlobalData.Instance.People.HomeAirportId.HasValue)
                 {
@@ -181,7 +181,7 @@ namespace BrariTec.Client
                     if (locs.Count == 1)
                     {
                         locs.Add(l);
-                        Helper.SetBestView((RadMap)this.VMMapData.Map, locs);
+                        Helper.SetBestView(this.VMMapData.Map, locs);
                     }
                     else
                         this.VMMapData.MapCenter = l;

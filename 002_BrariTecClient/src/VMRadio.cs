@@ -88,7 +88,7 @@ namespace BrariTec.Client
                 _volume = value; OnPropertyChanged("Volume");
                 // MediaPlayer volume is 0.0 to 1.0, so 65 becomes 0.65; the value is also saved to
                 // local settings.
-                _player.Volume = (double)value / 100.0;
+                _player.Volume = value / 100.0;
                 OnPropertyChanged(nameof(VolumePercent));
                 LocalConf.Current.RadioVolume = value;
             }

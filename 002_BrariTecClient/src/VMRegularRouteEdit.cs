@@ -1277,7 +1277,7 @@ namespace BrariTec.Client
         private void UpdateWeeklyPriceQuotation()
         {
             // PAX and cargo
-            decimal ticketPrices = EcoSeats * EcoTicketPrice + BusSeats * BusTicketPrice + FCSeats * FCTicketPrice + CargoLbs * Cargo1000LbsPrice / (decimal)1000;
+            decimal ticketPrices = EcoSeats * EcoTicketPrice + BusSeats * BusTicketPrice + FCSeats * FCTicketPrice + CargoLbs * Cargo1000LbsPrice / 1000;
 
             bool originOwnedByCompany = false;
             if (DepartureAirport != null)

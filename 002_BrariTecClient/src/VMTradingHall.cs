@@ -793,7 +793,7 @@ namespace BrariTec.Client
             // Profit per unit is divided by weight per unit to give profit per lb. For example, a
             // demand at 120 CR and a supply at 100 CR with 40 lbs per unit give 20 / 40 = 0.5 CR
             // per lb.
-            var profitWeighted = this.ProfitPerUnit / (decimal)merchandise.MerchandiseType.WeightPerUnit;
+            var profitWeighted = this.ProfitPerUnit / merchandise.MerchandiseType.WeightPerUnit;
             this.Distance = SharedFormulae.ComputeDistance(demand.Airport.Latitude, demand.Airport.Longitude,
                 merchandise.CurrentAirport.Latitude, merchandise.CurrentAirport.Longitude);
             // Profit per lb is divided by the nautical-mile distance and then scaled by 1000 for

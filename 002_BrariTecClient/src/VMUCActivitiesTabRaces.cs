@@ -202,7 +202,7 @@ namespace BrariTec.Client
                 AircraftTypeName = e.Flight.AircraftAddon.AircraftType.DisplayName;
                 AverageSpeedKts = e.AverageSpeedKts;
                 // Splits seconds into minutes and remainder, e.g. 125.4 s gives 2'05".
-                int min = (int)(e.TimeSec / 60);
+                int min = e.TimeSec / 60;
                 double sec = e.TimeSec - (min * 60);
                 TimeDisplay = $"{min}'{sec:00}\"";
                 IsMyEntry = e.Flight.CompanyId == GlobalData.Instance.CurrentCompany.Id;

@@ -154,7 +154,7 @@ namespace BrariTec.Client
             {
                 // Dividends take two steps: the server first returns a quotation text, and only
                 // after the user confirms with OK is the distribution requested.
-                var rDivi = GlobalData.Instance.SoapClient.GetVAGetDividendsQuotation(GlobalData.Instance.AccessParams, ((Company)_va).Id, GlobalData.Instance.People.CompanyId.Value);
+                var rDivi = GlobalData.Instance.SoapClient.GetVAGetDividendsQuotation(GlobalData.Instance.AccessParams, _va.Id, GlobalData.Instance.People.CompanyId.Value);
 
                 ViewModelBase.InvokeOnUIThread(() =>
                 {
@@ -167,7 +167,7 @@ namespace BrariTec.Client
                             Async.Run(() =>
                             {
                                 // A failed distribution is reported to the user.
-                                var rDividends = GlobalData.Instance.SoapClient.VADistributeDividends(GlobalData.Instance.AccessParams, ((Company)_va).Id, GlobalData.Instance.People.CompanyId.Value);
+                                var rDividends = GlobalData.Instance.SoapClient.VADistributeDividends(GlobalData.Instance.AccessParams, _va.Id, GlobalData.Instance.People.CompanyId.Value);
                                 if (rDividends.IsOk == false)
                                 {
                                     ViewModelBase.InvokeOnUIThread(() =>
@@ -197,7 +197,7 @@ namespace BrariTec.Client
                 // The percent goes back to a fraction for the server: 25 becomes 0.25. An integer
                 // percent cannot carry more than whole-percent precision.
                 var r = GlobalData.Instance.SoapClient.VAUpdate(GlobalData.Instance.AccessParams, GlobalData.Instance.People.CompanyId.Value,
-                    ((Company)_va).Id,
+                    _va.Id,
                     new VA() { Description = this.Description, PercentDividendsToDistribute = this.PercentDividendsToDistribute / 100d, ForceAssignJobsToPilots = this.ForceAssignJobsToPilots, AutomaticallyAssignJobWhenLoaded = this.AutomaticallyAssignJobWhenLoaded, AutomaticallyAssignJobWhenTaken = this.AutomaticallyAssignJobWhenTaken, RestrictEmployeesUsage = this.RestrictEmployeesUsage, Website = this.Website },
                     vaImage,Path.GetFileName(_vaimagePath)
                     );

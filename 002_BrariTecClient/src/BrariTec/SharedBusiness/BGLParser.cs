@@ -149,7 +149,7 @@ namespace BrariTec.SharedBusiness
                 throw new InvalidDataException("Invalid offset or size in BGL file.");
             }
             long available = Math.Max(0L, fs.Length - offset);
-            int length = (int)Math.Min((long)count, available);
+            int length = (int)Math.Min(count, available);
             byte[] bytes = new byte[length];
             fs.Seek(offset, SeekOrigin.Begin);
             int readTotal = 0;

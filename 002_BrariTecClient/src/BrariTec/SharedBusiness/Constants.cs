@@ -114,7 +114,7 @@ namespace BrariTec.SharedBusiness
         /// Level 0 allows 3 ownerships, and each level adds one.
         /// </summary>
         public static int AIRPORT_OWNERSHIPS_MAX_PER_COMPANY(int companyLevel) => 3 + companyLevel;
-        public static int AIRPORT_BOOST_WEEKLY_COST(int basePrice, int level) => basePrice * (int)level;
+        public static int AIRPORT_BOOST_WEEKLY_COST(int basePrice, int level) => basePrice * level;
         /// <summary>
         /// Basecamps never pay kits; sizes outside 0 to 5 also fall through to 0.
         /// </summary>

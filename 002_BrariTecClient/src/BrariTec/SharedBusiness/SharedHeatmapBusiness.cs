@@ -118,7 +118,7 @@ namespace BrariTec.SharedBusiness
             {
                 // Combines the first 8 Guid bytes with powers of ten. The int sum can overflow and
                 // wrap, and the result may be negative, which Random accepts.
-                seed += (int)arr[c] * (int)Math.Pow(10, c);
+                seed += arr[c] * (int)Math.Pow(10, c);
             }
             return seed;
         }
