@@ -421,8 +421,8 @@ namespace BrariTec.Client
             List<Airport> list = (from a in airports where !Helper.AirportIsHeliport(a) && !a.IsClosed where minLat <= a.Latitude && a.Latitude <= maxLat && minLng <= a.Longitude && a.Longitude <= maxLng where a.Size >= minSize select a).ToList();
             if (includeHeliports && minSize <= 1)
             {
-                List<Airport> list2 = (from a in airports where Helper.AirportIsHeliport(a) && !a.IsClosed where minLat <= a.Latitude && a.Latitude <= maxLat && minLng <= a.Longitude && a.Longitude <= maxLng select a).ToList();
-                list.AddRange(list2);
+                List<Airport> heliports = (from a in airports where Helper.AirportIsHeliport(a) && !a.IsClosed where minLat <= a.Latitude && a.Latitude <= maxLat && minLng <= a.Longitude && a.Longitude <= maxLng select a).ToList();
+                list.AddRange(heliports);
             }
             return list;
         }
@@ -482,28 +482,28 @@ namespace BrariTec.Client
         {
             // Candidates must lie more than 50 in ComputeDistance units from the base airport, so
             // very close fields are never chosen. Size is raised to at least 3.
-            int num = 50;
+            int minDistance = 50;
             if (minSize < 3)
             {
                 minSize = 3;
             }
-            int num2 = (aircraftType == null) ? 0 : aircraftType.MinRunwayLength;
+            int minRunwayLength = (aircraftType == null) ? 0 : aircraftType.MinRunwayLength;
             // Only airports that are valid, civil, open, in Simbrief and present in every listed
             // simulator qualify, which keeps the alternate usable for any platform.
             List<BrariTec.Api.Airport> airports = (from a in this.AllAirports
-                                                where a.Size >= minSize && a.LongestHardRunwayLength >= num2 && a.IsValid && a.IsSameICAO == null && !a.IsMilitary && a.IsInSimbrief && !a.IsClosed && a.ICAO != baseAirport.ICAO && !a.HasNoRunways && !a.HasWaterRunway && !a.IsNotInVanillaFS2020 && !a.IsNotInVanillaFSX && !a.IsNotInVanillaP3D && !a.IsNotInVanillaXPLANE
+                                                where a.Size >= minSize && a.LongestHardRunwayLength >= minRunwayLength && a.IsValid && a.IsSameICAO == null && !a.IsMilitary && a.IsInSimbrief && !a.IsClosed && a.ICAO != baseAirport.ICAO && !a.HasNoRunways && !a.HasWaterRunway && !a.IsNotInVanillaFS2020 && !a.IsNotInVanillaFSX && !a.IsNotInVanillaP3D && !a.IsNotInVanillaXPLANE
                                                 select a).ToList<BrariTec.Api.Airport>();
             // Starts at double.MaxValue, so the first candidate beyond the minimum distance is
             // always taken.
-            double num3 = 1.7976931348623157E+308;
+            double bestDistance = double.MaxValue;
             BrariTec.Api.Airport result = null;
             foreach (BrariTec.Api.Airport airport in airports)
             {
-                double num4 = SharedFormulae.ComputeDistance(baseAirport.Latitude, baseAirport.Longitude, airport.Latitude, airport.Longitude);
-                if (num4 > num && (result == null || num4 < num3))
+                double distance = SharedFormulae.ComputeDistance(baseAirport.Latitude, baseAirport.Longitude, airport.Latitude, airport.Longitude);
+                if (distance > minDistance && (result == null || distance < bestDistance))
                 {
                     result = airport;
-                    num3 = num4;
+                    bestDistance = distance;
                 }
             }
             return result;
@@ -540,7 +540,7 @@ namespace BrariTec.Client
 
         public BrariTec.Api.Airport NearestAirport(double latitude, double longitude, bool excludeClosed = false, double minSize = 0.0, Guid? excludedAirportId = null, bool excludeHeliports = false)
         {
-            double num = double.MaxValue;
+            double bestDistance = double.MaxValue;
             BrariTec.Api.Airport result = null;
             IEnumerable<BrariTec.Api.Airport> enumerable = this.AllAirports;
             if (minSize > 0.0)
@@ -565,11 +565,11 @@ namespace BrariTec.Client
             }
             foreach (BrariTec.Api.Airport airport in enumerable)
             {
-                double num2 = SharedFormulae.ComputeDistance(latitude, longitude, airport.Latitude, airport.Longitude);
-                if (result == null || num2 < num)
+                double distance = SharedFormulae.ComputeDistance(latitude, longitude, airport.Latitude, airport.Longitude);
+                if (result == null || distance < bestDistance)
                 {
                     result = airport;
-                    num = num2;
+                    bestDistance = distance;
                 }
             }
             return result;
