@@ -165,7 +165,7 @@ namespace BrariTec.Client
                 Airports.AddRange(airports);
 
                 int i = 0;
-                List<PathData> datasss = new List<PathData>();
+                List<PathData> tracks = new List<PathData>();
                 // Flights that land where they departed are left out, since the arc would have no
                 // length; sorting by aircraft groups one aircraft's flights into consecutive
                 // colours.
@@ -178,10 +178,10 @@ namespace BrariTec.Client
                     var a = new Location(flight.ArrivalActualAirport.Latitude, flight.ArrivalActualAirport.Longitude);
                     // The third argument shapes the curve; its middle location becomes the Bezier
                     // control point so the arc bows away from the straight line.
-                    var cMMapImageStyle = new TripPartModel2(d, a, 8);
+                    var curve = new TripPartModel2(d, a, 8);
                     var qbs = new QuadraticBezierSegmentData()
                     {
-                        Point1 = cMMapImageStyle.MiddleLocation,
+                        Point1 = curve.MiddleLocation,
                         Point2 = a
                     };
                     var pathFigureData = new PathFigureData
@@ -208,11 +208,11 @@ namespace BrariTec.Client
                         StrokeThickness = 3
                     };
 
-                    datasss.Add(data);
+                    tracks.Add(data);
                 }
 
                 FlightsTracks.Clear();
-                FlightsTracks.AddRange(datasss);
+                FlightsTracks.AddRange(tracks);
             });
         }
 
@@ -310,7 +310,7 @@ namespace BrariTec.Client
                     {
                         return;
                     }
-                    var datasss = new List<PathData>();
+                    var tracks = new List<PathData>();
                     var data = new PathData();
                     var pathGeometryData = new PathGeometryData();
                     var d = new Location(flight.DepartureAirport.Latitude, flight.DepartureAirport.Longitude);
@@ -325,10 +325,10 @@ namespace BrariTec.Client
                     {
                         a = new Location(flight.ArrivalIntendedAirport.Latitude, flight.ArrivalIntendedAirport.Longitude);
                     }
-                    var cMMapImageStyle = new TripPartModel2(d, SelectedAircraft.TelerikLocation, 8);
+                    var curve = new TripPartModel2(d, SelectedAircraft.TelerikLocation, 8);
                     var qbs = new QuadraticBezierSegmentData()
                     {
-                        Point1 = cMMapImageStyle.MiddleLocation,
+                        Point1 = curve.MiddleLocation,
                         Point2 = SelectedAircraft.TelerikLocation
                     };
                     var pathFigureData = new PathFigureData
@@ -346,7 +346,7 @@ namespace BrariTec.Client
                         Stroke = new SolidColorBrush((Color)ColorConverter.ConvertFromString(hexColor)),
                         StrokeThickness = 3
                     };
-                    datasss.Add(data);
+                    tracks.Add(data);
 
                     var data2 = new PathData();
                     var pathGeometryData2 = new PathGeometryData();
@@ -369,14 +369,14 @@ namespace BrariTec.Client
                         StrokeDashArray = new DoubleCollection { 2, 2 },
                     };
 
-                    datasss.Add(data2);
-                    SelectedAircraftTracks.AddRange(datasss);
+                    tracks.Add(data2);
+                    SelectedAircraftTracks.AddRange(tracks);
                 }
                 else
                 {
                     // Recorded points are drawn as a path coloured by altitude.
-                    var datasss = VMGroupedFlightEvent.ComputePathWithAltitudeColors(flightEvents, null, null);
-                    SelectedAircraftTracks.AddRange(datasss);
+                    var tracks = VMGroupedFlightEvent.ComputePathWithAltitudeColors(flightEvents, null, null);
+                    SelectedAircraftTracks.AddRange(tracks);
                 }
             });
         }
