@@ -103,8 +103,8 @@ namespace BrariTec.Client
                 return true;
             }
 
-            bool flag = AUTHORIZED_PILOT_MODE_PAGES.Contains(page.GetType());
-            if (!flag && !silent)
+            bool authorized = AUTHORIZED_PILOT_MODE_PAGES.Contains(page.GetType());
+            if (!authorized && !silent)
             {
                 string message = "This page is only accessible in Advanced management. Switch to Advanced management from the Freelance Dashboard.";
                 if (MessageBox.Show(Application.Current.MainWindow, message, "Advanced management", MessageBoxButton.OKCancel) == MessageBoxResult.OK)
@@ -114,7 +114,7 @@ namespace BrariTec.Client
                     NavigateToFreelanceDashboard();
                 }
             }
-            return flag;
+            return authorized;
         }
         private static void ComputeShowNavigationMenu(Page page)
         {
