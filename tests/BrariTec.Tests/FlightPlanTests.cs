@@ -10,6 +10,7 @@ using Xunit;
 
 namespace BrariTec.Tests
 {
+    [Collection("LocalConf")]
     public class FlightPlanTests
     {
         private static readonly Airport Zurich = NewAirport("LSZH", 47.4647, 8.5492, false);

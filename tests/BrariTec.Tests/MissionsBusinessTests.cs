@@ -6,6 +6,7 @@ using Xunit;
 
 namespace BrariTec.Tests
 {
+    [Collection("LocalConf")]
     public class MissionsBusinessTests
     {
         private static Airport NewAirport()

@@ -11,6 +11,7 @@ using Xunit;
 
 namespace BrariTec.Tests
 {
+    [Collection("LocalConf")]
     public class SharedRulesTests
     {
         [Fact]
