@@ -21,8 +21,7 @@ namespace BrariTec.SharedBusiness {
     RequestSimulatorData,
     SubmitSimulatorData,
     WorldRestarting,
-    WorldBack,
-    Ping
+    WorldBack
   }
 
   /// <summary>
