@@ -366,107 +366,107 @@ namespace BrariTec.Client
             {
                 try
                 {
-                // The server decides whether the check ride may start. CanBuyFuel is only
-                // consulted when CanStartCheckRide is false.
-                WSCheckRideStartValidationResult startValidation = GlobalData.Instance.SoapClient.CheckRideStartValidation(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, aircraft.Id);
+                    // The server decides whether the check ride may start. CanBuyFuel is only
+                    // consulted when CanStartCheckRide is false.
+                    WSCheckRideStartValidationResult startValidation = GlobalData.Instance.SoapClient.CheckRideStartValidation(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, aircraft.Id);
 
-                bool shouldStart = false;
-                if(startValidation.CanStartCheckRide == true)
-                {
-                    shouldStart = true;
-                }
-                else if(startValidation.CanBuyFuel == true)
-                {
-                    // The user is asked whether to let the server buy the missing fuel.
-                    // ErrorMessage is used as the question text.
-                    ViewModelBase.InvokeOnUIThread(() =>
+                    bool shouldStart = false;
+                    if(startValidation.CanStartCheckRide == true)
                     {
-                        if (MessageBox.Show(Application.Current.MainWindow, startValidation.ErrorMessage, "CheckRide", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
-                        {
-                            WSBrariTecResult<bool> autoBuyResult = GlobalData.Instance.SoapClient.CheckRideAutoBuyFuel(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, aircraft.Id);
-                            if (autoBuyResult.IsOk == true)
-                            {
-                                // Content tells whether fuel was actually bought and the ride may
-                                // go on.
-                                shouldStart = autoBuyResult.Content;
-                            }
-                            else
-                            {
-                                ViewModelBase.InvokeOnUIThread(() =>
-                                {
-                                    MessageBox.Show(Application.Current.MainWindow, autoBuyResult.Message);
-                                });
-                            }
-                        }
-                        // Resets the guard on this path whatever the user answered.
-                        _isStartingCheckride = false;
-                    });
-                }
-                else
-                {
-                    // Validation failed with no fuel option, so only the server message is shown.
-                    shouldStart = false;
-                    ViewModelBase.InvokeOnUIThread(() =>
-                    {
-                        MessageBox.Show(Application.Current.MainWindow, startValidation.ErrorMessage);
-                        _isStartingCheckride = false;
-                    });
-                }
-
-                if (shouldStart == true)
-                {
-                    // The flight below uses CurrentAirportId.Value for arrival and alternate, so
-                    // an aircraft that is not parked is stopped here before .Value would throw.
-                    if(aircraft.CurrentAirportId == null)
-                    {
-                        shouldStart = false;
-                        ViewModelBase.InvokeOnUIThread(() =>
-                        {
-                            MessageBox.Show(Application.Current.MainWindow, "This aircraft must be parked at an airport to take a checkride.", "CheckRide");
-                            _isStartingCheckride = false;
-                        });
+                        shouldStart = true;
                     }
-                }
-
-                // Arrival and alternate are both the current airport, so the check ride returns to
-                // where it started, with no passengers or attendants and the current person as
-                // pilot.
-                if(shouldStart == true)
-                {
-                    WSBrariTecResult<CreateFlightResult> result = GlobalData.Instance.SoapClient.CreateFlight(
-                            GlobalData.Instance.AccessParams,
-                            GlobalData.Instance.CurrentCompany.Id,
-                            new WSCreateFlightParameters()
-                            {
-                                AircraftID = aircraft.Id,
-                                AlternateAirportId = aircraft.CurrentAirportId.Value,
-                                ArrivalAirportId = aircraft.CurrentAirportId.Value,
-                                Category = FlightCategory.Checkride,
-                                CompanyID = GlobalData.Instance.CurrentCompany.Id,
-                                AttendantsIds = new List<Guid>(),
-                                IsAI = false,
-                                PassengersIds = new List<Guid>(),
-                                PilotID = GlobalData.Instance.People.Id,
-                                UTCOffsetHours = GlobalData.Instance.CurrentCompany.UTCOffsetinHours
-                        }, null);
-                    // On success the user goes straight to flight tracking for this aircraft.
-                    if (result.IsOk == true)
+                    else if(startValidation.CanBuyFuel == true)
                     {
+                        // The user is asked whether to let the server buy the missing fuel.
+                        // ErrorMessage is used as the question text.
                         ViewModelBase.InvokeOnUIThread(() =>
                         {
-                            Navigation.NavigateToFlightTracking(aircraft.Id, true);
+                            if (MessageBox.Show(Application.Current.MainWindow, startValidation.ErrorMessage, "CheckRide", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                            {
+                                WSBrariTecResult<bool> autoBuyResult = GlobalData.Instance.SoapClient.CheckRideAutoBuyFuel(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, aircraft.Id);
+                                if (autoBuyResult.IsOk == true)
+                                {
+                                    // Content tells whether fuel was actually bought and the ride may
+                                    // go on.
+                                    shouldStart = autoBuyResult.Content;
+                                }
+                                else
+                                {
+                                    ViewModelBase.InvokeOnUIThread(() =>
+                                    {
+                                        MessageBox.Show(Application.Current.MainWindow, autoBuyResult.Message);
+                                    });
+                                }
+                            }
+                            // Resets the guard on this path whatever the user answered.
+                            _isStartingCheckride = false;
                         });
                     }
                     else
                     {
+                        // Validation failed with no fuel option, so only the server message is shown.
+                        shouldStart = false;
                         ViewModelBase.InvokeOnUIThread(() =>
                         {
-                            MessageBox.Show(result.Message);
+                            MessageBox.Show(Application.Current.MainWindow, startValidation.ErrorMessage);
+                            _isStartingCheckride = false;
                         });
                     }
-                    // Releases the guard after both success and failure of the create call.
-                    _isStartingCheckride = false;
-                }
+
+                    if (shouldStart == true)
+                    {
+                        // The flight below uses CurrentAirportId.Value for arrival and alternate, so
+                        // an aircraft that is not parked is stopped here before .Value would throw.
+                        if(aircraft.CurrentAirportId == null)
+                        {
+                            shouldStart = false;
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                MessageBox.Show(Application.Current.MainWindow, "This aircraft must be parked at an airport to take a checkride.", "CheckRide");
+                                _isStartingCheckride = false;
+                            });
+                        }
+                    }
+
+                    // Arrival and alternate are both the current airport, so the check ride returns to
+                    // where it started, with no passengers or attendants and the current person as
+                    // pilot.
+                    if(shouldStart == true)
+                    {
+                        WSBrariTecResult<CreateFlightResult> result = GlobalData.Instance.SoapClient.CreateFlight(
+                                GlobalData.Instance.AccessParams,
+                                GlobalData.Instance.CurrentCompany.Id,
+                                new WSCreateFlightParameters()
+                                {
+                                    AircraftID = aircraft.Id,
+                                    AlternateAirportId = aircraft.CurrentAirportId.Value,
+                                    ArrivalAirportId = aircraft.CurrentAirportId.Value,
+                                    Category = FlightCategory.Checkride,
+                                    CompanyID = GlobalData.Instance.CurrentCompany.Id,
+                                    AttendantsIds = new List<Guid>(),
+                                    IsAI = false,
+                                    PassengersIds = new List<Guid>(),
+                                    PilotID = GlobalData.Instance.People.Id,
+                                    UTCOffsetHours = GlobalData.Instance.CurrentCompany.UTCOffsetinHours
+                            }, null);
+                        // On success the user goes straight to flight tracking for this aircraft.
+                        if (result.IsOk == true)
+                        {
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                Navigation.NavigateToFlightTracking(aircraft.Id, true);
+                            });
+                        }
+                        else
+                        {
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                MessageBox.Show(result.Message);
+                            });
+                        }
+                        // Releases the guard after both success and failure of the create call.
+                        _isStartingCheckride = false;
+                    }
                 }
                 catch
                 {

@@ -1196,88 +1196,88 @@ namespace BrariTec.Client
             {
                 try
                 {
-                var selectedPilotID = SelectedPilot?.Id;
-                var selectedCopilotID = SelectedCopilot?.Id;
-                var selectedAttendantsIds = new List<System.Guid>();
-                selectedAttendantsIds.AddRange(Attendants.Where(c => c.IsSelected).Select(c => c.Id));
-                var selectedPassengersIds = new List<System.Guid>();
-                selectedPassengersIds.AddRange(Passengers.Where(c => c.IsSelected).Select(c => c.Id));
-                if (aiFlight)
-                {
-                    var result = GlobalData.Instance.SoapClient.LaunchAIAircraftWithSimplePlan(
-                        GlobalData.Instance.AccessParams,
-                        selectedPilotID.Value,
-                        selectedCopilotID,
-                        selectedAttendantsIds,
-                        selectedPassengersIds,
-                                _aircraftId,
-                        DestinationAirport.ICAO,
-                        AlternateAirport.ICAO,
-                        GlobalData.Instance.CurrentCompany.Id);
-                    ViewModelBase.InvokeOnUIThread(() =>
+                    var selectedPilotID = SelectedPilot?.Id;
+                    var selectedCopilotID = SelectedCopilot?.Id;
+                    var selectedAttendantsIds = new List<System.Guid>();
+                    selectedAttendantsIds.AddRange(Attendants.Where(c => c.IsSelected).Select(c => c.Id));
+                    var selectedPassengersIds = new List<System.Guid>();
+                    selectedPassengersIds.AddRange(Passengers.Where(c => c.IsSelected).Select(c => c.Id));
+                    if (aiFlight)
                     {
-                        if (result.IsOk)
-                        {
-                            Navigation.NavigateToFleet();
-                        }
-                        else
-                        {
-                            MessageBox.Show(Application.Current.MainWindow, result.Message);
-                        }
-                    });
-                }
-                else
-                {
-                    byte[] compressed = null;
-                    if (_flightPlanRawContent != null)
-                    {
-                        compressed = ZipHelper.Zip(_flightPlanRawContent);
-                    }
-                    FlightCategory flightCategory = Aircraft.IsFreelanceAircraft ? FlightCategory.Freelance : FlightCategory.Standard;
-                    var result = GlobalData.Instance.SoapClient.CreateFlight(AccessParams, CurrentCompany.Id,
-                        new WSCreateFlightParameters()
-                        {
-                            AircraftID = Aircraft.Id,
-                            AlternateAirportId = AlternateAirport.Id,
-                            ArrivalAirportId = DestinationAirport.Id,
-                            Category = flightCategory,
-                            CompanyID = GlobalData.Instance.CurrentCompany.Id,
-                            CopilotID = selectedCopilotID,
-                            AttendantsIds = selectedAttendantsIds,
-                            IsAI = false,
-                            PassengersIds = selectedPassengersIds,
-                            PilotID = selectedPilotID,
-                            UTCOffsetHours = (double)FlightOffset,
-                            UseFreelanceRouteSchedule = UseFreelanceRouteSchedule
-                        }, compressed);
-                    if (result.IsOk)
-                    {
+                        var result = GlobalData.Instance.SoapClient.LaunchAIAircraftWithSimplePlan(
+                            GlobalData.Instance.AccessParams,
+                            selectedPilotID.Value,
+                            selectedCopilotID,
+                            selectedAttendantsIds,
+                            selectedPassengersIds,
+                                    _aircraftId,
+                            DestinationAirport.ICAO,
+                            AlternateAirport.ICAO,
+                            GlobalData.Instance.CurrentCompany.Id);
                         ViewModelBase.InvokeOnUIThread(() =>
                         {
-                            var passResult = result.Content;
-                            if (passResult?.PassConsumed == true)
+                            if (result.IsOk)
                             {
-                                int remaining = passResult.FreelanceRemainingPasses;
-                                DateTime? expiry = passResult.FreelanceSessionEnd;
-                                string msg = "A 24-Hour Freelance Pass has been consumed.";
-                                msg += string.Format("\n\nRemaining passes: {0}", remaining);
-                                if (expiry.HasValue)
-                                {
-                                    msg += string.Format("\nSession active until: {0:MMM d, HH:mm} UTC", expiry.Value);
-                                }
-                                MessageBox.Show(Application.Current.MainWindow, msg, "Freelance Pass consumed", MessageBoxButton.OK);
+                                Navigation.NavigateToFleet();
                             }
-                            Navigation.NavigateToFlightTracking(_aircraftId, true);
+                            else
+                            {
+                                MessageBox.Show(Application.Current.MainWindow, result.Message);
+                            }
                         });
                     }
                     else
                     {
-                        ViewModelBase.InvokeOnUIThread(() =>
+                        byte[] compressed = null;
+                        if (_flightPlanRawContent != null)
                         {
-                            MessageBox.Show(result.Message);
-                        });
+                            compressed = ZipHelper.Zip(_flightPlanRawContent);
+                        }
+                        FlightCategory flightCategory = Aircraft.IsFreelanceAircraft ? FlightCategory.Freelance : FlightCategory.Standard;
+                        var result = GlobalData.Instance.SoapClient.CreateFlight(AccessParams, CurrentCompany.Id,
+                            new WSCreateFlightParameters()
+                            {
+                                AircraftID = Aircraft.Id,
+                                AlternateAirportId = AlternateAirport.Id,
+                                ArrivalAirportId = DestinationAirport.Id,
+                                Category = flightCategory,
+                                CompanyID = GlobalData.Instance.CurrentCompany.Id,
+                                CopilotID = selectedCopilotID,
+                                AttendantsIds = selectedAttendantsIds,
+                                IsAI = false,
+                                PassengersIds = selectedPassengersIds,
+                                PilotID = selectedPilotID,
+                                UTCOffsetHours = (double)FlightOffset,
+                                UseFreelanceRouteSchedule = UseFreelanceRouteSchedule
+                            }, compressed);
+                        if (result.IsOk)
+                        {
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                var passResult = result.Content;
+                                if (passResult?.PassConsumed == true)
+                                {
+                                    int remaining = passResult.FreelanceRemainingPasses;
+                                    DateTime? expiry = passResult.FreelanceSessionEnd;
+                                    string msg = "A 24-Hour Freelance Pass has been consumed.";
+                                    msg += string.Format("\n\nRemaining passes: {0}", remaining);
+                                    if (expiry.HasValue)
+                                    {
+                                        msg += string.Format("\nSession active until: {0:MMM d, HH:mm} UTC", expiry.Value);
+                                    }
+                                    MessageBox.Show(Application.Current.MainWindow, msg, "Freelance Pass consumed", MessageBoxButton.OK);
+                                }
+                                Navigation.NavigateToFlightTracking(_aircraftId, true);
+                            });
+                        }
+                        else
+                        {
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                MessageBox.Show(result.Message);
+                            });
+                        }
                     }
-                }
                 }
                 finally
                 {

@@ -123,27 +123,27 @@ public class VMAircraftType : BaseViewModel
             {
                 try
                 {
-                // Resized to 420 and re-encoded as JPEG regardless of the picked format, so PNG
-                // input is sent as JPEG.
-                Bitmap resized = Helper.ResizeImage(Image.FromFile(filePath), 420);
-                MemoryStream ms = new MemoryStream();
-                resized.Save(ms, ImageFormat.Jpeg);
+                    // Resized to 420 and re-encoded as JPEG regardless of the picked format, so PNG
+                    // input is sent as JPEG.
+                    Bitmap resized = Helper.ResizeImage(Image.FromFile(filePath), 420);
+                    MemoryStream ms = new MemoryStream();
+                    resized.Save(ms, ImageFormat.Jpeg);
 
-                byte[] data = ms.ToArray();
-                var document = new Api.Document()
-                {
-                    Data = data,
-                    Name = this.AircraftType.Hash,
-                    DocumentType = DocumentType.Image,
-                    AircraftTypeId = this.AircraftType.Id,
-                    SourceDescription = documentSource.SourceDescription,
-                    SourceUrl = documentSource.SourceUrl
-                };
+                    byte[] data = ms.ToArray();
+                    var document = new Api.Document()
+                    {
+                        Data = data,
+                        Name = this.AircraftType.Hash,
+                        DocumentType = DocumentType.Image,
+                        AircraftTypeId = this.AircraftType.Id,
+                        SourceDescription = documentSource.SourceDescription,
+                        SourceUrl = documentSource.SourceUrl
+                    };
 
-                GlobalData.Instance.SoapClient.UploadDocument(GlobalData.Instance.AccessParams, document);
-                // Reloads documents after upload so the new image appears; the loader is hidden
-                // only after this returns.
-                this.Init();
+                    GlobalData.Instance.SoapClient.UploadDocument(GlobalData.Instance.AccessParams, document);
+                    // Reloads documents after upload so the new image appears; the loader is hidden
+                    // only after this returns.
+                    this.Init();
                 }
                 catch (System.Exception ex)
                 {

@@ -133,27 +133,27 @@ namespace BrariTec.Client
                 {
                     try
                     {
-                    // The boost is identified by its type's ShortId, not its Id.
-                    WSBrariTecResult<bool> soapResult = SoapClient.CancelAirportBoost(AccessParams, CurrentCompany.Id, _airport.Id, BoostType.ShortId);
-                    if (soapResult.IsOk)
-                    {
-                        AutoRenew = false;
-                    }
-                    else
-                    {
-                        // The service message is shown on the UI thread because this code runs on
-                        // a worker thread.
-                        ViewModelBase.InvokeOnUIThread(() =>
+                        // The boost is identified by its type's ShortId, not its Id.
+                        WSBrariTecResult<bool> soapResult = SoapClient.CancelAirportBoost(AccessParams, CurrentCompany.Id, _airport.Id, BoostType.ShortId);
+                        if (soapResult.IsOk)
                         {
-                            MessageBox.Show(Application.Current.MainWindow, soapResult.Message);
-                        });
-                    }
+                            AutoRenew = false;
+                        }
+                        else
+                        {
+                            // The service message is shown on the UI thread because this code runs on
+                            // a worker thread.
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                MessageBox.Show(Application.Current.MainWindow, soapResult.Message);
+                            });
+                        }
 
                     }
                     finally
                     {
-                    // This runs after success and after failure, so the entry never stays locked.
-                    ShowLoader = false;
+                        // This runs after success and after failure, so the entry never stays locked.
+                        ShowLoader = false;
                     }
                 });
                 checkOwnershipsThreadCatch.Start();
@@ -221,28 +221,28 @@ namespace BrariTec.Client
                 {
                     try
                     {
-                    WSBrariTecResult<AirportBoost> soapResult = SoapClient.BoostAirport(AccessParams, CurrentCompany.Id, _airport.Id, BoostType.ShortId, Level);
-                    // Success also needs a non-null boost, because its AutoRenew and cache entry
-                    // are read from it.
-                    if (soapResult.IsOk && soapResult.Content != null)
-                    {
-                        ActiveBoost = soapResult.Content;
-                        AutoRenew = ActiveBoost.AutoRenew;
-                        // The shared airport cache is updated so other views see the new boost
-                        // without reloading.
-                        LocalAirportsCache.Instance.UpdateBoost(_airport.Id, soapResult.Content);
-                    }
-                    else
-                    {
-                        ViewModelBase.InvokeOnUIThread(() =>
+                        WSBrariTecResult<AirportBoost> soapResult = SoapClient.BoostAirport(AccessParams, CurrentCompany.Id, _airport.Id, BoostType.ShortId, Level);
+                        // Success also needs a non-null boost, because its AutoRenew and cache entry
+                        // are read from it.
+                        if (soapResult.IsOk && soapResult.Content != null)
                         {
-                            MessageBox.Show(Application.Current.MainWindow, soapResult.Message);
-                        });
-                    }
+                            ActiveBoost = soapResult.Content;
+                            AutoRenew = ActiveBoost.AutoRenew;
+                            // The shared airport cache is updated so other views see the new boost
+                            // without reloading.
+                            LocalAirportsCache.Instance.UpdateBoost(_airport.Id, soapResult.Content);
+                        }
+                        else
+                        {
+                            ViewModelBase.InvokeOnUIThread(() =>
+                            {
+                                MessageBox.Show(Application.Current.MainWindow, soapResult.Message);
+                            });
+                        }
                     }
                     finally
                     {
-                    ShowLoader = false;
+                        ShowLoader = false;
                     }
                 });
                 checkOwnershipsThreadCatch.Start();

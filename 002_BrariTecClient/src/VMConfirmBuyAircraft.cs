@@ -190,28 +190,28 @@ namespace BrariTec.Client
                 {
                     try
                     {
-                    var photo = Image.FromFile(filePath);
-                    // Scaled through Helper.ResizeImage with 420 and always re-encoded as JPEG,
-                    // whatever the original format.
-                    photo = Helper.ResizeImage(photo, 420);
+                        var photo = Image.FromFile(filePath);
+                        // Scaled through Helper.ResizeImage with 420 and always re-encoded as JPEG,
+                        // whatever the original format.
+                        photo = Helper.ResizeImage(photo, 420);
 
-                    MemoryStream ms = new MemoryStream();
-                    photo.Save(ms, ImageFormat.Jpeg);
-                    Byte[] bitmapData = ms.ToArray();
+                        MemoryStream ms = new MemoryStream();
+                        photo.Save(ms, ImageFormat.Jpeg);
+                        Byte[] bitmapData = ms.ToArray();
 
-                    Document wsDoc = new Document()
-                    {
-                        Data = bitmapData,
-                        Name = CurrentAircraft.AircraftType.Hash,
-                        DocumentType = DocumentType.Image,
-                        AircraftTypeId = CurrentAircraft.AircraftTypeId,
-                        SourceDescription = documentSource.SourceDescription,
-                        SourceUrl = documentSource.SourceUrl
-                    };
-                    GlobalData.Instance.SoapClient.UploadDocument(GlobalData.Instance.AccessParams, wsDoc);
+                        Document wsDoc = new Document()
+                        {
+                            Data = bitmapData,
+                            Name = CurrentAircraft.AircraftType.Hash,
+                            DocumentType = DocumentType.Image,
+                            AircraftTypeId = CurrentAircraft.AircraftTypeId,
+                            SourceDescription = documentSource.SourceDescription,
+                            SourceUrl = documentSource.SourceUrl
+                        };
+                        GlobalData.Instance.SoapClient.UploadDocument(GlobalData.Instance.AccessParams, wsDoc);
 
-                    // Reloaded after the upload so the new picture appears in the list.
-                    LoadImagesAsync();
+                        // Reloaded after the upload so the new picture appears in the list.
+                        LoadImagesAsync();
                     }
                     catch (Exception ex)
                     {
