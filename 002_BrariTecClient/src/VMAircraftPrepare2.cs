@@ -681,6 +681,7 @@ namespace BrariTec.Client
             if (GlobalAircraft != null)
             {
                 AircraftStatus = GlobalAircraft.AircraftStatus;
+                GlobalAircraft.PropertyChanged -= GlobalAircraft_PropertyChanged;
                 GlobalAircraft.PropertyChanged += GlobalAircraft_PropertyChanged;
             }
             UpdateApronWorkProgressBars();
