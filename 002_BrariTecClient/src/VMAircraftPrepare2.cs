@@ -826,6 +826,7 @@ namespace BrariTec.Client
         {
             this.VMRegularRoute = null;
             this.FreelanceRouteFlight = null;
+            this.RegularRouteFlight = null;
             var charters = Charters.Where(c => c.IsSelected && c.Mission != null && c.Mission.FreelanceRouteFlight != null).ToList();
             if (charters.Count > 0)
             {
