@@ -1586,8 +1586,10 @@ namespace BrariTec.Client
                     });
                     VMNavigation.Instance.SetHideLoader();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    VMNavigation.Instance.SetHideLoader();
+                    ViewModelBase.InvokeOnUIThread(() => MessageBox.Show(Application.Current.MainWindow, ex.Message));
                 }
             });
         }
