@@ -1341,6 +1341,11 @@ namespace BrariTec.Client
                         AIFlyButtonEnabled = false;
                         AIFlyButtonTooltip = string.Format("AI Flight scheduled at {0}", RegularRouteFlight.DepartureDate);
                     }
+                    else if (SelectedPilot == null || DestinationAirport == null || AlternateAirport == null)
+                    {
+                        AIFlyButtonEnabled = false;
+                        AIFlyButtonTooltip = "Select a Pilot, a Destination and an Alternate Airport.";
+                    }
                     else
                     {
                         AIFlyButtonEnabled = true;
@@ -1441,7 +1446,7 @@ namespace BrariTec.Client
             StartFlyDisabledDisplay = errors.ToString();
             if (IsAIPilotSelected)
             {
-                FlyButtonEnabled = AircraftStatus == AircraftStatus.Idle;
+                FlyButtonEnabled = AircraftStatus == AircraftStatus.Idle && DestinationAirport != null && AlternateAirport != null;
             }
             else
             {
