@@ -1184,7 +1184,7 @@ namespace BrariTec.Client
                 var l = new List<string>();
                 if (!Airport.IsNotInVanillaFS2020)
                 {
-                    l.Add("MSFS 2024");
+                    l.Add("MSFS 2020");
                 }
                 if (!Airport.IsNotInVanillaFSX)
                 {
