@@ -1155,9 +1155,9 @@ namespace BrariTec.Client
 						RentedDisplay = "Leased";
 					}
 
-					if (Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.Active) {
+					if (Aircraft.AircraftLease?.AircraftLeaseStatus == AircraftLeaseStatus.Active) {
 						RentedColor = "Orange";
-					} else if (Aircraft.AircraftLease.AircraftLeaseStatus == AircraftLeaseStatus.Ended) {
+					} else if (Aircraft.AircraftLease?.AircraftLeaseStatus == AircraftLeaseStatus.Ended) {
 						RentedColor = "OrangeRed";
 						RentedTooltip = $"Lease ended at {Aircraft.AircraftLease.EndDate}. You can buy the aircraft at its estimated price within 15 days after the end of the lease.";
 					}
@@ -1567,6 +1567,10 @@ namespace BrariTec.Client
 				{
 					this.Aircraft.RentCompanyId = update.RentCompanyId;
 					this.RentCompanyId = update.RentCompanyId;
+					if (this.Aircraft.RentCompany?.Id != update.RentCompanyId)
+					{
+						this.Aircraft.RentCompany = this.SoapClient.GetCompanyById(update.RentCompanyId.Value);
+					}
 				}
 			}
 			if (update.AircraftLeaseStatus.HasValue && Aircraft.AircraftLease != null) {
