@@ -206,7 +206,8 @@ namespace BrariTec.Client
                     INavDataImporter importer = new VasFMCDataReader();
 
                     // Parsing and writing run off the UI thread, and Status and ShowLoader are set
-                    // from that worker.
+                    // from that worker. The files are read into a new instance there; the shared,
+                    // bound collections are only replaced on the UI thread.
                     Task.Run(() =>
                     {
                         Status = "Importing...";
@@ -214,7 +215,19 @@ namespace BrariTec.Client
                         {
                             // clear is true, so the import replaces the data rather than merging
                             // into it.
-                            importer.Read(fbd.SelectedPath, _navData, true);
+                            NavData imported = new NavData();
+                            importer.Read(fbd.SelectedPath, imported, true);
+                            Application.Current.Dispatcher.Invoke(() =>
+                            {
+                                _navData.Airports.Clear();
+                                _navData.Airports.AddRange(imported.Airports);
+                                _navData.Navaids.Clear();
+                                _navData.Navaids.AddRange(imported.Navaids);
+                                _navData.WayPoints.Clear();
+                                _navData.WayPoints.AddRange(imported.WayPoints);
+                                _navData.Airways.Clear();
+                                _navData.Airways.AddRange(imported.Airways);
+                            });
                             SaveNavData();
                             ShowLoader = Visibility.Collapsed;
                             // The loader is hidden only on success. On failure it stays visible
