@@ -96,11 +96,10 @@ namespace BrariTec.Client
         private byte taxiinField;
         private byte cargoField;
         /// <summary>
-        /// origrwy is a byte while destrwy is a string, so the two runway settings accept different
-        /// input: a non-numeric departure runway fails to read, but any text is accepted for
-        /// destination.
+        /// origrwy and destrwy are strings, so a runway with a side letter such as "27L", or one
+        /// left blank for automatic selection, is read as text.
         /// </summary>
-        private byte origrwyField;
+        private string origrwyField;
         private string destrwyField;
         private string climbField;
         private string descentField;
@@ -423,7 +422,7 @@ namespace BrariTec.Client
                 cargoField = value;
             }
         }
-        public byte origrwy
+        public string origrwy
         {
             get
             {

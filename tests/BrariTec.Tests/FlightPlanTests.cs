@@ -69,6 +69,21 @@ namespace BrariTec.Tests
         }
 
         [Fact]
+        public void SimBriefApiParams_DepartureRunwayWithSideLetterOrBlank_IsRead()
+        {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(OFPApi_params));
+
+            OFPApi_params sideLetter = (OFPApi_params)serializer.Deserialize(new System.IO.StringReader(
+                "<OFPApi_params><origrwy>27L</origrwy><destrwy>05</destrwy></OFPApi_params>"));
+            OFPApi_params automatic = (OFPApi_params)serializer.Deserialize(new System.IO.StringReader(
+                "<OFPApi_params><origrwy></origrwy><destrwy></destrwy></OFPApi_params>"));
+
+            Assert.Equal("27L", sideLetter.origrwy);
+            Assert.Equal("05", sideLetter.destrwy);
+            Assert.Equal("", automatic.origrwy);
+        }
+
+        [Fact]
         public void MsfsPln_DmsPositions_DropsEndpointsFromNavLog_PicksAnAlternate()
         {
             const string pln = @"<?xml version=""1.0"" encoding=""UTF-8""?>
