@@ -124,7 +124,7 @@ namespace BrariTec.Client
 
         /// <summary>
         /// Recurses until it picks an airport other than the excluded one; if the excluded airport
-        /// is the only entry it never returns, and an empty list throws.
+        /// is the only entry it returns null, and an empty list throws.
         /// </summary>
         public static Airport GetRandomAirport(Airport excludedAirport = null)
         {
@@ -132,6 +132,10 @@ namespace BrariTec.Client
             Airport airport = _airports[rdmIndex];
             if (excludedAirport != null && airport.Id == excludedAirport.Id)
             {
+                if (_airports.All(a => a.Id == excludedAirport.Id))
+                {
+                    return null;
+                }
                 return GetRandomAirport(excludedAirport);
             }
 
