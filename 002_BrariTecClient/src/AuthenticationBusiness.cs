@@ -101,7 +101,7 @@ namespace BrariTec.Client
 				if (!result.IsSuccess)
 				{
 					// Only these three codes raise AccessDeniedException; any other failure code
-					// returns without an error.
+					// throws an Exception carrying the server message, as registration does.
 					switch (result.Error.Code)
 					{
 						case ErrorCode.UnsupportedOAuth2Service:
@@ -109,6 +109,7 @@ namespace BrariTec.Client
 						case ErrorCode.DirectoryDoesNotExist:
 							throw new AccessDeniedException();
 					}
+					throw new Exception(result.Error.Message ?? "An error occured");
 				}
 			});
 		}
