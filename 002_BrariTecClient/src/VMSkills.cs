@@ -274,7 +274,14 @@ namespace BrariTec.Client {
 				Async.Run(() => {
 					// Sends the edited AcquiredSkills list as it stands; RemainingPoints is not
 					// sent, so the server works from the levels alone.
-					GlobalData.Instance.SoapClient.SetSkillTree(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, AcquiredSkills);
+					var result = GlobalData.Instance.SoapClient.SetSkillTree(GlobalData.Instance.AccessParams, GlobalData.Instance.CurrentCompany.Id, AcquiredSkills);
+					// On failure the message is shown and the screen stays open with the edits.
+					if(!result.IsOk) {
+						InvokeOnUIThread(() => {
+							MessageBox.Show(Application.Current.MainWindow, result.Message ?? "The skill tree could not be saved.", "Skill Tree");
+						});
+						return;
+					}
 					InvokeOnUIThread(() => {
 						Navigation.NavigateBack();
 					});
