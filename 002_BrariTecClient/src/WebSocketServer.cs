@@ -301,8 +301,8 @@ namespace BrariTec.Client
             var wsData = new WebSocketSetInstruction();
 
             wsData.Id = "flight_status";
-            // The HTML is built here; placeholder {2} takes the weight unit that matches the FOB
-            // value.
+            // The HTML is built here; the FOB is converted from pounds to the chosen unit, which
+            // placeholder {2} names.
             wsData.Instruction = string.Format("Fuel On Board: <strong>{0:N0}</strong> gal, <strong>{1:N0}</strong> {2}\r\n<br/>" +
                 "AGL: <strong>{3:N0}</strong> ft, GForce: <strong>{4:N2}</strong>\r\n<br/>" +
                 "Sim rate: <strong>{5:N2}</strong>\r\n<br/>" +
@@ -310,7 +310,7 @@ namespace BrariTec.Client
                 "Session duration: {7}\r\n<br/>" +
                 "{8}",
                     e.FuelTotalGallons,
-                    tracker.FOBInLbs,
+                    WeightConverterNoUnit.Convert(tracker.FOBInLbs),
                     WeightConverterOnlyUnit.Convert(),
                     e.RadioAltitude,
                     e.GForce,
